@@ -1,0 +1,8 @@
+namespace Game.ResDef
+{
+    public class ResourceDefine
+    {
+        //atlas folder path
+        public const string UIAtlasFolderPath = "UI/Atlas";
+    }
+}

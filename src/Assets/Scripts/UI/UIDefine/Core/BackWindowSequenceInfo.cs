@@ -1,0 +1,6 @@
+namespace Game.UI.Core
+{
+    public class BackWindowSequenceInfo
+    {
+    }
+}

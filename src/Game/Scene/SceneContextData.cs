@@ -1,0 +1,6 @@
+namespace Game.Scene
+{
+	public class SceneContextData : BaseContextData
+	{
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class GameMenu : MonoBehaviour {
+
+
+
+    public GameMenu()
+    {
+    }
+}
