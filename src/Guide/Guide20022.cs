@@ -1,4 +1,3 @@
-using Game.Respons;
 using Game.Scene;
 using UnityEngine;
 using System.Collections;
@@ -17,7 +16,7 @@ namespace Game.UI.Guide {
 
         public override void StartGuide () {
             base.StartGuide();
-            (((SceneMgr.Instance.currentScene as GameScene).gameListener)as GameEventListener).SetAutoLookAtBall(false);
+            (((SceneMgr.Instance.currentScene as GameScene).gameListener)as GameListener).SetAutoLookAtBall(false);
             StartCoroutine(_DelayShow());
             FixedShotParam();
         }
@@ -42,8 +41,8 @@ namespace Game.UI.Guide {
                 GamePlayWindowBase window = GetGamePlayWindow();
                 BallArm ba = window.transform.GetComponentInChildren<BallArm>(true);
                 ba.forceFullShot = false;
-                (((SceneMgr.Instance.currentScene as GameScene).gameListener)as GameEventListener).SetAutoLookAtBall(true);
-                (((SceneMgr.Instance.currentScene as GameScene).gameListener)as GameEventListener).SetCueControlEnabel(false);
+                (((SceneMgr.Instance.currentScene as GameScene).gameListener)as GameListener).SetAutoLookAtBall(true);
+                (((SceneMgr.Instance.currentScene as GameScene).gameListener)as GameListener).SetCueControlEnabel(false);
             }
         }
 

@@ -1,4 +1,3 @@
-using Game.Respons;
 using Game.Scene;
 using UnityEngine;
 using System.Collections;

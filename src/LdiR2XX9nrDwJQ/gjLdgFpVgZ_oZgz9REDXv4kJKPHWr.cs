@@ -1,4 +1,5 @@
 using UnityEngine;
+namespace Filler.LdiR2XX9nrDwJQ;
 public class ValueShuffler : MonoBehaviour {
 private bool primaryFlag;
 public float baseValue;

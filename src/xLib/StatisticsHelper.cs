@@ -12,13 +12,13 @@ namespace Game
         /// <param name="levelId"></param>
         public static void SendRelive(int levelId)
         {
-            var levelSetInfo = global::UnitySingleton<DataMgr>.Instance.GameLevelSetInfo;
+            var levelSetInfo = UnitySingleton<DataMgr>.Instance.GameLevelSetInfo;
             var levelinfo = levelSetInfo.GetLevelSetInfoDetail(levelId);
 
             if (levelinfo.LevelType == 0)
-                global::UnitySingleton<SDKManager>.Instance.SendFlurryEvent("buy_extra_move", new Dictionary<string, string> { { "turn", "关卡ID: " + levelId } });
+                UnitySingleton<SDKManager>.Instance.SendFlurryEvent("buy_extra_move", new Dictionary<string, string> { { "turn", "关卡ID: " + levelId } });
             else
-                global::UnitySingleton<SDKManager>.Instance.SendFlurryEvent("buy_extra_move", new Dictionary<string, string> { { "time", "关卡ID: " + levelId } });
+                UnitySingleton<SDKManager>.Instance.SendFlurryEvent("buy_extra_move", new Dictionary<string, string> { { "time", "关卡ID: " + levelId } });
         }
 
 
@@ -30,11 +30,11 @@ namespace Game
         public static void SendReliveType(int levelId, int reliveType)
         {
             if (reliveType == 0)
-                global::UnitySingleton<SDKManager>.Instance.SendFlurryEvent("how_to_buy_extra_move", new Dictionary<string, string> { { "watch_ad", "关卡ID: " + levelId } });
+                UnitySingleton<SDKManager>.Instance.SendFlurryEvent("how_to_buy_extra_move", new Dictionary<string, string> { { "watch_ad", "关卡ID: " + levelId } });
             else if (reliveType == 1)
-                global::UnitySingleton<SDKManager>.Instance.SendFlurryEvent("how_to_buy_extra_move", new Dictionary<string, string> { { "pay_coins", "关卡ID: " + levelId } });
+                UnitySingleton<SDKManager>.Instance.SendFlurryEvent("how_to_buy_extra_move", new Dictionary<string, string> { { "pay_coins", "关卡ID: " + levelId } });
             else if (reliveType == 2)
-                global::UnitySingleton<SDKManager>.Instance.SendFlurryEvent("how_to_buy_extra_move", new Dictionary<string, string> { { "give_up", "关卡ID: " + levelId } });
+                UnitySingleton<SDKManager>.Instance.SendFlurryEvent("how_to_buy_extra_move", new Dictionary<string, string> { { "give_up", "关卡ID: " + levelId } });
         }
 
 
@@ -46,9 +46,9 @@ namespace Game
         public static void SendGetCoin(int coinCount, int getType)
         {
             if (getType == 0)
-                global::UnitySingleton<SDKManager>.Instance.SendFlurryEvent("gain_coin", new Dictionary<string, string> { { "from_ad", coinCount.ToString() } });
+                UnitySingleton<SDKManager>.Instance.SendFlurryEvent("gain_coin", new Dictionary<string, string> { { "from_ad", coinCount.ToString() } });
             else if (getType == 1)
-                global::UnitySingleton<SDKManager>.Instance.SendFlurryEvent("gain_coin", new Dictionary<string, string> { { "from_iap", coinCount.ToString() } });
+                UnitySingleton<SDKManager>.Instance.SendFlurryEvent("gain_coin", new Dictionary<string, string> { { "from_iap", coinCount.ToString() } });
         }
 
 
@@ -60,11 +60,11 @@ namespace Game
         public static void SendUseCoin(int coinCount, int useType)
         {
             if (useType == 0)
-                global::UnitySingleton<SDKManager>.Instance.SendFlurryEvent("use_coin", new Dictionary<string, string> { { "buy_extra_move", coinCount.ToString() } });
+                UnitySingleton<SDKManager>.Instance.SendFlurryEvent("use_coin", new Dictionary<string, string> { { "buy_extra_move", coinCount.ToString() } });
             else if (useType == 1)
-                global::UnitySingleton<SDKManager>.Instance.SendFlurryEvent("use_coin", new Dictionary<string, string> { { "buy_life", coinCount.ToString() } });
+                UnitySingleton<SDKManager>.Instance.SendFlurryEvent("use_coin", new Dictionary<string, string> { { "buy_life", coinCount.ToString() } });
             else if (useType == 2)
-                global::UnitySingleton<SDKManager>.Instance.SendFlurryEvent("use_coin", new Dictionary<string, string> { { "cancel", coinCount.ToString() } });
+                UnitySingleton<SDKManager>.Instance.SendFlurryEvent("use_coin", new Dictionary<string, string> { { "cancel", coinCount.ToString() } });
         }
 
 
@@ -78,9 +78,9 @@ namespace Game
         public static void SendLevelFinish(int levelId, bool isWin)
         {
             if (isWin)
-                global::UnitySingleton<SDKManager>.Instance.SendFlurryEvent("finish_a_level", new Dictionary<string, string> { { "win", "关卡ID: " + levelId } });
+                UnitySingleton<SDKManager>.Instance.SendFlurryEvent("finish_a_level", new Dictionary<string, string> { { "win", "关卡ID: " + levelId } });
             else
-                global::UnitySingleton<SDKManager>.Instance.SendFlurryEvent("finish_a_level", new Dictionary<string, string> { { "lose", "关卡ID: " + levelId } });
+                UnitySingleton<SDKManager>.Instance.SendFlurryEvent("finish_a_level", new Dictionary<string, string> { { "lose", "关卡ID: " + levelId } });
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace Game
         /// <param name="levelId"></param>
         public static void SendFirstPasslevel(int levelId)
         {
-            global::UnitySingleton<SDKManager>.Instance.SendFlurryEvent("arcade_level", new Dictionary<string, string> { { "first_win", "关卡ID: " + levelId } });
+            UnitySingleton<SDKManager>.Instance.SendFlurryEvent("arcade_level", new Dictionary<string, string> { { "first_win", "关卡ID: " + levelId } });
         }
 
 
@@ -99,7 +99,7 @@ namespace Game
         /// <param name="levelId"></param>
         public static void SendLevelLose(int levelId, int remainBallCount)
         {
-            global::UnitySingleton<SDKManager>.Instance.SendFlurryEvent("arcade_level", new Dictionary<string, string> { { string.Format("lose_{0}", remainBallCount), "关卡ID: " + levelId } });
+            UnitySingleton<SDKManager>.Instance.SendFlurryEvent("arcade_level", new Dictionary<string, string> { { string.Format("lose_{0}", remainBallCount), "关卡ID: " + levelId } });
         }
 
 
@@ -111,11 +111,11 @@ namespace Game
         public static void SendGetStar(int levelId, int starCount)
         {
             if (starCount == 1)
-                global::UnitySingleton<SDKManager>.Instance.SendFlurryEvent("level_star", new Dictionary<string, string> { { "one_star", "关卡ID: " + levelId } });
+                UnitySingleton<SDKManager>.Instance.SendFlurryEvent("level_star", new Dictionary<string, string> { { "one_star", "关卡ID: " + levelId } });
             else if (starCount == 2)
-                global::UnitySingleton<SDKManager>.Instance.SendFlurryEvent("level_star", new Dictionary<string, string> { { "two_star", "关卡ID: " + levelId } });
+                UnitySingleton<SDKManager>.Instance.SendFlurryEvent("level_star", new Dictionary<string, string> { { "two_star", "关卡ID: " + levelId } });
             else if (starCount == 3)
-                global::UnitySingleton<SDKManager>.Instance.SendFlurryEvent("level_star", new Dictionary<string, string> { { "three_star", "关卡ID: " + levelId } });
+                UnitySingleton<SDKManager>.Instance.SendFlurryEvent("level_star", new Dictionary<string, string> { { "three_star", "关卡ID: " + levelId } });
         }
 
 
@@ -128,12 +128,27 @@ namespace Game
         /// <param name="enterCount"></param>
         public static void SendModeEnter(ModeEnterType type, int enterCount)
         {
-            global::UnitySingleton<SDKManager>.Instance.SendFlurryEvent("mode_enter", new Dictionary<string, string> { { type.ToString(), string.Format("第{0}次", enterCount) } });
+            UnitySingleton<SDKManager>.Instance.SendFlurryEvent("mode_enter", new Dictionary<string, string> { { type.ToString(), string.Format("第{0}次", enterCount) } });
         }
 
 
 
 
+
+        /// <summary>
+        /// 复活类型
+        /// </summary>
+        public enum ReliveType
+        {
+            Video = 0,  //看广告
+            Coin = 1,   //花钱
+            Cancel = 2  //放弃
+        }
+
+        public static void SendReliveType(int levelId, ReliveType reliveType)
+        {
+            SendReliveType(levelId, (int)reliveType);
+        }
 
         public enum ModeEnterType
         {

@@ -15,8 +15,8 @@ namespace Game
         /// </summary>
         public static int mode_select
         {
-            get { return global::UnitySingleton<DataMgr>.Instance.GamePlayerInfo.GetPlayerLogicCountSumDict("mode_select", 0); }
-            set { global::UnitySingleton<DataMgr>.Instance.GamePlayerInfo.SetPlayerLogicCountSumDict("mode_select", value); }
+            get { return UnitySingleton<DataMgr>.Instance.GamePlayerInfo.GetPlayerLogicCountSumDict("mode_select", 0); }
+            set { UnitySingleton<DataMgr>.Instance.GamePlayerInfo.SetPlayerLogicCountSumDict("mode_select", value); }
         }
 
         /// <summary>
@@ -24,8 +24,8 @@ namespace Game
         /// </summary>
         public static int mode_arcade
         {
-            get { return global::UnitySingleton<DataMgr>.Instance.GamePlayerInfo.GetPlayerLogicCountSumDict("mode_arcade", 0); }
-            set { global::UnitySingleton<DataMgr>.Instance.GamePlayerInfo.SetPlayerLogicCountSumDict("mode_arcade", value); }
+            get { return UnitySingleton<DataMgr>.Instance.GamePlayerInfo.GetPlayerLogicCountSumDict("mode_arcade", 0); }
+            set { UnitySingleton<DataMgr>.Instance.GamePlayerInfo.SetPlayerLogicCountSumDict("mode_arcade", value); }
         }
 
         /// <summary>
@@ -33,8 +33,8 @@ namespace Game
         /// </summary>
         public static int mode_vs_ai
         {
-            get { return global::UnitySingleton<DataMgr>.Instance.GamePlayerInfo.GetPlayerLogicCountSumDict("mode_vs_ai", 0); }
-            set { global::UnitySingleton<DataMgr>.Instance.GamePlayerInfo.SetPlayerLogicCountSumDict("mode_vs_ai", value); }
+            get { return UnitySingleton<DataMgr>.Instance.GamePlayerInfo.GetPlayerLogicCountSumDict("mode_vs_ai", 0); }
+            set { UnitySingleton<DataMgr>.Instance.GamePlayerInfo.SetPlayerLogicCountSumDict("mode_vs_ai", value); }
         }
 
         /// <summary>
@@ -42,8 +42,8 @@ namespace Game
         /// </summary>
         public static int play_vs_ai
         {
-            get { return global::UnitySingleton<DataMgr>.Instance.GamePlayerInfo.GetPlayerLogicCountSumDict("play_vs_ai", 0); }
-            set { global::UnitySingleton<DataMgr>.Instance.GamePlayerInfo.SetPlayerLogicCountSumDict("play_vs_ai", value); }
+            get { return UnitySingleton<DataMgr>.Instance.GamePlayerInfo.GetPlayerLogicCountSumDict("play_vs_ai", 0); }
+            set { UnitySingleton<DataMgr>.Instance.GamePlayerInfo.SetPlayerLogicCountSumDict("play_vs_ai", value); }
         }
 
         /// <summary>
@@ -51,8 +51,8 @@ namespace Game
         /// </summary>
         public static int mode_vs_player
         {
-            get { return global::UnitySingleton<DataMgr>.Instance.GamePlayerInfo.GetPlayerLogicCountSumDict("mode_vs_player", 0); }
-            set { global::UnitySingleton<DataMgr>.Instance.GamePlayerInfo.SetPlayerLogicCountSumDict("mode_vs_player", value); }
+            get { return UnitySingleton<DataMgr>.Instance.GamePlayerInfo.GetPlayerLogicCountSumDict("mode_vs_player", 0); }
+            set { UnitySingleton<DataMgr>.Instance.GamePlayerInfo.SetPlayerLogicCountSumDict("mode_vs_player", value); }
         }
 
         /// <summary>
@@ -60,8 +60,8 @@ namespace Game
         /// </summary>
         public static int play_vs_player
         {
-            get { return global::UnitySingleton<DataMgr>.Instance.GamePlayerInfo.GetPlayerLogicCountSumDict("play_vs_player", 0); }
-            set { global::UnitySingleton<DataMgr>.Instance.GamePlayerInfo.SetPlayerLogicCountSumDict("play_vs_player", value); }
+            get { return UnitySingleton<DataMgr>.Instance.GamePlayerInfo.GetPlayerLogicCountSumDict("play_vs_player", 0); }
+            set { UnitySingleton<DataMgr>.Instance.GamePlayerInfo.SetPlayerLogicCountSumDict("play_vs_player", value); }
         }
         #endregion
 

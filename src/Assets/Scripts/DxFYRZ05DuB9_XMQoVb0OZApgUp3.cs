@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 
+namespace Filler.DxFYRZ05DuB9;
 internal class FillerState 
 {
     private string firstText;

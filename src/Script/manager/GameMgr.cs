@@ -14,6 +14,11 @@ public class GameMgr : UnitySingleton<GameMgr>
     public bool CanEnterGame = false;
     public DateTime LoginGameTime;
 
+    protected override void OnInit()
+    {
+        DontDestroyOnLoad(this.gameObject);
+    }
+
     public void StartGame()
     {
         LoginGameTime = DateTime.Now;

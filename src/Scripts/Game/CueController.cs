@@ -270,7 +270,7 @@ public class CueController : MonoBehaviour
 		}
 		SaveRound(cueControllerData.RoundNumber);
 		OnStartRound(cueControllerData.RoundNumber);
-		AwakeSphereCollider();
+		StartCoroutine(AwakeSphereCollider());
 		if (!MenuControllerGenerator.controller)
 		{
 			yield break;
@@ -908,7 +908,7 @@ public class CueController : MonoBehaviour
 		}
 		else
 		{
-			vector = projectXZ - 2f * Vector3.Project(projectXZ, 0f - firstHit.normal);
+			vector = projectXZ - 2f * Vector3.Project(projectXZ, -firstHit.normal);
 			cueControllerData.hitBallVelocity = Vector3.zero;
 		}
 		string text = (firstHit.collider ? LayerMask.LayerToName(firstHit.collider.gameObject.layer) : "Wall");

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using WELDATIA;
 using UnityEngine;
 
 namespace Game.UI

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Game;
-using WELDATIA;
 using DG.Tweening;
 
 namespace Game.UI

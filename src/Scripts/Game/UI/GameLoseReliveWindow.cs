@@ -150,7 +150,7 @@ namespace Game.UI
             {
                 string content = string.Format(LocalizationManager.GetWordMsgByID(20), /* "所有视频都以观看完\n敬请等待更新喔~" */
                     "\n");
-                MessageBox.Show(null, content, LocalizationManager.GetWordMsgByID(40), string.Empty, delegate() { }/* OK */);
+                MessageBox.Show(null, content, LocalizationManager.GetWordMsgByID(40), string.Empty, delegate() { }/* OK */, null, null);
             }
         }
 

@@ -5,7 +5,7 @@ public class GuideGameListener : GameListener
     protected override void OnGameEnd(LevelEndInfo info)
     {
         base.OnGameEnd(info);
-        m_CurrentGameState = info.isWin ? GameState.End_Player1_Win : GameState.End_Player2_Win;
+        m_CurrentGameState = info.isWin ? GameState.Win : GameState.Lose;
 
         UnitySingleton<CoroutineController>.Instance.DelayDoAction(1, delegate
         {
@@ -33,14 +33,14 @@ public class GuideGameListener : GameListener
 
     protected override void OnShowAimLine(bool isShow)
     {
-        Game.UI.GamePlayMultiWindow gamePlayWindow = Game.UI.UIManager.Instance.GetWindow<Game.UI.GamePlayMultiWindow>(autoShow: false, getHidden: true);
+        Game.UI.GamePlayMultiWindow gamePlayWindow = Game.UI.UIManager.Instance.GetWindow<Game.UI.GamePlayMultiWindow>(autoCreateIfNotExist: false, autoShowIfNotShown: false);
 
         gamePlayWindow.SetBallAimLineActive(isShow);
     }
 
     protected override void OnDrawAimLine(Game.UI.IBallAimData data)
     {
-        Game.UI.GamePlayMultiWindow gamePlayWindow = Game.UI.UIManager.Instance.GetWindow<Game.UI.GamePlayMultiWindow>(autoShow: false, getHidden: true);
+        Game.UI.GamePlayMultiWindow gamePlayWindow = Game.UI.UIManager.Instance.GetWindow<Game.UI.GamePlayMultiWindow>(autoCreateIfNotExist: false, autoShowIfNotShown: false);
 
         gamePlayWindow.SetBallAimLineData(data);
     }

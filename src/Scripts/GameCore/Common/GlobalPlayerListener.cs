@@ -54,7 +54,7 @@ public static class GlobalPlayerListener
             GoodsType goodType = ShoppingHelper.GoodsID_To_GoodsType(data);
             switch (goodType)
             {
-                case GoodsType.Diamond:
+                case GoodsType.Coin:
                     OnBuyCoinSucess(data);
                     break;
                 case GoodsType.Energy:
@@ -64,7 +64,7 @@ public static class GlobalPlayerListener
         }
         else
         {
-            MessageBox.Show(null, LocalizationManager.GetWordMsgByID(67), delegate { });
+            MessageBox.Show(null, LocalizationManager.GetWordMsgByID(67), delegate { }, null, null);
         }
     }
 

@@ -1,3 +1,4 @@
+namespace Filler.Kik;
 internal class FillerState {
     public string LabelText;
     private float scaleFactor;

@@ -72,7 +72,7 @@ namespace Game
                     UIManager.Instance.GetWindow<NumEffWindow>().ShowStarEff(timeCueOutTrans, thumbTrans, timeCount, StarEffType.Big, () =>
                     {
                         // 4.更新右上进度条和分数
-                        gamePlayWindow.UpdateScore(info.Score, info.Start);
+                        gamePlayWindow.UpdateScore(info.Score, info.Start, true);
                     });
 
 
@@ -265,7 +265,7 @@ namespace Game
             {
                 targetBallIds.Add(info.ballControllers[i].id);
             }
-            gamePlayWindow.BallIsInHole(info.BallId, targetBallIds.ToArray());
+            gamePlayWindow.BallIsInHole(info.BallId, targetBallIds.ToArray(), 0);
 
             // 2.显示黑洞飞向进度条特效
             Vector3 holeUIPos = GameUtil.TransformWorldPos_To_UIWorldPos(info.holleWorldPos);
@@ -278,7 +278,7 @@ namespace Game
             UIManager.Instance.GetWindow<NumEffWindow>().ShowStarEff(holeUIPos, thumbTrans, count, StarEffType.Small, () =>
             {
                 // 4.更新右上进度条和分数
-                gamePlayWindow.UpdateScore(info.Score, info.Start);
+                gamePlayWindow.UpdateScore(info.Score, info.Start, true);
             });
         }
 
@@ -314,7 +314,7 @@ namespace Game
                     targetBallIds.Add(curLevelInfo.balls[i].ballId);
                 }
             }
-            gamePlayWindow.UpdateTargetBall(targetBallIds);
+            gamePlayWindow.UpdateTargetBall(targetBallIds, 0);
         }
 
         protected override void OnShowAimLine(bool isShow)

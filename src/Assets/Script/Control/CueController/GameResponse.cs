@@ -6,6 +6,10 @@ using UnityEngine;
 
 public class GameResponse : UnitySingleton<GameResponse>
 {
+    protected override void OnInit()
+    {
+    }
+
     #region 对外接口
     #region 游戏回调
     /// <summary>

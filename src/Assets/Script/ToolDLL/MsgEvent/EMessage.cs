@@ -1,6 +1,5 @@
 namespace Game.MsgEvent
 {
-    using Game.Events;
 
     public class EGuideMsg : MessageEvent
     {

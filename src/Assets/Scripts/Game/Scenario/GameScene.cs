@@ -29,7 +29,7 @@ namespace Game.Scene {
         {
             base.OnSceneStart(data);
 
-            if (GlobalData.playMode == GameMode.Single)
+            if (GlobalData.playMode == GameMode.PlayAlone)
             {
                 GlobalData.last_played_levelId = UnitySingleton<DataMgr>.Instance.GameLevelInfo.id;
                 MonoSingleton<UIManager>.Instance.ShowWindow<GamePlaySingleWindow>();
@@ -39,7 +39,7 @@ namespace Game.Scene {
                 MonoSingleton<UIManager>.Instance.ShowWindow<GamePlayMultiWindow>();
             }
 
-            UnitySingleton<SoundManager>.Instance.CrossFadeBGM("GameMusic #2");
+            UnitySingleton<SoundManager>.Instance.CrossFadeBGM("GameMusic #2", 0.25f, 0.25f);
             
             m_GameListener.StartGame();
         }

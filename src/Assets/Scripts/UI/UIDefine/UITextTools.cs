@@ -64,7 +64,7 @@ namespace Game.UI
         }
 
         /// <summary> 给指定文本添加指定颜色 </summary>
-        public static string AddColorSymbol(string text, Color color)
+        public static string AddColorSymbol(this string text, Color color)
         {
             string string_color = NGUIText.EncodeColor32(color);
             return string.Format("[{0}]{1}[-]", string_color, text);

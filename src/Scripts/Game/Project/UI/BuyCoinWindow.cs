@@ -61,12 +61,12 @@ namespace Game.UI
 
         private void FillItemData()
         {
-            float[][] shopping_1 = UnitySingleton<DataMgr>.Instance.GamePlayerInfo.PlayerIapjb1;
-            float[][] shopping_2 = UnitySingleton<DataMgr>.Instance.GamePlayerInfo.PlayerIapjb2;
-            float[][] shopping_3 = UnitySingleton<DataMgr>.Instance.GamePlayerInfo.PlayerIapjb3;
-            float[][] shopping_4 = UnitySingleton<DataMgr>.Instance.GamePlayerInfo.PlayerIapjb4;
-            float[][] shopping_5 = UnitySingleton<DataMgr>.Instance.GamePlayerInfo.PlayerIapjb5;
-            float[][] shopping_6 = UnitySingleton<DataMgr>.Instance.GamePlayerInfo.PlayerIapjb6;
+            float[] shopping_1 = UnitySingleton<DataMgr>.Instance.GamePlayerInfo.PlayerIapjb1;
+            float[] shopping_2 = UnitySingleton<DataMgr>.Instance.GamePlayerInfo.PlayerIapjb2;
+            float[] shopping_3 = UnitySingleton<DataMgr>.Instance.GamePlayerInfo.PlayerIapjb3;
+            float[] shopping_4 = UnitySingleton<DataMgr>.Instance.GamePlayerInfo.PlayerIapjb4;
+            float[] shopping_5 = UnitySingleton<DataMgr>.Instance.GamePlayerInfo.PlayerIapjb5;
+            float[] shopping_6 = UnitySingleton<DataMgr>.Instance.GamePlayerInfo.PlayerIapjb6;
 
             float[][] arr = new float[][] { shopping_1, shopping_2, shopping_3, shopping_4, shopping_5, shopping_6 };
             for (int i = 0; i < m_GoodsList.Count&&i<arr.GetLength(0); i++)
@@ -102,7 +102,7 @@ namespace Game.UI
             {
                 MessageBox.Show(null, LocalizationManager.GetWordMsgByID(67),
                     () => { return; },
-                    null
+                    null, null
                     );
             }
             

@@ -119,7 +119,7 @@ namespace Game.UI
             {
                 MessageBox.Show(null, LocalizationManager.GetWordMsgByID(67),
                     () => { return; },
-                    null
+                    null, null
                     );
             }
         }

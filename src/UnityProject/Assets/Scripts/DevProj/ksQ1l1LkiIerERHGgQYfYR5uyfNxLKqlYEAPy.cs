@@ -1,5 +1,6 @@
 using UnityEngine;
 
+namespace Filler.DevProj;
 internal class StateMixer
 {
     public int baseCount;

@@ -1,0 +1,6 @@
+//商品类型
+public enum GoodsType
+{
+    Coin,   //金币
+    Energy, //体力
+}

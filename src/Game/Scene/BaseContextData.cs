@@ -1,0 +1,7 @@
+namespace Game.Scene
+{
+    public class BaseContextData
+    {
+        public object data { get; set; }
+    }
+}

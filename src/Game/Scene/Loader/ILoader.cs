@@ -1,0 +1,7 @@
+namespace Game.Scene.Loader
+{
+    public interface ILoader
+    {
+        void LoadAsync(object param, System.Action onComplete);
+    }
+}

@@ -1,0 +1,43 @@
+// Stand-in for NGUI's UIEventListener: delegates called when UICamera sends this object its events.
+using UnityEngine;
+
+public class UIEventListener : MonoBehaviour
+{
+    public delegate void VoidDelegate(GameObject go);
+    public delegate void BoolDelegate(GameObject go, bool state);
+    public delegate void VectorDelegate(GameObject go, Vector2 delta);
+
+    public object parameter;
+
+    public VoidDelegate onClick;
+    public VoidDelegate onDoubleClick;
+    public BoolDelegate onPress;
+    public VoidDelegate onDragStart;
+    public VectorDelegate onDrag;
+    public VoidDelegate onDragEnd;
+
+    bool isColliderEnabled
+    {
+        get
+        {
+            Collider c = GetComponent<Collider>();
+            return c == null || c.enabled;
+        }
+    }
+
+    void OnClick() { if (isColliderEnabled && onClick != null) onClick(gameObject); }
+    void OnDoubleClick() { if (isColliderEnabled && onDoubleClick != null) onDoubleClick(gameObject); }
+    void OnPress(bool isPressed) { if (isColliderEnabled && onPress != null) onPress(gameObject, isPressed); }
+    void OnDragStart() { if (onDragStart != null) onDragStart(gameObject); }
+    void OnDrag(Vector2 delta) { if (onDrag != null) onDrag(gameObject, delta); }
+    void OnDragEnd() { if (onDragEnd != null) onDragEnd(gameObject); }
+
+    public static UIEventListener Get(GameObject go)
+    {
+        UIEventListener listener = go.GetComponent<UIEventListener>();
+        if (listener == null) listener = go.AddComponent<UIEventListener>();
+        return listener;
+    }
+
+    public static UIEventListener Get(Component c) { return Get(c.gameObject); }
+}

@@ -1,0 +1,164 @@
+// Stand-in for NGUI's UILabel (with this project's own addition, localizationAgent): holds text and style,
+// and sizes itself from the text with NGUIText's fixed metrics according to its overflow method.
+using UnityEngine;
+
+public class UILabel : UIWidget
+{
+    public enum Effect { None, Shadow, Outline, Outline8 }
+    public enum Overflow { ShrinkContent, ClampContent, ResizeFreely, ResizeHeight }
+    public enum Crispness { Never, OnDesktop, Always }
+
+    string mText = "";
+    int mFontSize = 16;
+    Overflow mOverflow = Overflow.ShrinkContent;
+    int mSpacingX;
+    int mSpacingY;
+    int mMaxLineCount;
+    string mProcessedText = "";
+    Vector2 mPrintedSize;
+    Object mFont;
+    static Object sDefaultFont;
+
+    public FontStyle fontStyle = FontStyle.Normal;
+    public Effect effectStyle = Effect.None;
+    public Color effectColor = Color.black;
+    public Vector2 effectDistance = Vector2.one;
+    public Crispness keepCrispWhenShrunk = Crispness.OnDesktop;
+    public bool applyGradient;
+    public Color gradientTop = Color.white;
+    public Color gradientBottom = new Color(0.7f, 0.7f, 0.7f);
+    public bool useFloatSpacing;
+    public float floatSpacingX;
+    public float floatSpacingY;
+    public bool supportEncoding = true;
+    public NGUIText.Alignment alignment = NGUIText.Alignment.Automatic;
+
+    public string text
+    {
+        get { return mText; }
+        set
+        {
+            if (value == null) value = "";
+            if (mText == value) return;
+            mText = value;
+            ProcessText();
+        }
+    }
+
+    public int fontSize
+    {
+        get { return mFontSize; }
+        set { value = Mathf.Clamp(value, 0, 256); if (mFontSize == value) return; mFontSize = value; ProcessText(); }
+    }
+
+    public Overflow overflowMethod
+    {
+        get { return mOverflow; }
+        set { if (mOverflow == value) return; mOverflow = value; ProcessText(); }
+    }
+
+    public int spacingX { get { return mSpacingX; } set { if (mSpacingX == value) return; mSpacingX = value; ProcessText(); } }
+    public int spacingY { get { return mSpacingY; } set { if (mSpacingY == value) return; mSpacingY = value; ProcessText(); } }
+    public int maxLineCount { get { return mMaxLineCount; } set { if (mMaxLineCount == value) return; mMaxLineCount = value; ProcessText(); } }
+
+    // The font asset; a label without one uses the shared dynamic font.
+    public Object ambigiousFont
+    {
+        get
+        {
+            if (mFont != null) return mFont;
+            if (sDefaultFont == null) sDefaultFont = new Font("Arial");
+            return sDefaultFont;
+        }
+        set { mFont = value; ProcessText(); }
+    }
+
+    public Font trueTypeFont
+    {
+        get { return ambigiousFont as Font; }
+        set { ambigiousFont = value; }
+    }
+
+    public string processedText { get { return mProcessedText; } }
+    public Vector2 printedSize { get { return mPrintedSize; } }
+
+    public override int width
+    {
+        get { return mWidth; }
+        set { base.width = value; ProcessText(); }
+    }
+
+    public override int height
+    {
+        get { return mHeight; }
+        set { base.height = value; ProcessText(); }
+    }
+
+    public Game.LocalizationAgent localizationAgent
+    {
+        get
+        {
+            Game.LocalizationAgent agent = GetComponent<Game.LocalizationAgent>();
+            if (agent == null) agent = gameObject.AddComponent<Game.LocalizationAgent>();
+            return agent;
+        }
+    }
+
+    public void UpdateNGUIText()
+    {
+        NGUIText.fontSize = mFontSize;
+        NGUIText.spacingX = useFloatSpacing ? floatSpacingX : mSpacingX;
+        NGUIText.spacingY = useFloatSpacing ? floatSpacingY : mSpacingY;
+        NGUIText.maxLines = mMaxLineCount;
+        NGUIText.encoding = supportEncoding;
+        bool freeWidth = mOverflow == Overflow.ResizeFreely;
+        bool freeHeight = freeWidth || mOverflow == Overflow.ResizeHeight;
+        NGUIText.rectWidth = freeWidth ? 1000000f : mWidth;
+        NGUIText.rectHeight = freeHeight ? 1000000f : mHeight;
+    }
+
+    public bool Wrap(string text, out string final) { return Wrap(text, out final, 1000000); }
+
+    public bool Wrap(string text, out string final, int height)
+    {
+        UpdateNGUIText();
+        NGUIText.rectHeight = height;
+        return NGUIText.WrapText(text ?? "", out final);
+    }
+
+    public void ProcessText()
+    {
+        UpdateNGUIText();
+        string final;
+        NGUIText.WrapText(mText, out final);
+        mProcessedText = final;
+        mPrintedSize = NGUIText.CalculatePrintedSize(final);
+        int w = mWidth, h = mHeight;
+        if (mOverflow == Overflow.ResizeFreely)
+        {
+            w = Mathf.Max(minWidth, Mathf.CeilToInt(mPrintedSize.x));
+            h = Mathf.Max(minHeight, Mathf.CeilToInt(mPrintedSize.y));
+        }
+        else if (mOverflow == Overflow.ResizeHeight)
+        {
+            h = Mathf.Max(minHeight, Mathf.CeilToInt(mPrintedSize.y));
+        }
+        if (w != mWidth || h != mHeight)
+        {
+            mWidth = w; mHeight = h;
+            DimensionsChanged();
+        }
+    }
+
+    public override void MakePixelPerfect()
+    {
+        ProcessText();
+        base.MakePixelPerfect();
+    }
+
+    protected override void Start()
+    {
+        ProcessText();
+        base.Start();
+    }
+}

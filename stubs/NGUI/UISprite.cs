@@ -1,0 +1,58 @@
+// Stand-in for NGUI's UISprite and UIBasicSprite: a widget showing one sprite (by name) of an atlas.
+using UnityEngine;
+
+public class UISprite : UIWidget
+{
+    public enum Type { Simple, Sliced, Tiled, Filled, Advanced }
+    public enum FillDirection { Horizontal, Vertical, Radial90, Radial180, Radial360 }
+    public enum Flip { Nothing, Horizontally, Vertically, Both }
+
+    public Type type = Type.Simple;
+    public FillDirection fillDirection = FillDirection.Radial360;
+    public Flip flip = Flip.Nothing;
+    public bool invert;
+
+    UIAtlas mAtlas;
+    string mSpriteName;
+    float mFillAmount = 1f;
+
+    public UIAtlas atlas
+    {
+        get { return mAtlas; }
+        set { mAtlas = value; }
+    }
+
+    public string spriteName
+    {
+        get { return mSpriteName; }
+        set { mSpriteName = value; }
+    }
+
+    public float fillAmount
+    {
+        get { return mFillAmount; }
+        set { mFillAmount = Mathf.Clamp01(value); }
+    }
+
+    public bool isValid { get { return GetAtlasSprite() != null; } }
+
+    public UISpriteData GetAtlasSprite()
+    {
+        return mAtlas != null && !string.IsNullOrEmpty(mSpriteName) ? mAtlas.GetSprite(mSpriteName) : null;
+    }
+
+    public override void MakePixelPerfect()
+    {
+        base.MakePixelPerfect();
+        UISpriteData sp = GetAtlasSprite();
+        if (sp == null) return;
+        if (type == Type.Simple || type == Type.Filled || !sp.hasBorder)
+        {
+            int w = Mathf.Max(2, sp.width + sp.paddingLeft + sp.paddingRight);
+            int h = Mathf.Max(2, sp.height + sp.paddingTop + sp.paddingBottom);
+            if ((w & 1) == 1) w++;
+            if ((h & 1) == 1) h++;
+            SetDimensions(w, h);
+        }
+    }
+}

@@ -1,0 +1,102 @@
+// Stand-in for Unity's TextAsset and ScriptableObject (UnityEngine), plus the type-name lookup the engine uses.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Text;
+
+namespace UnityEngine
+{
+    public class TextAsset : Object
+    {
+        internal byte[] m_Bytes = new byte[0];
+
+        public TextAsset() { }
+        public TextAsset(string text) { m_Bytes = Encoding.UTF8.GetBytes(text ?? ""); }
+
+        public string text
+        {
+            get
+            {
+                int start = m_Bytes.Length >= 3 && m_Bytes[0] == 0xEF && m_Bytes[1] == 0xBB && m_Bytes[2] == 0xBF ? 3 : 0;
+                return Encoding.UTF8.GetString(m_Bytes, start, m_Bytes.Length - start);
+            }
+        }
+
+        public byte[] bytes { get { return (byte[])m_Bytes.Clone(); } }
+        public long dataSize { get { return m_Bytes.Length; } }
+        public override string ToString() { return text; }
+    }
+
+    public class ScriptableObject : Object
+    {
+        public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
+        public static ScriptableObject CreateInstance(string className) { return CreateInstance(TypeFinder.Find(className)); }
+
+        public static ScriptableObject CreateInstance(Type type)
+        {
+            if (type == null || !typeof(ScriptableObject).IsAssignableFrom(type) || type.IsAbstract) return null;
+            var so = (ScriptableObject)Cloner.NewInstance(type);
+            if (so == null) return null;
+            so.name = "";
+            SendCreated(so);
+            return so;
+        }
+
+        internal static void SendCreated(ScriptableObject so)
+        {
+            Call(so, "Awake");
+            Call(so, "OnEnable");
+        }
+
+        internal static void SendDestroy(ScriptableObject so)
+        {
+            Call(so, "OnDisable");
+            Call(so, "OnDestroy");
+        }
+
+        static void Call(ScriptableObject so, string name)
+        {
+            for (Type t = so.GetType(); t != null && t != typeof(ScriptableObject); t = t.BaseType)
+            {
+                MethodInfo m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                if (m == null) continue;
+                try { m.Invoke(so, null); }
+                catch (TargetInvocationException e) { Messages.Report(e.InnerException ?? e); }
+                return;
+            }
+        }
+    }
+
+    internal static class TypeFinder
+    {
+        static readonly Dictionary<string, Type> s_Cache = new Dictionary<string, Type>();
+
+        // A type by full name or by plain class name, searched in every loaded assembly.
+        internal static Type Find(string name)
+        {
+            if (string.IsNullOrEmpty(name)) return null;
+            Type found;
+            if (s_Cache.TryGetValue(name, out found) && found != null) return found;
+            found = null;
+            Type byShortName = null;
+            foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type t = asm.GetType(name, false);
+                if (t != null) { found = t; break; }
+                if (byShortName != null || asm.IsDynamic) continue;
+                Type[] types;
+                try { types = asm.GetTypes(); }
+                catch (ReflectionTypeLoadException e) { types = e.Types; }
+                foreach (Type c in types)
+                {
+                    if (c == null || c.Name != name) continue;
+                    if (byShortName == null || (typeof(Object).IsAssignableFrom(c) && !typeof(Object).IsAssignableFrom(byShortName)))
+                        byShortName = c;
+                }
+            }
+            found = found ?? byShortName;
+            s_Cache[name] = found;
+            return found;
+        }
+    }
+}

@@ -1,0 +1,86 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace BallCue3D.Tests
+{
+    /// <summary>
+    /// One run of the game as the player starts it, in an assembly load context of its own, so that every
+    /// test starts from a fresh engine and fresh game statics.
+    /// </summary>
+    public sealed class GameSession : IDisposable
+    {
+        private readonly AssemblyLoadContext m_Context;
+        private readonly object m_Shell;
+        private readonly StringWriter m_Output = new StringWriter();
+        private readonly TextWriter m_Console = Console.Out;
+
+        public string DataPath { get; }
+
+        private GameSession(string dataPath)
+        {
+            DataPath = dataPath;
+            string bin = AppContext.BaseDirectory;
+            m_Context = new GameLoadContext(bin);
+            Console.SetOut(m_Output);
+            var shellType = m_Context.LoadFromAssemblyPath(Path.Combine(bin, "player.dll")).GetType("BallCue3D.Player.Shell");
+            m_Shell = shellType.GetMethod("Start").Invoke(null, new object[] { dataPath, m_Output });
+        }
+
+        /// <summary>Starts the game on a data folder (a new empty one when none is given).</summary>
+        public static GameSession Start(string dataPath = null)
+        {
+            return new GameSession(dataPath ?? Directory.CreateTempSubdirectory("ballcue3d-").FullName);
+        }
+
+        /// <summary>Runs player commands, one a line.</summary>
+        public void Do(params string[] commands)
+        {
+            foreach (var command in commands)
+                m_Shell.GetType().GetMethod("Execute").Invoke(m_Shell, new object[] { command });
+        }
+
+        /// <summary>What the screen shows, as the player's show command prints it.</summary>
+        public string Show()
+        {
+            return (string)m_Shell.GetType().GetMethod("Show").Invoke(m_Shell, null);
+        }
+
+        /// <summary>Everything the game printed so far.</summary>
+        public string Log { get { return m_Output.ToString(); } }
+
+        /// <summary>A static call into the running game (for what only a test may do, such as a paid purchase).</summary>
+        public object CallStatic(string typeName, string method, params object[] args)
+        {
+            var type = m_Context.LoadFromAssemblyName(new AssemblyName("BallCue3D")).GetType(typeName, true);
+            return type.GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
+        }
+
+        public void Dispose()
+        {
+            Console.SetOut(m_Console);
+            m_Context.Unload();
+        }
+
+        /// <summary>Loads the game, its engine and its player afresh; shares the rest.</summary>
+        private sealed class GameLoadContext : AssemblyLoadContext
+        {
+            private static readonly string[] s_Own = { "player", "BallCue3D", "UnityEngine", "DOTween" };
+            private readonly string m_Bin;
+
+            public GameLoadContext(string bin) : base("game", isCollectible: true)
+            {
+                m_Bin = bin;
+            }
+
+            protected override Assembly Load(AssemblyName name)
+            {
+                return Array.IndexOf(s_Own, name.Name) >= 0 ? LoadFromAssemblyPath(Path.Combine(m_Bin, name.Name + ".dll")) : null;
+            }
+        }
+    }
+}
