@@ -156,7 +156,7 @@ namespace BallCue3D.Player
             return "/" + string.Join("/", names);
         }
 
-        /// <summary>What the screen shows: each shown window with its active labels and sprites.</summary>
+        /// <summary>What the screen shows: each shown window with its active labels and sprites, then the balls on the table.</summary>
         public string Show()
         {
             var text = new StringBuilder();
@@ -179,6 +179,25 @@ namespace BallCue3D.Player
                         else if (sprite != null)
                             text.AppendLine("  sprite " + PathOf(widget.transform, window.transform).Substring(1) + ": " + sprite.spriteName);
                     }
+                }
+            }
+            var balls = UnityEngine.Object.FindObjectsOfType<BallController>().Where(b => b.gameObject.activeInHierarchy && !b.ballIsOut).OrderBy(b => b.id).ToList();
+            if (balls.Count > 0)
+            {
+                text.AppendLine("balls");
+                foreach (var ball in balls)
+                {
+                    Vector3 p = ball.transform.position;
+                    text.AppendLine(string.Format(CultureInfo.InvariantCulture, "  ball {0} ({1:F2}, {2:F2}, {3:F2})", ball.id, p.x, p.y, p.z));
+                }
+                var aimLine = ui == null ? null : ui.GetWindow<BallAimLineWindow>(false, false);
+                var table = UnityEngine.Object.FindObjectOfType<CueControllerData>();
+                if (aimLine != null && aimLine.gameObject.activeInHierarchy && table != null && table.collisionSphere != null)
+                {
+                    Vector3 c = table.collisionSphere.position;
+                    var ring = aimLine.transform.Find("circle/fg");
+                    bool red = ring != null && ring.gameObject.activeInHierarchy && ring.GetComponent<UIWidget>().color == Color.red;
+                    text.AppendLine(string.Format(CultureInfo.InvariantCulture, "  aim ({0:F2}, {1:F2}){2}", c.x, c.z, red ? " red" : ""));
                 }
             }
             return text.ToString();

@@ -35,9 +35,13 @@ namespace Game.UI.Guide
 			m_IsRunning = true;
 		}
 
+		/// <summary>
+		/// 中止引导（切换场景前）：不再响应，并隐藏
+		/// </summary>
 		public virtual void ForceStop()
 		{
 			m_IsRunning = false;
+			gameObject.SetActive(false);
 		}
 
 		public virtual void OnNotify(GuideNotifyType type, object param1, object param2)

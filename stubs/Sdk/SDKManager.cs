@@ -35,6 +35,14 @@ public class SDKManager : UnitySingleton<SDKManager>
         m_NextPurchasePaid = paid;
     }
 
+    /// <summary>
+    /// Test-only, for a test's static call: the next purchase answers paid (true) or unpaid (false).
+    /// </summary>
+    public static void NextPurchasePaid(bool paid)
+    {
+        Instance.SetNextPurchasePaid(paid);
+    }
+
     public bool PurchaseProductWithIndentifier(string productId)
     {
         bool paid = m_NextPurchasePaid;

@@ -71,7 +71,8 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, Type> s_Cache = new Dictionary<string, Type>();
 
-        // A type by full name or by plain class name, searched in every loaded assembly.
+        // A type by full name or by plain class name, searched in every assembly loaded beside this engine
+        // (its own load context and the default one; a host may run the game more than once).
         internal static Type Find(string name)
         {
             if (string.IsNullOrEmpty(name)) return null;
@@ -79,8 +80,11 @@ namespace UnityEngine
             if (s_Cache.TryGetValue(name, out found) && found != null) return found;
             found = null;
             Type byShortName = null;
+            var own = System.Runtime.Loader.AssemblyLoadContext.GetLoadContext(typeof(TypeFinder).Assembly);
             foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
             {
+                var context = System.Runtime.Loader.AssemblyLoadContext.GetLoadContext(asm);
+                if (context != own && context != System.Runtime.Loader.AssemblyLoadContext.Default) continue;
                 Type t = asm.GetType(name, false);
                 if (t != null) { found = t; break; }
                 if (byShortName != null || asm.IsDynamic) continue;

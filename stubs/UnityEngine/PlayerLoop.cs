@@ -370,6 +370,8 @@ namespace UnityEngine
 
             ProcessDestroys();
             SceneManagement.SceneManager.EndOfFrame();
+            // objects destroyed while a scene loaded are gone before the next frame, as in Unity
+            ProcessDestroys();
             Compact();
         }
 

@@ -7,7 +7,7 @@
 //                          order in which they first appear. The root is created even if never named.
 //     name NAME            display name (the root defaults to the file name; others to their last segment)
 //     active false         activeSelf (default true)
-//     layer NAME           layer by name (LayerMask.NameToLayer) or number
+//     layer NAME           layer by name (LayerMask.NameToLayer) or number; an object starts on its parent's layer
 //     tag TAG              tag
 //     position X Y Z       local position      rotation X Y Z   local euler angles      scale X Y Z   local scale
 //     component TYPE       adds a component by type name (full name or class name, any loaded assembly).
@@ -205,6 +205,7 @@ namespace UnityEngine
             go = new GameObject(slash < 0 ? path : path.Substring(slash + 1), true);
             go.m_Transform.m_Parent = parent.m_Transform;
             parent.m_Transform.m_Children.Add(go.m_Transform);
+            go.layer = parent.layer;
             ctx.byPath[path] = go;
             return go;
         }

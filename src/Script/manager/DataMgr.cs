@@ -29,9 +29,16 @@ public class DataMgr : UnitySingleton<DataMgr>
     /// </summary>
     public LevelInfo GameLevelInfo
     {
-        get;
-        set;
+        get { return mGameLevelInfo; }
+        set
+        {
+            mGameLevelInfo = value;
+            //进入关卡后，之前中途退出的关卡进度作废
+            if (value != null && value.id < 90000)
+                mGamePlayerInfo.SetContinueLevel(null);
+        }
     }
+    private LevelInfo mGameLevelInfo;
 
     /// <summary>
     /// 关卡设置表
@@ -75,6 +82,9 @@ public class DataMgr : UnitySingleton<DataMgr>
     protected override void OnInit()
     {
         DontDestroyOnLoad(this.gameObject);
+        Game.MsgEvent.MessageCenter.Instance.AddListener("OnGameEnd", mGamePlayerInfo.OnGameEndMsg);
+        //中途退出关卡时保存进度，下次打开关卡列表时询问是否继续
+        Game.MsgEvent.MessageCenter.Instance.AddListener("OnGameManualQuit", msg => mGamePlayerInfo.SetContinueLevel(UnitySingleton<GameResponse>.Instance.SaveProgress()));
     }
 
     /// <summary>

@@ -43,7 +43,7 @@ public class BallController : MonoBehaviour
 	/// <summary>
 	/// 滚动时的减速（单位/秒²）
 	/// </summary>
-	public float rollFriction = 4f;
+	public float rollFriction = 6f;
 
 	/// <summary>
 	/// 侧旋的衰减（弧度/秒²）

@@ -31,6 +31,9 @@ public class BodyInitializer : MonoBehaviour
 			rb = base.gameObject.AddComponent<Rigidbody>();
 		}
 		rb.useGravity = false;
+		rb.collisionDetectionMode = CollisionDetectionMode.ContinuousDynamic;
+		// 球只在台面上滚动
+		rb.constraints = RigidbodyConstraints.FreezePositionY;
 		SphereCollider sphereCollider = GetComponent<SphereCollider>();
 		if (sphereCollider != null)
 		{

@@ -298,9 +298,9 @@ public class CueController : MonoBehaviour
 		}
 		cueControllerData.CueRoundStates.TryGetValue(cueControllerData.RoundNumber, out var roundInfo);
 		LevelInfo info = new LevelInfo();
-		info.CueNumber = 1;
+		info.CueNumber = UnitySingleton<DataMgr>.Instance.GamePlayerInfo.PlayerRnum;
 		cueControllerData.CueNumber = info.CueNumber;
-		info.Cuetime = 30;
+		info.Cuetime = UnitySingleton<DataMgr>.Instance.GamePlayerInfo.PlayerRtime;
 		cueControllerData.CuePlayTime = (cueControllerData._CuePlayTime = info.Cuetime);
 		info.CueScore = cueControllerData.Score;
 		info.balls = ((roundInfo != null) ? roundInfo.balls : new List<BallInfo>().ToArray());

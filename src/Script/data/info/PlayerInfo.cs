@@ -225,6 +225,51 @@ public class PlayerInfo
         return true;
     }
 
+    #region 通关记录
+    /// <summary>
+    /// 关卡结束消息 OnGameEnd：单人关卡胜利时记录星数（保留最好）和最大通关关卡，首次通关发出 AddNewPassedLv
+    /// </summary>
+    public void OnGameEndMsg(Game.MsgEvent.MessageEvent msg)
+    {
+        Game.MsgEvent.EGameEndMsg endMsg = msg as Game.MsgEvent.EGameEndMsg;
+        if (endMsg == null || endMsg.gameMode != GameMode.PlayAlone || !endMsg.isWin)
+            return;
+
+        int star = endMsg.levelEndInfo != null ? endMsg.levelEndInfo.Start : 0;
+        PlayerPassInfo passInfo = null;
+        foreach (PlayerPassInfo info in mPlayerPassInfos)
+        {
+            if (info.PassLvID == endMsg.levelId)
+                passInfo = info;
+        }
+        if (passInfo != null)
+        {
+            passInfo.PassLvStar = Mathf.Max(passInfo.PassLvStar, star);
+        }
+        else
+        {
+            mPlayerPassInfos.Add(new PlayerPassInfo { PassLvID = endMsg.levelId, PassLvStar = star });
+        }
+        PlayerPassLvMax = Mathf.Max(PlayerPassLvMax, endMsg.levelId);
+        IsCompleteLv = true;
+
+        if (passInfo == null && AddNewPassedLv != null)
+            AddNewPassedLv(endMsg.levelId);
+    }
+    #endregion
+
+    /// <summary>
+    /// 保存中途退出的关卡进度（null 为清除）
+    /// </summary>
+    public void SetContinueLevel(LevelInfo levelInfo)
+    {
+        mPlayerSaveLevelInfo = levelInfo;
+        IsExistContinueLv = levelInfo != null;
+        IsCompleteLv = true;
+        if (ContinueLevel != null)
+            ContinueLevel(levelInfo);
+    }
+
     #region 统计计数
     public int GetPlayerLogicCountSumDict(string key, int defaultValue)
     {

@@ -22,7 +22,7 @@ namespace Game
             remove { m_OnCooldownChanged -= value; }
         }
         /// <summary>
-        /// 是否有视频可看
+        /// 是否有视频可看（冷却中为否）
         /// </summary>
         public event Action<bool> onIsCanWatchVideoChanged
         {
@@ -65,6 +65,7 @@ namespace Game
         public void RefreshFreeCoinCooldownTimer()
         {
             m_LastCooldownSeconds = -1;
+            m_HasCanWatch = false;
             NotifyCooldown();
         }
 
@@ -91,9 +92,8 @@ namespace Game
 
         void Update()
         {
-            NotifyCooldown();
-
-            bool canWatch = GameHelper.CanWatchAdvertisementVideo();
+            //冷却中也不能看免费金币视频
+            bool canWatch = GameHelper.CanWatchAdvertisementVideo() && IsFreeCoinVideoReady();
             if (!m_HasCanWatch || canWatch != m_LastCanWatch)
             {
                 m_HasCanWatch = true;
@@ -101,6 +101,8 @@ namespace Game
                 if (m_OnCanWatchChanged != null)
                     m_OnCanWatchChanged(canWatch);
             }
+
+            NotifyCooldown();
         }
     }
 }

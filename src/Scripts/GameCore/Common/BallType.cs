@@ -1,30 +1,33 @@
-/// <summary>
-/// 球的类型（由球号决定）
-/// 0 白球，1 纯色目标球(1-7)，2 黑八，-1 其它球(9-15)
-/// </summary>
-public static class BallType
+namespace Game
 {
-    /// <summary> 白球（母球） </summary>
-    public const int INDEX = 0;
-    /// <summary> 纯色球 </summary>
-    public const int BallType_Solid = 1;
-    /// <summary> 普通球（不计分的花色球） </summary>
-    public const int NORMAL_WALL = -1;
-
-    public static int BallID_To_BallType(int id)
+    /// <summary>
+    /// 球的类型（由球号决定）
+    /// 0 白球，1 纯色目标球(1-7)，2 黑八，-1 其它球(9-15)
+    /// </summary>
+    public static class BallType
     {
-        if (id == 0)
+        /// <summary> 白球（母球） </summary>
+        public const int INDEX = 0;
+        /// <summary> 纯色球 </summary>
+        public const int BallType_Solid = 1;
+        /// <summary> 普通球（不计分的花色球） </summary>
+        public const int NORMAL_WALL = -1;
+
+        public static int BallID_To_BallType(int id)
         {
-            return INDEX;
+            if (id == 0)
+            {
+                return INDEX;
+            }
+            if (id >= 1 && id <= 7)
+            {
+                return BallType_Solid;
+            }
+            if (id == 8)
+            {
+                return 2;
+            }
+            return NORMAL_WALL;
         }
-        if (id >= 1 && id <= 7)
-        {
-            return BallType_Solid;
-        }
-        if (id == 8)
-        {
-            return 2;
-        }
-        return NORMAL_WALL;
     }
 }

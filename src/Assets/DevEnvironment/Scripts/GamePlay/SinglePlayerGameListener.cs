@@ -350,6 +350,7 @@ namespace Game
                 LevelInfo curLevelInfo = UnitySingleton<DataMgr>.Instance.GameLevelInfo;
                 GameResponse.Instance.ReStartGame(curLevelInfo);
                 m_HasRelived = true;
+                m_CurrentGameState = GameState.Playing;
                 return true;
             }
             return false;

@@ -20,6 +20,7 @@ namespace Game.MsgEvent
         public bool isWin;
         public bool hasRelived;
         public int[] remainBallsId;
+        public LevelEndInfo levelEndInfo;
 
         public EGameEndMsg(string messageType) : base(messageType)
         {

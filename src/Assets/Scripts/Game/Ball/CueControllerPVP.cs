@@ -587,6 +587,7 @@ public class CueControlPVP:CueController
         //检查犯规
         if (cueControllerData.isFirsTime)
         {
+            cueControllerData.isFirsTime = false;
             if (CheckOpenFoul(targetbcs, otherbcs))
             {
                 ChangeOwner();
@@ -619,7 +620,6 @@ public class CueControlPVP:CueController
                     }
                 }
             }
-            cueControllerData.isFirsTime = false;
         }
         else
         {

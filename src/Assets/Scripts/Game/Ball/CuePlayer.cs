@@ -230,6 +230,12 @@ public class CuePlayer
             yield return null;
         }
 
+        //自由球：先摆母球
+        if (owner.PVPData.MoveBall)
+        {
+            PlaceCueBall(data);
+        }
+
         Vector3 dir;
         float power;
         ChooseShot(data, out dir, out power);
@@ -338,15 +344,91 @@ public class CuePlayer
     }
 
     /// <summary>
+    /// 自由球：把母球摆到目标球和球洞连线的后面，选最近的一个洞
+    /// </summary>
+    private void PlaceCueBall(CueControllerData data)
+    {
+        BallController cue = data.ballController;
+        Transform area = data.isFirsTime ? data.StartCube : data.MoveCube;
+        float r = data.ballRadius;
+        Vector3 best = cue.transform.position;
+        float bestScore = 0f;
+        foreach (var ball in data.ballControllers)
+        {
+            if (ball.isMain || !IsTargetBall(ball.id))
+            {
+                continue;
+            }
+            Vector3 ballPos = ball.transform.position;
+            foreach (var target in data.targetsAI)
+            {
+                Vector3 targetPos = new Vector3(target.transform.position.x, ballPos.y, target.transform.position.z);
+                Vector3 toTarget = targetPos - ballPos;
+                Vector3 direction = toTarget.normalized;
+                Vector3 ghost = ballPos - direction * 2f * r;
+                for (float distance = 2f; distance <= 8f; distance += 2f)
+                {
+                    Vector3 pos = ghost - direction * distance;
+                    pos.y = r;
+                    if (!IsInArea(area, pos, r) || IsOverlapping(data, pos, cue))
+                    {
+                        continue;
+                    }
+                    if (IsPathBlocked(data, pos, ghost, cue, ball) || IsPathBlocked(data, ballPos, targetPos, cue, ball))
+                    {
+                        continue;
+                    }
+                    float score = 1f / (1f + toTarget.magnitude + distance);
+                    if (score > bestScore)
+                    {
+                        bestScore = score;
+                        best = pos;
+                    }
+                }
+            }
+        }
+        if (bestScore > 0f)
+        {
+            cue.transform.position = best;
+            cue.UpdateShadow();
+            owner.PVPData.MainBallLastPos = best;
+        }
+        owner.ShowHandEff(false);
+    }
+
+    /// <summary>
+    /// 母球放在这里会不会压到别的球
+    /// </summary>
+    private bool IsOverlapping(CueControllerData data, Vector3 pos, BallController cue)
+    {
+        foreach (var item in data.ballControllers)
+        {
+            if (item == cue || !item.gameObject.activeInHierarchy)
+            {
+                continue;
+            }
+            Vector3 offset = item.transform.position - pos;
+            offset.y = 0f;
+            if (offset.magnitude < 2f * data.ballRadius + 0.1f)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    /// <summary>
     /// 让目标球走到球洞所需的力度
     /// </summary>
     private float ShotPower(CueControllerData data, float cueDistance, float ballDistance, float cos)
     {
         BallController ball = data.ballController;
         float deceleration = ball != null ? ball.rollFriction : 4f;
-        float ballSpeed = Mathf.Sqrt(2f * deceleration * (ballDistance + 4f * data.ballRadius));
-        float cueSpeed = Mathf.Sqrt(ballSpeed * ballSpeed / Mathf.Max(cos * cos, 0.1f) + 2f * deceleration * cueDistance);
-        return Mathf.Clamp(1.3f * cueSpeed / data.ballMaxVelocity, 0.2f, 1f);
+        //球被击出后先滑动，摩擦到纯滚动时只剩 5/7 的速度
+        const float rollRatio = 5f / 7f;
+        float ballSpeed = Mathf.Sqrt(2f * deceleration * (ballDistance + 4f * data.ballRadius)) / rollRatio;
+        float cueSpeed = Mathf.Sqrt(ballSpeed * ballSpeed / Mathf.Max(cos * cos, 0.1f) + 2f * deceleration * cueDistance) / rollRatio;
+        return Mathf.Clamp(1.1f * cueSpeed / data.ballMaxVelocity, 0.2f, 1f);
     }
 
     /// <summary>
@@ -354,7 +436,14 @@ public class CuePlayer
     /// </summary>
     private bool IsInTable(CueControllerData data, Vector3 pos, float r)
     {
-        Transform area = data.MoveCube;
+        return IsInArea(data.MoveCube, pos, r);
+    }
+
+    /// <summary>
+    /// 位置是否在区域里面
+    /// </summary>
+    private bool IsInArea(Transform area, Vector3 pos, float r)
+    {
         if (area == null)
         {
             return true;

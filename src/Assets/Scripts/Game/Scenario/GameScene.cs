@@ -78,16 +78,16 @@ namespace Game.Scene {
                     m_GameListener.AskLeaveGame(true, true);
                     break;
                 case GameListener.GameState.Win:
-                    var gameWinWindow = MonoSingleton<UIManager>.Instance.GetWindow<GameWinWindow>(false);
+                    var gameWinWindow = MonoSingleton<UIManager>.Instance.GetWindow<GameWinWindow>(false, false);
                     if (gameWinWindow != null && gameWinWindow.IsShown && !gameWinWindow.IsLock)
                     {
                         gameWinWindow.OnClickAndroidBack();
                     }
                     break;
                 case GameListener.GameState.Lose:
-                    var gameLoseReliveWindow = MonoSingleton<UIManager>.Instance.GetWindow<GameLoseReliveWindow>(false);
-                    var gameLoseWindow = MonoSingleton<UIManager>.Instance.GetWindow<GameLoseWindow>(false);
-                    var gameLoseTryAgainWindow = MonoSingleton<UIManager>.Instance.GetWindow<GameLoseTryAgainWindow>(false);
+                    var gameLoseReliveWindow = MonoSingleton<UIManager>.Instance.GetWindow<GameLoseReliveWindow>(false, false);
+                    var gameLoseWindow = MonoSingleton<UIManager>.Instance.GetWindow<GameLoseWindow>(false, false);
+                    var gameLoseTryAgainWindow = MonoSingleton<UIManager>.Instance.GetWindow<GameLoseTryAgainWindow>(false, false);
                     if (gameLoseReliveWindow != null && gameLoseReliveWindow.IsShown)
                     {
                         if(!gameLoseReliveWindow.IsLock)

@@ -85,7 +85,7 @@ namespace Game.UI
             if (canClose)
             {
                 Hide();
-                GuideHelper.NotifyGuide(GuideNotifyType.ButtonClick, "BallHitPoint_close");
+                GuideHelper.NotifyGuide(GuideNotifyType.Message, "BallHitPoint_close");
             }
         }
 
@@ -103,7 +103,7 @@ namespace Game.UI
         {
             gameObject.SetActive(true);
             CalculateHitPoint();
-            GuideHelper.NotifyGuide(GuideNotifyType.ButtonClick, "BallHitPoint_show");
+            GuideHelper.NotifyGuide(GuideNotifyType.Message, "BallHitPoint_show");
         }
 
         public void Hide()

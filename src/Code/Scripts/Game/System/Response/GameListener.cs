@@ -140,7 +140,8 @@ namespace Game
                 levelId = GetCurrentLevelId(),
                 isWin = info.isWin,
                 hasRelived = HasAlreadyRelived(),
-                remainBallsId = ids.ToArray()
+                remainBallsId = ids.ToArray(),
+                levelEndInfo = info
             }.Send();
         }
 

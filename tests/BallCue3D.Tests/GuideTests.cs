@@ -1,0 +1,130 @@
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace BallCue3D.Tests
+{
+    public class GuideTests
+    {
+        // The table camera looks straight down: 14 world units from the screen's centre to its top edge (360 px).
+        private static string ScreenOf(float x, float z)
+        {
+            float scale = 360f / 14f;
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F0} {1:F0}", 640 + x * scale, 360 + z * scale);
+        }
+
+        // A slow finger stroke that turns the cue clockwise (seen from above) around the cue ball at (x, z).
+        private static string TurnCueClockwise(float x, float z)
+        {
+            return "touch " + ScreenOf(x - 8, z) + " " + ScreenOf(x - 8, z + 3) + " 60";
+        }
+
+        // A save that has passed levels 1 to 8, so that level 9 is the next one on the level list.
+        private static string SaveWithLevelsPassedUpTo8()
+        {
+            string data = Directory.CreateTempSubdirectory("ballcue3d-").FullName;
+            string passed = string.Join(",", Enumerable.Range(10001, 8).Select(id => "{\"PassLvID\":" + id + ",\"PassLvStar\":3}"));
+            File.WriteAllText(Path.Combine(data, "plca.txt"),
+                "{\"mPlayerHealth\":500,\"mPlayerEnergy\":5,\"mNextEnergyTime\":0,\"mGameLanguage\":1,\"mPassInfoList\":[" + passed +
+                "],\"mLogicCountKeys\":[],\"mLogicCountValues\":[],\"PlayerPassLvMax\":10008,\"IsExistContinueLv\":false,\"mPlayerSaveLevelInfo\":null}");
+            return data;
+        }
+
+        [Fact]
+        public void Level1GuidesTheAimAndThenTheShot()
+        {
+            using (var game = GameSession.Start())
+            {
+                game.Do("wait 3", "click btn_Arcade", "wait 3");
+                string screen = game.Show();
+                Assert.True(screen.Contains("window Guide20001"), game.Log);
+                Assert.Contains("label bubble/content: Drag on the table to turn the cue along the line.", screen);
+
+                game.Do(TurnCueClockwise(-3f, -1.5f), "wait 1");
+                screen = game.Show();
+                Assert.DoesNotContain("window Guide20001", screen);
+                Assert.Contains("window Guide20002", screen);
+                Assert.Contains("label bubble/content: Pull the power bar down and let go to shoot!", screen);
+
+                game.Do("drag bg_ball_arm 0 -150 20", "wait 1");
+                Assert.DoesNotContain("window Guide", game.Show());
+            }
+        }
+
+        [Fact]
+        public void Level9GuidesTheSpinUntilTheShot_TheSpinPanelsShowAndCloseEndTheirSteps()
+        {
+            using (var game = GameSession.Start(SaveWithLevelsPassedUpTo8()))
+            {
+                // level 9 is the first item of the level list's second page, which the list opens on
+                game.Do("wait 3", "click btn_Arcade", "wait 2", "touch 295 450", "wait 1", "click btn_play", "wait 4");
+                Assert.True(game.Show().Contains("window Guide20010"), game.Log);
+
+                game.Do("touch 640 200", "wait 1");
+                Assert.Contains("window Guide20011", game.Show());
+
+                // tapping an empty spot of the table does not end the step that waits for the spin panel
+                game.Do("touch 640 200", "wait 1");
+                Assert.Contains("window Guide20011", game.Show());
+
+                game.Do("click btn_BallHitPoint", "wait 1");
+                Assert.Contains("window Guide20012", game.Show());
+
+                // the spin point pressed at the bottom of the ball
+                game.Do("touch 640 245", "wait 1");
+                Assert.Contains("window Guide20013", game.Show());
+
+                // a tap outside the ball closes the spin panel
+                game.Do("touch 400 150", "wait 1");
+                string screen = game.Show();
+                Assert.Contains("window Guide20014", screen);
+                Assert.DoesNotContain("panel_BallHitPoint/ball_container/ball", screen);
+
+                game.Do("drag bg_ball_arm 0 -150 20", "wait 1");
+                Assert.DoesNotContain("window Guide", game.Show());
+            }
+        }
+
+        [Fact]
+        public void TheFirstVersusChoicePlaysTheTutorialGameOnce_AndLeavingItReturnsToTheMatchWindow()
+        {
+            using (var game = GameSession.Start())
+            {
+                game.Do("wait 3", "click btn_Practice_with_AI", "wait 3");
+                string screen = game.Show();
+                Assert.True(screen.Contains("window GamePlayMultiWindow"), game.Log);
+                Assert.Contains("window Guide20026", screen);
+
+                game.Do(TurnCueClockwise(-11f, 0f), "wait 1");
+                Assert.Contains("window Guide20027", game.Show());
+
+                game.Do("click btn_menu", "wait 1", "click btn_quit", "wait 1", "click btn_cancel", "wait 4");
+                screen = game.Show();
+                Assert.Contains("window GameMatchWindow", screen);
+                Assert.DoesNotContain("window Guide", screen);
+
+                game.Do("quit");
+            }
+        }
+
+        [Fact]
+        public void AfterTheTutorialGameTheVersusChoiceOpensTheMatchWindow()
+        {
+            string data;
+            using (var game = GameSession.Start())
+            {
+                game.Do("wait 3", "click btn_Offline_Practice", "wait 3");
+                Assert.True(game.Show().Contains("window Guide20026"), game.Log);
+                game.Do("quit");
+                data = game.DataPath;
+            }
+            using (var game = GameSession.Start(data))
+            {
+                game.Do("wait 3", "click btn_Practice_with_AI", "wait 2");
+                string screen = game.Show();
+                Assert.Contains("window GameMatchWindow", screen);
+                Assert.DoesNotContain("window GamePlayMultiWindow", screen);
+            }
+        }
+    }
+}

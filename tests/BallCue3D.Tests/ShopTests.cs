@@ -1,0 +1,116 @@
+using System.IO;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace BallCue3D.Tests
+{
+    public class ShopTests
+    {
+        /// <summary>A save with level 10001 passed (so Arcade opens the level list) and the given coins.</summary>
+        private static string SaveWithLevelPassed(int coins)
+        {
+            string dataPath;
+            using (var game = GameSession.Start())
+            {
+                dataPath = game.DataPath;
+                game.Do("wait 5", "quit");
+            }
+            string file = Path.Combine(dataPath, "plca.txt");
+            string save = File.ReadAllText(file);
+            save = Regex.Replace(save, "\"PlayerPassLvMax\":\\d+", "\"PlayerPassLvMax\":10001");
+            save = Regex.Replace(save, "\"mPlayerHealth\":\\d+", "\"mPlayerHealth\":" + coins);
+            File.WriteAllText(file, save);
+            return dataPath;
+        }
+
+        [Fact]
+        public void AnUnpaidPurchaseShowsThePurchaseFailedBox()
+        {
+            using (var game = GameSession.Start())
+            {
+                game.Do("wait 5", "click btn_add_coin", "wait 1");
+                string screen = game.Show();
+                Assert.True(screen.Contains("window BuyCoinWindow"), game.Log);
+                Assert.Contains("label GoodsItems/item_1/label_price: $49.99", screen);
+
+                game.Do("click item_1/btn_buy", "wait 1");
+                screen = game.Show();
+                Assert.Contains("[SDK] purchase gameeightball_product6: not paid", game.Log);
+                Assert.Contains("window GenericMessageBoxWindow", screen);
+                Assert.Contains("label bg/label_content: Purchase failed.", screen);
+                Assert.Contains("label Anchor_TopRight/CoinBar/label_coin: 500", screen);
+            }
+        }
+
+        [Fact]
+        public void APaidPurchaseAddsThePacksCoins()
+        {
+            using (var game = GameSession.Start())
+            {
+                game.Do("wait 5", "click btn_add_coin", "wait 1");
+                game.CallStatic("SDKManager", "NextPurchasePaid", true);
+                game.Do("click item_1/btn_buy", "wait 1");
+                string screen = game.Show();
+                Assert.True(screen.Contains("window GetCoinWindow"), game.Log);
+                Assert.Contains("label bg/label_count: [FFEB04FF]+15000[-]", screen);
+                Assert.Contains("label bg/label_title: Purchase Complete", screen);
+                Assert.Contains("label Anchor_TopRight/CoinBar/label_coin: 15500", screen);
+                Assert.DoesNotContain("window GenericMessageBoxWindow", screen);
+            }
+        }
+
+        [Fact]
+        public void EnergyIsBoughtWithCoins()
+        {
+            using (var game = GameSession.Start(SaveWithLevelPassed(500)))
+            {
+                game.Do("wait 5", "click btn_Arcade", "wait 1", "click btn_add_energy", "wait 1");
+                string screen = game.Show();
+                Assert.True(screen.Contains("window BuyEnergyWindow"), game.Log);
+                Assert.Contains("label bg/Items/Item_left/btn_buy_CostCoin/Label: 200", screen);
+
+                game.Do("click btn_buy_CostCoin", "wait 1");
+                screen = game.Show();
+                Assert.Contains("window GetCoinWindow", screen);
+                Assert.Contains("label bg/label_count: [FFEB04FF]+5[-]", screen);
+                Assert.Contains("label Anchor_TopRight/AssetBars/EnergyBar/label_energy: 10/5", screen);
+                Assert.Contains("label Anchor_TopRight/AssetBars/CoinBar/label_coin: 300", screen);
+            }
+        }
+
+        [Fact]
+        public void TooFewCoinsForEnergyOpensTheCoinShop()
+        {
+            using (var game = GameSession.Start(SaveWithLevelPassed(100)))
+            {
+                game.Do("wait 5", "click btn_Arcade", "wait 1", "click btn_add_energy", "wait 1", "click btn_buy_CostCoin", "wait 1");
+                string screen = game.Show();
+                Assert.True(screen.Contains("window BuyCoinWindow"), game.Log);
+                Assert.DoesNotContain("window GetCoinWindow", screen);
+                Assert.Contains("label Anchor_TopRight/AssetBars/EnergyBar/label_energy: 5/5", screen);
+                Assert.Contains("label Anchor_TopRight/CoinBar/label_coin: 100", screen);
+            }
+        }
+
+        [Fact]
+        public void FreeCoinsAddCoinsAndStartTheCooldown()
+        {
+            using (var game = GameSession.Start())
+            {
+                game.Do("wait 5", "click btn_freecoins", "wait 1");
+                string screen = game.Show();
+                Assert.True(screen.Contains("window GetCoinWindow"), game.Log);
+                Assert.Contains("label bg/label_count: [FFEB04FF]+50[-]", screen);
+                Assert.Contains("label Anchor_TopRight/CoinBar/label_coin: 550", screen);
+
+                game.Do("click btn_ok", "wait 1");
+                screen = game.Show();
+                Assert.Matches("label Options/btn_freecoins/label_free_coin_cooling/Label: in 04:5\\d", screen);
+                Assert.DoesNotContain("label_free_coin_ready", screen);
+
+                game.Do("wait 300");
+                Assert.Contains("label Options/btn_freecoins/label_free_coin_ready: Free Coins", game.Show());
+            }
+        }
+    }
+}
