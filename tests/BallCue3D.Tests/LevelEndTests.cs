@@ -282,6 +282,17 @@ namespace BallCue3D.Tests
                 string list = game.Show();
                 Assert.Equal(3, Stars(LevelItem(list, 1)));
                 Assert.DoesNotContain("mask_lock", LevelItem(list, 2));
+
+                // a worse win (three shots wasted: two stars) does not lower the record; the back key leaves the win window
+                game.Do("touch 295 445", "wait 1", "click btn_play", "wait 4");
+                game.Do(Times(3, Miss));
+                WinLevel1(game);
+                Assert.Equal(2, Regex.Matches(Window(game.Show(), "GameWinWindow"), "sprite bg/stars/star_\\d/sp_star").Count);
+                game.Do("key Escape", "wait 4");
+                list = game.Show();
+                Assert.Null(Window(list, "GameWinWindow"));
+                Assert.Equal(3, Stars(LevelItem(list, 1)));
+                Assert.DoesNotContain("mask_lock", LevelItem(list, 2));
             }
         }
 

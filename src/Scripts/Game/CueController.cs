@@ -1531,7 +1531,7 @@ public class CueController : MonoBehaviour
 			Score = cueControllerData.Score,
 			Cur_Score = num,
 			Start = cueControllerData.CueStart,
-			holleWorldPos = base.transform.position
+			holleWorldPos = GetHoleById(holeid).transform.position
 		};
 		if (UnitySingleton<GameResponse>.Instance.OnBallInHole != null)
 		{
