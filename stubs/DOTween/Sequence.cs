@@ -33,11 +33,6 @@ namespace DG.Tweening
             return this;
         }
 
-        public Sequence Append(Tween t)
-        {
-            return Insert(duration, t);
-        }
-
         public Sequence InsertCallback(float atPosition, TweenCallback callback)
         {
             if (callback == null || started) return this;

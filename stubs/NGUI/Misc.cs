@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class UIDrawCall : MonoBehaviour
 {
-    public enum Clipping { None = 0, TextureMask = 1, SoftClip = 3, ConstrainButDontClip = 4 }
+    public enum Clipping { None = 0, SoftClip = 3, ConstrainButDontClip = 4 }
     public delegate void OnRenderCallback(Material mat);
 }
 
@@ -13,7 +13,6 @@ public class UIProgressBar : MonoBehaviour
 {
     public static UIProgressBar current;
     public UIWidget foregroundWidget;
-    public UIWidget backgroundWidget;
     public List<EventDelegate> onChange = new List<EventDelegate>();
     public int numberOfSteps;
     float mValue = 1f;
@@ -36,23 +35,14 @@ public class UIProgressBar : MonoBehaviour
     }
 }
 
-public class UISlider : UIProgressBar { }
-
 public abstract class UITweener : MonoBehaviour
 {
-    public enum Style { Once, Loop, PingPong }
-    public Style style = Style.Once;
-    public float delay;
     public float duration = 1f;
-    public bool ignoreTimeScale = true;
-    public List<EventDelegate> onFinished = new List<EventDelegate>();
 }
 
 public class TweenRotation : UITweener
 {
-    public Vector3 from;
     public Vector3 to;
-    public bool quaternionLerp;
 }
 
 public class UIDragScrollView : MonoBehaviour

@@ -14,8 +14,6 @@ public static class NGUIMath
         return v;
     }
 
-    public static Bounds CalculateRelativeWidgetBounds(Transform trans) { return CalculateRelativeWidgetBounds(trans, trans, false); }
-
     public static Bounds CalculateRelativeWidgetBounds(Transform relativeTo, Transform content) { return CalculateRelativeWidgetBounds(relativeTo, content, false); }
 
     // Bounds, in relativeTo's local space, of every widget at or below `content`.

@@ -5,8 +5,6 @@ using UnityEngine;
 
 public static class NGUIText
 {
-    public enum Alignment { Automatic, Left, Center, Right, Justified }
-
     public static int fontSize = 16;
     public static float rectWidth = 1000000f;
     public static float rectHeight = 1000000f;
@@ -15,25 +13,13 @@ public static class NGUIText
     public static int maxLines;
     public static bool encoding = true;
 
-    public static float lineHeight { get { return fontSize + spacingY; } }
-
     // ---- colours ----
-
-    public static string EncodeColor24(Color c)
-    {
-        Color32 c32 = c;
-        return c32.r.ToString("X2") + c32.g.ToString("X2") + c32.b.ToString("X2");
-    }
 
     public static string EncodeColor32(Color c)
     {
         Color32 c32 = c;
         return c32.r.ToString("X2") + c32.g.ToString("X2") + c32.b.ToString("X2") + c32.a.ToString("X2");
     }
-
-    public static string EncodeColor(Color c) { return EncodeColor24(c); }
-
-    public static string EncodeAlpha(float a) { return Mathf.Clamp(Mathf.RoundToInt(a * 255f), 0, 255).ToString("X2"); }
 
     public static int HexToDecimal(char ch)
     {
@@ -47,8 +33,6 @@ public static class NGUIText
 
     static float Byte(string text, int i) { return ((HexToDecimal(text[i]) << 4) | HexToDecimal(text[i + 1])) / 255f; }
 
-    public static Color ParseColor(string text, int offset) { return ParseColor24(text, offset); }
-
     public static Color ParseColor24(string text, int offset)
     {
         if (text == null || text.Length < offset + 6) return Color.white;
@@ -60,8 +44,6 @@ public static class NGUIText
         if (text == null || text.Length < offset + 8) return Color.white;
         return new Color(Byte(text, offset), Byte(text, offset + 2), Byte(text, offset + 4), Byte(text, offset + 6));
     }
-
-    public static float ParseAlpha(string text, int index) { return Mathf.Clamp01(Byte(text, index)); }
 
     // ---- symbols: [rrggbb], [rrggbbaa], [aa], [-], [b] [i] [u] [s] [c] [sub] [sup] and their closings, [url=..] [/url] ----
 

@@ -7,7 +7,6 @@ using UnityEngine;
 public class UISpriteData
 {
     public string name = "Sprite";
-    public int x, y;
     public int width, height;
     public int borderLeft, borderRight, borderTop, borderBottom;
     public int paddingLeft, paddingRight, paddingTop, paddingBottom;
@@ -19,8 +18,6 @@ public class UIAtlas : MonoBehaviour
 {
     public string[] spriteNames;
     public Vector2 spriteSize = new Vector2(64f, 64f);
-    public Material spriteMaterial;
-    public float pixelSize = 1f;
 
     List<UISpriteData> mSprites;
     string[] mBuiltFrom;
@@ -61,12 +58,5 @@ public class UIAtlas : MonoBehaviour
         if (string.IsNullOrEmpty(name)) return null;
         foreach (UISpriteData sd in spriteList) if (sd.name == name) return sd;
         return null;
-    }
-
-    public List<string> GetListOfSprites()
-    {
-        var list = new List<string>();
-        foreach (UISpriteData sd in spriteList) list.Add(sd.name);
-        return list;
     }
 }

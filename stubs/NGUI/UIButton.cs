@@ -19,14 +19,6 @@ public class UIButtonColor : MonoBehaviour
     protected bool mInitDone;
     protected UIWidget mWidget;
 
-    public State state { get { return mState; } set { SetState(value, false); } }
-
-    public Color defaultColor
-    {
-        get { if (!mInitDone) OnInit(); return mDefaultColor; }
-        set { if (!mInitDone) OnInit(); mDefaultColor = value; if (mState == State.Normal) ApplyColor(value); }
-    }
-
     public virtual bool isEnabled { get { return enabled; } set { enabled = value; } }
 
     protected virtual void OnInit()
@@ -68,7 +60,6 @@ public class UIButton : UIButtonColor
 {
     public static UIButton current;
 
-    public bool dragHighlight;
     public string hoverSprite;
     public string pressedSprite;
     public string disabledSprite;
@@ -97,12 +88,6 @@ public class UIButton : UIButtonColor
             }
             else enabled = value;
         }
-    }
-
-    public string normalSprite
-    {
-        get { if (!mInitDone) OnInit(); return mNormalSprite; }
-        set { if (!mInitDone) OnInit(); mNormalSprite = value; if (mState == State.Normal && mSprite != null) mSprite.spriteName = value; }
     }
 
     protected override void OnInit()

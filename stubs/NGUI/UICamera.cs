@@ -28,20 +28,6 @@ public class UICamera : MonoBehaviour
         set { sCurrentCamera = value; }
     }
 
-    public static Camera uiCamera { get { return currentCamera; } }
-
-    public static Vector2 lastTouchPosition { get { return lastEventPosition; } set { lastEventPosition = value; } }
-
-    public static bool isOverUI
-    {
-        get
-        {
-            foreach (UICamera uc in list)
-                foreach (TouchState ts in uc.mTouches.Values) if (ts.pressed != null) return true;
-            return false;
-        }
-    }
-
     public LayerMask eventReceiverMask = -1;
     public float touchDragThreshold = 40f;
     public float touchClickThreshold = 40f;

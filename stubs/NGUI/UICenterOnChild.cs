@@ -13,8 +13,6 @@ public class UICenterOnChild : MonoBehaviour
     UIScrollView mScrollView;
     GameObject mCenteredObject;
 
-    public GameObject centeredObject { get { return mCenteredObject; } }
-
     void Start() { Recenter(); }
 
     public void Recenter()
@@ -36,14 +34,6 @@ public class UICenterOnChild : MonoBehaviour
             if (d < min) { min = d; closest = t; }
         }
         CenterOn(closest, center);
-    }
-
-    public void CenterOn(Transform target)
-    {
-        if (mScrollView == null) mScrollView = NGUITools.FindInParents<UIScrollView>(gameObject);
-        if (mScrollView == null || mScrollView.panel == null) return;
-        Vector3[] corners = mScrollView.panel.worldCorners;
-        CenterOn(target, (corners[0] + corners[2]) * 0.5f);
     }
 
     void CenterOn(Transform target, Vector3 panelCenter)

@@ -7,8 +7,6 @@ public class UIEventListener : MonoBehaviour
     public delegate void BoolDelegate(GameObject go, bool state);
     public delegate void VectorDelegate(GameObject go, Vector2 delta);
 
-    public object parameter;
-
     public VoidDelegate onClick;
     public VoidDelegate onDoubleClick;
     public BoolDelegate onPress;
@@ -38,6 +36,4 @@ public class UIEventListener : MonoBehaviour
         if (listener == null) listener = go.AddComponent<UIEventListener>();
         return listener;
     }
-
-    public static UIEventListener Get(Component c) { return Get(c.gameObject); }
 }

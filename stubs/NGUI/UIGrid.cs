@@ -16,16 +16,12 @@ public class UIGrid : MonoBehaviour
     public int maxPerLine;
     public float cellWidth = 200f;
     public float cellHeight = 200f;
-    public bool animateSmoothly;
     public bool hideInactive = true;
-    public bool keepWithinPanel;
     public OnReposition onReposition;
     public System.Comparison<Transform> onCustomSort;
 
     bool mReposition;
     bool mInitDone;
-
-    public bool repositionNow { set { if (value) { mReposition = true; enabled = true; } } }
 
     public List<Transform> GetChildList()
     {

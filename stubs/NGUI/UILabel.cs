@@ -4,9 +4,9 @@ using UnityEngine;
 
 public class UILabel : UIWidget
 {
-    public enum Effect { None, Shadow, Outline, Outline8 }
-    public enum Overflow { ShrinkContent, ClampContent, ResizeFreely, ResizeHeight }
-    public enum Crispness { Never, OnDesktop, Always }
+    public enum Effect { None, Outline8 = 3 }
+    public enum Overflow { ShrinkContent, ResizeFreely = 2, ResizeHeight }
+    public enum Crispness { Never, OnDesktop }
 
     string mText = "";
     int mFontSize = 16;
@@ -22,7 +22,6 @@ public class UILabel : UIWidget
     public FontStyle fontStyle = FontStyle.Normal;
     public Effect effectStyle = Effect.None;
     public Color effectColor = Color.black;
-    public Vector2 effectDistance = Vector2.one;
     public Crispness keepCrispWhenShrunk = Crispness.OnDesktop;
     public bool applyGradient;
     public Color gradientTop = Color.white;
@@ -31,7 +30,6 @@ public class UILabel : UIWidget
     public float floatSpacingX;
     public float floatSpacingY;
     public bool supportEncoding = true;
-    public NGUIText.Alignment alignment = NGUIText.Alignment.Automatic;
 
     public string text
     {
@@ -59,7 +57,6 @@ public class UILabel : UIWidget
 
     public int spacingX { get { return mSpacingX; } set { if (mSpacingX == value) return; mSpacingX = value; ProcessText(); } }
     public int spacingY { get { return mSpacingY; } set { if (mSpacingY == value) return; mSpacingY = value; ProcessText(); } }
-    public int maxLineCount { get { return mMaxLineCount; } set { if (mMaxLineCount == value) return; mMaxLineCount = value; ProcessText(); } }
 
     // The font asset; a label without one uses the shared dynamic font.
     public Object ambigiousFont
@@ -72,15 +69,6 @@ public class UILabel : UIWidget
         }
         set { mFont = value; ProcessText(); }
     }
-
-    public Font trueTypeFont
-    {
-        get { return ambigiousFont as Font; }
-        set { ambigiousFont = value; }
-    }
-
-    public string processedText { get { return mProcessedText; } }
-    public Vector2 printedSize { get { return mPrintedSize; } }
 
     public override int width
     {
@@ -115,15 +103,6 @@ public class UILabel : UIWidget
         bool freeHeight = freeWidth || mOverflow == Overflow.ResizeHeight;
         NGUIText.rectWidth = freeWidth ? 1000000f : mWidth;
         NGUIText.rectHeight = freeHeight ? 1000000f : mHeight;
-    }
-
-    public bool Wrap(string text, out string final) { return Wrap(text, out final, 1000000); }
-
-    public bool Wrap(string text, out string final, int height)
-    {
-        UpdateNGUIText();
-        NGUIText.rectHeight = height;
-        return NGUIText.WrapText(text ?? "", out final);
     }
 
     public void ProcessText()

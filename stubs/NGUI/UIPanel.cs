@@ -7,12 +7,9 @@ public class UIPanel : UIRect
 {
     public static List<UIPanel> list = new List<UIPanel>();
 
-    public int sortingOrder;
-    public int startingRenderQueue = 3000;
     public UIDrawCall.Clipping clipping = UIDrawCall.Clipping.None;
     public Vector2 clipSoftness = new Vector2(4f, 4f);
     public Vector4 baseClipRegion;
-    public List<UIDrawCall> drawCalls = new List<UIDrawCall>();
 
     int mDepth;
     float mAlpha = 1f;
@@ -45,8 +42,6 @@ public class UIPanel : UIRect
         get { return mClipOffset; }
         set { mClipOffset = value; }
     }
-
-    public bool hasClipping { get { return clipping == UIDrawCall.Clipping.SoftClip || clipping == UIDrawCall.Clipping.TextureMask; } }
 
     // The view rectangle (centre x, y and size z, w) in this panel's local space; the whole screen when not clipping.
     public Vector4 finalClipRegion

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class UIRoot : MonoBehaviour
 {
-    public enum Scaling { Flexible, Constrained, ConstrainedOnMobiles }
+    public enum Scaling { Flexible, Constrained }
 
     public static List<UIRoot> list = new List<UIRoot>();
 
@@ -33,16 +33,6 @@ public class UIRoot : MonoBehaviour
             }
             return manualHeight;
         }
-    }
-
-    public float pixelSizeAdjustment { get { return GetPixelSizeAdjustment(Screen.height); } }
-
-    public float GetPixelSizeAdjustment(int height) { return (float)activeHeight / Mathf.Max(1, height); }
-
-    public static float GetPixelSizeAdjustment(GameObject go)
-    {
-        UIRoot root = NGUITools.FindInParents<UIRoot>(go);
-        return root != null ? root.pixelSizeAdjustment : 1f;
     }
 
     void Awake() { UpdateScale(); }

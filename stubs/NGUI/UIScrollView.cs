@@ -13,7 +13,6 @@ public class UIScrollView : MonoBehaviour
     public Movement movement = Movement.Horizontal;
     public DragEffect dragEffect = DragEffect.MomentumAndSpring;
     public bool restrictWithinPanel = true;
-    public bool disableDragIfFits;
     public float momentumAmount = 35f;
     public Vector2 customMovement = new Vector2(1f, 0f);
     public UIWidget.Pivot contentPivot = UIWidget.Pivot.TopLeft;
@@ -32,8 +31,6 @@ public class UIScrollView : MonoBehaviour
 
     public UIPanel panel { get { if (mPanel == null) mPanel = GetComponent<UIPanel>(); return mPanel; } }
     Transform trans { get { if (mTrans == null) mTrans = transform; return mTrans; } }
-
-    public bool isDragging { get { return mPressed && mDragStarted; } }
 
     public Vector3 currentMomentum { get { return mMomentum; } set { mMomentum = value; } }
 
@@ -55,11 +52,7 @@ public class UIScrollView : MonoBehaviour
         if (sp != null) sp.enabled = false;
     }
 
-    public void UpdateScrollbars() { UpdateScrollbars(true); }
-
     public virtual void UpdateScrollbars(bool recalculateBounds) { }
-
-    public void InvalidateBounds() { }
 
     public void ResetPosition()
     {
@@ -97,13 +90,6 @@ public class UIScrollView : MonoBehaviour
         co.y -= relative.y;
         panel.clipOffset = co;
         UpdateScrollbars(false);
-    }
-
-    public void MoveAbsolute(Vector3 absolute)
-    {
-        Vector3 a = trans.InverseTransformPoint(absolute);
-        Vector3 b = trans.InverseTransformPoint(Vector3.zero);
-        MoveRelative(a - b);
     }
 
     // How far the content must move to lie within the view (per axis, along the allowed directions).

@@ -3,18 +3,12 @@ using UnityEngine;
 
 public class UISprite : UIWidget
 {
-    public enum Type { Simple, Sliced, Tiled, Filled, Advanced }
-    public enum FillDirection { Horizontal, Vertical, Radial90, Radial180, Radial360 }
-    public enum Flip { Nothing, Horizontally, Vertically, Both }
+    public enum Type { Simple, Filled = 3 }
 
     public Type type = Type.Simple;
-    public FillDirection fillDirection = FillDirection.Radial360;
-    public Flip flip = Flip.Nothing;
-    public bool invert;
 
     UIAtlas mAtlas;
     string mSpriteName;
-    float mFillAmount = 1f;
 
     public UIAtlas atlas
     {
@@ -27,14 +21,6 @@ public class UISprite : UIWidget
         get { return mSpriteName; }
         set { mSpriteName = value; }
     }
-
-    public float fillAmount
-    {
-        get { return mFillAmount; }
-        set { mFillAmount = Mathf.Clamp01(value); }
-    }
-
-    public bool isValid { get { return GetAtlasSprite() != null; } }
 
     public UISpriteData GetAtlasSprite()
     {

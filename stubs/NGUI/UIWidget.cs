@@ -12,7 +12,6 @@ public abstract class UIRect : MonoBehaviour
         public int absolute;
         public AnchorPoint() { }
         public AnchorPoint(float relative) { this.relative = relative; }
-        public void Set(Transform target, float relative, float absolute) { this.target = target; this.relative = relative; this.absolute = Mathf.FloorToInt(absolute + 0.5f); }
     }
 
     public AnchorPoint leftAnchor = new AnchorPoint(0f);
@@ -123,8 +122,6 @@ public class UIWidget : UIRect
         if (onChange != null) onChange();
     }
 
-    public Vector2 localSize { get { return new Vector2(mWidth, mHeight); } }
-
     public int depth
     {
         get { return mDepth; }
@@ -194,8 +191,6 @@ public class UIWidget : UIRect
         return false;
     }
 
-    public bool isVisible { get { return enabled && cachedGameObject.activeInHierarchy && finalAlpha > 0.001f; } }
-
     // (x0, y0, x1, y1) of the rectangle in local space.
     public virtual Vector4 drawingDimensions
     {
@@ -228,8 +223,6 @@ public class UIWidget : UIRect
         }
     }
 
-    public Bounds CalculateBounds() { return CalculateBounds(null); }
-
     public Bounds CalculateBounds(Transform relativeParent)
     {
         Vector3[] c = relativeParent == null ? localCorners : worldCorners;
@@ -238,8 +231,6 @@ public class UIWidget : UIRect
         for (int i = 1; i < 4; i++) b.Encapsulate(relativeParent == null ? c[i] : relativeParent.InverseTransformPoint(c[i]));
         return b;
     }
-
-    public virtual void MarkAsChanged() { }
 
     public virtual void MakePixelPerfect()
     {

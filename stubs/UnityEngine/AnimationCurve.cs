@@ -19,14 +19,6 @@ namespace UnityEngine
             inTangent = 0f;
             outTangent = 0f;
         }
-
-        public Keyframe(float time, float value, float inTangent, float outTangent)
-        {
-            this.time = time;
-            this.value = value;
-            this.inTangent = inTangent;
-            this.outTangent = outTangent;
-        }
     }
 
     [Serializable]
@@ -41,92 +33,13 @@ namespace UnityEngine
             if (keys != null) SetKeys(keys);
         }
 
-        public Keyframe[] keys
-        {
-            get { return m_Keys.ToArray(); }
-            set { SetKeys(value); }
-        }
-
         public int length { get { return m_Keys.Count; } }
-
-        public Keyframe this[int index] { get { return m_Keys[index]; } }
 
         void SetKeys(Keyframe[] keys)
         {
             m_Keys.Clear();
             if (keys != null) m_Keys.AddRange(keys);
             m_Keys.Sort((a, b) => a.time.CompareTo(b.time));
-        }
-
-        int IndexOfTime(float time)
-        {
-            for (int i = 0; i < m_Keys.Count; i++)
-                if (m_Keys[i].time == time) return i;
-            return -1;
-        }
-
-        int Insert(Keyframe key)
-        {
-            if (float.IsNaN(key.time) || float.IsInfinity(key.time) || IndexOfTime(key.time) >= 0) return -1;
-            int index = 0;
-            while (index < m_Keys.Count && m_Keys[index].time < key.time) index++;
-            m_Keys.Insert(index, key);
-            return index;
-        }
-
-        public int AddKey(Keyframe key) { return Insert(key); }
-
-        public int AddKey(float time, float value)
-        {
-            int index = Insert(new Keyframe(time, value));
-            if (index >= 0) SmoothTangents(index, 0f);
-            return index;
-        }
-
-        public int MoveKey(int index, Keyframe key)
-        {
-            m_Keys.RemoveAt(index);
-            int newIndex = Insert(key);
-            if (newIndex < 0)
-            {
-                m_Keys.Insert(index, key);
-                m_Keys.Sort((a, b) => a.time.CompareTo(b.time));
-                return index;
-            }
-            return newIndex;
-        }
-
-        public void RemoveKey(int index) { m_Keys.RemoveAt(index); }
-
-        public void ClearKeys() { m_Keys.Clear(); }
-
-        public void SmoothTangents(int index, float weight)
-        {
-            if (index < 0 || index >= m_Keys.Count) return;
-            Keyframe k = m_Keys[index];
-            float slope = 0f;
-            if (m_Keys.Count > 1)
-            {
-                if (index == 0)
-                {
-                    Keyframe n = m_Keys[1];
-                    slope = (n.value - k.value) / (n.time - k.time);
-                }
-                else if (index == m_Keys.Count - 1)
-                {
-                    Keyframe p = m_Keys[index - 1];
-                    slope = (k.value - p.value) / (k.time - p.time);
-                }
-                else
-                {
-                    Keyframe p = m_Keys[index - 1];
-                    Keyframe n = m_Keys[index + 1];
-                    slope = (n.value - p.value) / (n.time - p.time);
-                }
-            }
-            k.inTangent = slope;
-            k.outTangent = slope;
-            m_Keys[index] = k;
         }
 
         public float Evaluate(float time)
@@ -156,24 +69,6 @@ namespace UnityEngine
             float h01 = -2f * t3 + 3f * t2;
             float h11 = t3 - t2;
             return h00 * k0.value + h10 * dt * m0 + h01 * k1.value + h11 * dt * m1;
-        }
-
-        public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
-        {
-            if (timeStart == timeEnd) return new AnimationCurve(new Keyframe(timeStart, valueStart));
-            float tangent = (valueEnd - valueStart) / (timeEnd - timeStart);
-            return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, tangent), new Keyframe(timeEnd, valueEnd, tangent, 0f));
-        }
-
-        public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
-        {
-            if (timeStart == timeEnd) return new AnimationCurve(new Keyframe(timeStart, valueStart));
-            return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, 0f), new Keyframe(timeEnd, valueEnd, 0f, 0f));
-        }
-
-        public static AnimationCurve Constant(float timeStart, float timeEnd, float value)
-        {
-            return Linear(timeStart, value, timeEnd, value);
         }
 
         public override bool Equals(object o) { return Equals(o as AnimationCurve); }

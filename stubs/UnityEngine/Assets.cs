@@ -11,7 +11,6 @@ namespace UnityEngine
         internal byte[] m_Bytes = new byte[0];
 
         public TextAsset() { }
-        public TextAsset(string text) { m_Bytes = Encoding.UTF8.GetBytes(text ?? ""); }
 
         public string text
         {
@@ -23,25 +22,11 @@ namespace UnityEngine
         }
 
         public byte[] bytes { get { return (byte[])m_Bytes.Clone(); } }
-        public long dataSize { get { return m_Bytes.Length; } }
         public override string ToString() { return text; }
     }
 
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
-        public static ScriptableObject CreateInstance(string className) { return CreateInstance(TypeFinder.Find(className)); }
-
-        public static ScriptableObject CreateInstance(Type type)
-        {
-            if (type == null || !typeof(ScriptableObject).IsAssignableFrom(type) || type.IsAbstract) return null;
-            var so = (ScriptableObject)Cloner.NewInstance(type);
-            if (so == null) return null;
-            so.name = "";
-            SendCreated(so);
-            return so;
-        }
-
         internal static void SendCreated(ScriptableObject so)
         {
             Call(so, "Awake");

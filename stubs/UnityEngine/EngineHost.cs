@@ -70,16 +70,6 @@ namespace UnityEngine
             foreach (GameObject go in PlayerLoop.Roots()) PlayerLoop.DestroyNow(go);
         }
 
-        // OnApplicationPause(paused) / OnApplicationFocus(focus) to every running script.
-        public static void SendApplicationPause(bool paused) { Messages.ToAll("OnApplicationPause", paused, true); }
-        public static void SendApplicationFocus(bool focus) { Messages.ToAll("OnApplicationFocus", focus, true); }
-
-        // Live scene root objects (DontDestroyOnLoad ones included), in creation order.
-        public static GameObject[] GetRootObjects() { return PlayerLoop.Roots().ToArray(); }
-
-        // Every live scene object, depth first from the roots.
-        public static GameObject[] GetAllObjects() { return PlayerLoop.SceneGameObjectsInOrder().ToArray(); }
-
         // Back to a fresh engine: every object destroyed, clock, input, scenes and quit state reset.
         public static void Reset()
         {

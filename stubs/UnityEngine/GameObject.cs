@@ -46,7 +46,6 @@ namespace UnityEngine
         public bool activeSelf { get { return m_ActiveSelf; } }
         public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
         public bool isStatic { get; set; }
-        public Scene scene { get { return new Scene(m_SceneHandle); } }
 
         public bool activeInHierarchy
         {
@@ -104,11 +103,6 @@ namespace UnityEngine
         public Component AddComponent(Type componentType)
         {
             return PlayerLoop.AddComponent(this, componentType, !m_IsAsset);
-        }
-
-        public Component AddComponent(string className)
-        {
-            return AddComponent(TypeFinder.Find(className));
         }
 
         internal Component FindComponent(Type type)
@@ -182,18 +176,6 @@ namespace UnityEngine
         public Component GetComponent(Type type) { return FindComponent(type); }
         public Component GetComponent(string type) { return FindComponent(TypeFinder.Find(type)); }
 
-        public bool TryGetComponent<T>(out T component)
-        {
-            component = GetComponent<T>();
-            return component != null;
-        }
-
-        public bool TryGetComponent(Type type, out Component component)
-        {
-            component = FindComponent(type);
-            return (object)component != null;
-        }
-
         public T[] GetComponents<T>() { var l = new List<Component>(); FindComponents(typeof(T), l); return ToArray<T>(l); }
         public void GetComponents<T>(List<T> results) { results.Clear(); FindComponents(typeof(T), results); }
         public Component[] GetComponents(Type type) { var l = new List<Component>(); FindComponents(type, l); return l.ToArray(); }
@@ -214,7 +196,6 @@ namespace UnityEngine
         public T GetComponentInParent<T>() { return (T)(object)FindComponentInParent(typeof(T), false); }
         public T GetComponentInParent<T>(bool includeInactive) { return (T)(object)FindComponentInParent(typeof(T), includeInactive); }
         public Component GetComponentInParent(Type type) { return FindComponentInParent(type, false); }
-        public Component GetComponentInParent(Type type, bool includeInactive) { return FindComponentInParent(type, includeInactive); }
 
         public T[] GetComponentsInParent<T>() { return GetComponentsInParent<T>(false); }
         public T[] GetComponentsInParent<T>(bool includeInactive) { var l = new List<Component>(); FindComponentsInParent(typeof(T), includeInactive, l); return ToArray<T>(l); }
@@ -257,38 +238,5 @@ namespace UnityEngine
             }
             return null;
         }
-
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            foreach (GameObject go in PlayerLoop.SceneGameObjectsInOrder())
-                if (go.m_Tag == tag && go.activeInHierarchy) return go;
-            return null;
-        }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            var list = new List<GameObject>();
-            foreach (GameObject go in PlayerLoop.SceneGameObjectsInOrder())
-                if (go.m_Tag == tag && go.activeInHierarchy) list.Add(go);
-            return list.ToArray();
-        }
-
-        public static GameObject CreatePrimitive(PrimitiveType type)
-        {
-            var go = new GameObject(type.ToString());
-            go.AddComponent<MeshFilter>();
-            go.AddComponent<MeshRenderer>();
-            switch (type)
-            {
-                case PrimitiveType.Sphere: go.AddComponent<SphereCollider>(); break;
-                case PrimitiveType.Cube: go.AddComponent<BoxCollider>(); break;
-                default: go.AddComponent<BoxCollider>(); break;
-            }
-            return go;
-        }
     }
-
-    public enum PrimitiveType { Sphere = 0, Capsule = 1, Cylinder = 2, Cube = 3, Plane = 4, Quad = 5 }
 }

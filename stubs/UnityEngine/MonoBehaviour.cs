@@ -9,9 +9,6 @@ namespace UnityEngine
         internal bool m_Started;
         internal bool m_StartQueued;
 
-        public bool useGUILayout { get; set; } = true;
-        public bool runInEditMode { get; set; }
-
         public static void print(object message) { Debug.Log(message); }
 
         // ---- coroutines --------------------------------------------------------------------
@@ -34,8 +31,6 @@ namespace UnityEngine
             }
             return CoroutineScheduler.Start(this, (IEnumerator)result, methodName);
         }
-
-        public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
 
         public void StopCoroutine(IEnumerator routine) { CoroutineScheduler.Stop(this, routine); }
         public void StopCoroutine(Coroutine routine) { CoroutineScheduler.Stop(this, routine); }

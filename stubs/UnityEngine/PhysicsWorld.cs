@@ -89,8 +89,6 @@ namespace UnityEngine
         static Dictionary<PairKey, PairInfo> s_Contacts = new Dictionary<PairKey, PairInfo>();
         static HashSet<PairKey> s_TriggerPairs = new HashSet<PairKey>();
         static readonly Dictionary<PairKey, float> s_Bounce = new Dictionary<PairKey, float>();
-        static HashSet<PairKey> s_PrevImpact = new HashSet<PairKey>();
-        static HashSet<PairKey> s_Impact = new HashSet<PairKey>();
 
         sealed class LayerFilter : IBroadPhaseFilter
         {
@@ -143,6 +141,7 @@ namespace UnityEngine
                 foreach (Entry e in s_Dynamic.Values) e.preVelocity = e.body.Velocity;
                 world.Step(h, false);
                 CollectContacts();
+                Bounce();
             }
 
             PullDynamics();
@@ -487,8 +486,6 @@ namespace UnityEngine
         // ---- contacts ---------------------------------------------------------------------------
         static void CollectContacts()
         {
-            var swap = s_PrevImpact; s_PrevImpact = s_Impact; s_Impact = swap;
-            s_Impact.Clear();
             Span<ContactData> contacts = s_World.RawData.ActiveContacts;
             for (int k = 0; k < contacts.Length; k++)
             {
@@ -496,8 +493,6 @@ namespace UnityEngine
                 Collider a, b; RigidBody r1, r2;
                 if (!PairOf(ref cd, out a, out b, out r1, out r2)) continue;
                 var key = new PairKey(a, b);
-                Vector3 stepImpulse = Vector3.zero;
-                bool pushed = false;
                 PairInfo info;
                 if (!s_Contacts.TryGetValue(key, out info)) s_Contacts[key] = info = new PairInfo { a = a, b = b };
                 bool wasImpact = info.impact;
@@ -516,10 +511,8 @@ namespace UnityEngine
                     float imp = c.Impulse;
                     if (before < -1e-3f && after > before + 1e-3f && im > 0f) imp = Math.Max(imp, (after - before) / im);
                     if (imp <= 0f) continue;
-                    pushed = true;
                     Vector3 n = U(nj);
                     info.impulse += n * imp;
-                    stepImpulse += n * imp;
                     if (wasImpact) continue;
                     if (!info.impact)
                     {
@@ -529,9 +522,6 @@ namespace UnityEngine
                     info.impact = true;
                     info.points.Add(new ContactPoint { m_Point = U(p1 + c.RelativePosition1), m_Normal = n, m_This = a, m_Other = b });
                 }
-                if (!pushed) continue;
-                s_Impact.Add(key);
-                if (!s_PrevImpact.Contains(key)) Bounce(r1, r2, key, stepImpulse / stepImpulse.magnitude);
             }
         }
 
@@ -548,24 +538,59 @@ namespace UnityEngine
             return e != null && e.rb != null ? e.preVelocity : JVector.Zero;
         }
 
-        // Restitution at the first impact of a pair. Jitter2's speculative contacts close the gap without a bounce,
-        // so the separating speed that the material asks for is given here, along the contact normal.
-        static void Bounce(RigidBody b1, RigidBody b2, PairKey key, Vector3 normal)
+        // Restitution. Jitter2's speculative contacts close a gap without a bounce and push a cluster of near-touching
+        // bodies (a rack of balls) as one, so the bodies in touch restart from their velocities before the step and each
+        // approaching pair bounces in turn until none approaches: momentum runs along a chain of balls, as in a break.
+        static void Bounce()
         {
-            float e;
-            if (!s_Bounce.TryGetValue(key, out e) || e <= 0f) return;
-            float im1 = InverseMass(b1), im2 = InverseMass(b2);
-            if (im1 + im2 <= 0f) return;
-            JVector n = J(normal);
-            float approach = JVector.Dot(PreVelocity(b1) - PreVelocity(b2), n);
-            if (-approach < Physics.bounceThreshold) return;
-            float target = -e * approach;
-            float now = JVector.Dot(b1.Velocity - b2.Velocity, n);
-            if (now >= target) return;
-            float j = (target - now) / (im1 + im2);
-            if (im1 > 0f) b1.Velocity += n * (j * im1);
-            if (im2 > 0f) b2.Velocity -= n * (j * im2);
+            var pairs = new List<(RigidBody b1, RigidBody b2, JVector n, float e)>();
+            Span<ContactData> contacts = s_World.RawData.ActiveContacts;
+            for (int k = 0; k < contacts.Length; k++)
+            {
+                ref ContactData cd = ref contacts[k];
+                Collider a, b; RigidBody r1, r2;
+                if (!PairOf(ref cd, out a, out b, out r1, out r2) || InverseMass(r1) + InverseMass(r2) <= 0f) continue;
+                // the gap and the normal (into a) where the bodies are now: the transforms follow only after the step
+                Vector3 n;
+                if (a is SphereCollider sa && b is SphereCollider sb) n = Center(sa, r1) - Center(sb, r2);
+                else if (a is SphereCollider sa2) n = Center(sa2, r1) - b.ClosestPoint(Center(sa2, r1));
+                else if (b is SphereCollider sb2) n = a.ClosestPoint(Center(sb2, r2)) - Center(sb2, r2);
+                else continue;
+                float gap = n.magnitude - (a is SphereCollider ra ? ra.WorldRadius : 0f) - (b is SphereCollider rb ? rb.WorldRadius : 0f), e;
+                JVector nj = J(n.normalized);
+                // touching, or pushed apart by the solver (which stops a pair short of touching)
+                if (gap <= StayTolerance || JVector.Dot(r1.Velocity - r2.Velocity - PreVelocity(r1) + PreVelocity(r2), nj) > 1e-3f)
+                    pairs.Add((r1, r2, nj, s_Bounce.TryGetValue(new PairKey(a, b), out e) ? e : 0f));
+            }
+            foreach (var p in pairs)
+            {
+                if (InverseMass(p.b1) > 0f) p.b1.Velocity = PreVelocity(p.b1);
+                if (InverseMass(p.b2) > 0f) p.b2.Velocity = PreVelocity(p.b2);
+            }
+            for (int pass = 0, bounced = 1; pass < 200 && bounced > 0; pass++)
+            {
+                bounced = 0;
+                var js = new float[pairs.Count];
+                for (int q = 0; q < pairs.Count; q++)
+                {
+                    var p = pairs[q];
+                    float approach = JVector.Dot(p.b1.Velocity - p.b2.Velocity, p.n);
+                    if (approach > -1e-4f) continue;
+                    float im1 = InverseMass(p.b1), im2 = InverseMass(p.b2);
+                    js[q] = -(1f + (-approach >= Physics.bounceThreshold ? p.e : 0f)) * approach / (im1 + im2);
+                    bounced++;
+                }
+                for (int q = 0; q < pairs.Count; q++)
+                {
+                    var p = pairs[q];
+                    float im1 = InverseMass(p.b1), im2 = InverseMass(p.b2);
+                    if (im1 > 0f) p.b1.Velocity += p.n * (js[q] * im1);
+                    if (im2 > 0f) p.b2.Velocity -= p.n * (js[q] * im2);
+                }
+            }
         }
+
+        static Vector3 Center(SphereCollider c, RigidBody body) { return c.WorldCenter + U(body.Position) - c.transform.position; }
 
         static ref ContactData.Contact ContactAt(ref ContactData cd, int i)
         {

@@ -47,18 +47,6 @@ namespace UnityEngine
             return list;
         }
 
-        internal static int RootIndex(Transform t)
-        {
-            int i = 0;
-            foreach (GameObject go in s_Objects)
-            {
-                if (go.m_Destroyed || go.m_Transform.m_Parent != null || go.m_SceneHandle != t.m_GameObject.m_SceneHandle) continue;
-                if (go.m_Transform == t) return i;
-                i++;
-            }
-            return -1;
-        }
-
         // Every live scene object, roots in creation order, each followed by its children (depth first).
         internal static List<GameObject> SceneGameObjectsInOrder()
         {

@@ -28,14 +28,6 @@ namespace UnityEngine
             return st;
         }
 
-        public static void InitState(int seed) { s_State = Seed(seed); }
-
-        public static State state
-        {
-            get { return s_State; }
-            set { s_State = value; }
-        }
-
         static uint NextUInt()
         {
             uint t = s_State.s0 ^ (s_State.s0 << 11);

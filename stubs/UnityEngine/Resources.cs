@@ -131,8 +131,6 @@ namespace UnityEngine
             return file == null ? null : Convert(LoadFile(file), systemTypeInstance);
         }
 
-        public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
-
         public static T[] LoadAll<T>(string path) where T : Object
         {
             Object[] all = LoadAll(path, typeof(T));
@@ -165,46 +163,11 @@ namespace UnityEngine
         }
 
         public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
 
         public static ResourceRequest LoadAsync(string path, Type type)
         {
             var r = new ResourceRequest { m_Asset = Load(path, type) };
             r.Complete();
-            return r;
-        }
-
-        public static AsyncOperation UnloadUnusedAssets()
-        {
-            var op = new AsyncOperation();
-            op.Complete();
-            return op;
-        }
-
-        public static void UnloadAsset(Object assetToUnload) { }
-
-        public static Object[] FindObjectsOfTypeAll(Type type)
-        {
-            var list = new List<Object>(PlayerLoop.EnumerateSceneObjects(type, true));
-            foreach (Object o in s_Loaded.Values)
-            {
-                if (o == null) continue;
-                if (type.IsInstanceOfType(o)) list.Add(o);
-                if (o is GameObject go)
-                {
-                    var comps = new List<Component>();
-                    go.FindComponentsInChildren(type, true, comps);
-                    list.AddRange(comps);
-                }
-            }
-            return list.ToArray();
-        }
-
-        public static T[] FindObjectsOfTypeAll<T>() where T : Object
-        {
-            Object[] all = FindObjectsOfTypeAll(typeof(T));
-            var r = new T[all.Length];
-            for (int i = 0; i < all.Length; i++) r[i] = (T)all[i];
             return r;
         }
     }

@@ -6,7 +6,7 @@ using UnityEngine.Events;
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single = 0, Additive = 1 }
+    public enum LoadSceneMode { Single = 0 }
 
     public struct Scene
     {
@@ -14,20 +14,7 @@ namespace UnityEngine.SceneManagement
 
         internal Scene(int handle) { m_Handle = handle; }
 
-        public int handle { get { return m_Handle; } }
         public string name { get { var d = SceneManager.Data(m_Handle); return d == null ? null : d.name; } }
-        public string path { get { var d = SceneManager.Data(m_Handle); return d == null ? "" : "Assets/Scenes/" + d.name + ".unity"; } }
-        public int buildIndex { get { var d = SceneManager.Data(m_Handle); return d == null ? -1 : d.buildIndex; } }
-        public bool isLoaded { get { var d = SceneManager.Data(m_Handle); return d != null && d.loaded; } }
-        public bool IsValid() { return SceneManager.Data(m_Handle) != null; }
-        public int rootCount { get { return GetRootGameObjects().Length; } }
-
-        public GameObject[] GetRootGameObjects()
-        {
-            var list = new List<GameObject>();
-            foreach (GameObject go in PlayerLoop.Roots()) if (go.m_SceneHandle == m_Handle) list.Add(go);
-            return list.ToArray();
-        }
 
         public static bool operator ==(Scene a, Scene b) { return a.m_Handle == b.m_Handle; }
         public static bool operator !=(Scene a, Scene b) { return a.m_Handle != b.m_Handle; }
@@ -87,57 +74,9 @@ namespace UnityEngine.SceneManagement
 
         internal static int ActiveHandle { get { return s_Active; } }
 
-        public static int sceneCount
-        {
-            get { int n = 0; foreach (var kv in s_Scenes) if (kv.Key != DontDestroyScene && kv.Value.loaded) n++; return n; }
-        }
-
-        public static int sceneCountInBuildSettings { get { return EngineHost.buildScenes == null ? 0 : EngineHost.buildScenes.Length; } }
-
         public static Scene GetActiveScene() { return new Scene(s_Active); }
 
-        public static bool SetActiveScene(Scene scene)
-        {
-            if (!scene.IsValid() || !scene.isLoaded || scene.m_Handle == DontDestroyScene) return false;
-            Scene old = GetActiveScene();
-            s_Active = scene.m_Handle;
-            if (old != scene) activeSceneChanged?.Invoke(old, scene);
-            return true;
-        }
-
-        public static Scene GetSceneByName(string name)
-        {
-            foreach (var kv in s_Scenes) if (kv.Value.loaded && kv.Value.name == name && kv.Key != DontDestroyScene) return new Scene(kv.Key);
-            return default(Scene);
-        }
-
-        public static Scene GetSceneByBuildIndex(int buildIndex)
-        {
-            foreach (var kv in s_Scenes) if (kv.Value.loaded && kv.Value.buildIndex == buildIndex && buildIndex >= 0) return new Scene(kv.Key);
-            return default(Scene);
-        }
-
-        public static Scene GetSceneAt(int index)
-        {
-            int i = 0;
-            foreach (var kv in s_Scenes)
-            {
-                if (kv.Key == DontDestroyScene || !kv.Value.loaded) continue;
-                if (i++ == index) return new Scene(kv.Key);
-            }
-            return default(Scene);
-        }
-
-        static string NameOfIndex(int index)
-        {
-            string[] b = EngineHost.buildScenes;
-            if (b == null || index < 0 || index >= b.Length) throw new ArgumentException("Scene index " + index + " is not in the build settings");
-            return b[index];
-        }
-
         public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
-        public static void LoadScene(int sceneBuildIndex) { LoadScene(NameOfIndex(sceneBuildIndex), LoadSceneMode.Single); }
-        public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode) { LoadScene(NameOfIndex(sceneBuildIndex), mode); }
 
         public static void LoadScene(string sceneName, LoadSceneMode mode)
         {
@@ -145,8 +84,6 @@ namespace UnityEngine.SceneManagement
         }
 
         public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) { return LoadSceneAsync(NameOfIndex(sceneBuildIndex), LoadSceneMode.Single); }
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode) { return LoadSceneAsync(NameOfIndex(sceneBuildIndex), mode); }
 
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
@@ -154,30 +91,6 @@ namespace UnityEngine.SceneManagement
             s_Pending.Add(new PendingLoad { name = sceneName, mode = mode, op = op });
             return op;
         }
-
-        public static AsyncOperation UnloadSceneAsync(string sceneName) { return UnloadSceneAsync(GetSceneByName(sceneName)); }
-
-        public static AsyncOperation UnloadSceneAsync(Scene scene)
-        {
-            var op = new AsyncOperation();
-            SceneData d = Data(scene.m_Handle);
-            if (d != null && d.loaded && scene.m_Handle != DontDestroyScene)
-            {
-                foreach (GameObject go in scene.GetRootGameObjects()) PlayerLoop.DestroyNow(go);
-                d.loaded = false;
-                sceneUnloaded?.Invoke(scene);
-            }
-            op.Complete();
-            return op;
-        }
-
-        public static void MoveGameObjectToScene(GameObject go, Scene scene)
-        {
-            if (go == null || !scene.IsValid() || go.transform.parent != null) return;
-            go.SetSceneRecursive(scene.m_Handle);
-        }
-
-        public static Scene CreateScene(string sceneName) { return new Scene(NewScene(sceneName, -1)); }
 
         // Called by the player loop at the end of each frame.
         internal static void EndOfFrame()

@@ -75,7 +75,7 @@ namespace BallCue3D.Tests
         private static void WinLevel1(GameSession game)
         {
             Pot(game, 1, TopPocketZ, 200);
-            Pot(game, 8, BottomPocketZ, 250);
+            Pot(game, 8, BottomPocketZ, 300);
         }
 
         private static string[] Times(int n, string[] commands)

@@ -43,7 +43,7 @@ public class BallController : MonoBehaviour
 	/// <summary>
 	/// 滚动时的减速（单位/秒²）
 	/// </summary>
-	public float rollFriction = 6f;
+	public float rollFriction = 2f;
 
 	/// <summary>
 	/// 侧旋的衰减（弧度/秒²）
@@ -291,6 +291,14 @@ public class BallController : MonoBehaviour
 		string layerName = LayerMask.LayerToName(other.layer);
 		if (layerName == "Wall")
 		{
+			// 库边的胶条高过球心，撞库时压住了向库边滚动的旋转，球弹回后先滑再滚
+			if (collision.contactCount > 0)
+			{
+				Vector3 normal = collision.GetContact(0).normal;
+				normal.y = 0f;
+				Vector3 axis = Vector3.Cross(Vector3.up, normal.normalized);
+				spin -= Vector3.Dot(spin, axis) * axis;
+			}
 			cueController.OnBallHitEnter(this, layerName);
 			return;
 		}
