@@ -48,7 +48,7 @@ namespace BallCue3D.Tests
         /// As a player pots a ball: taps it (the cue turns to it), turns the cue with the ruler until the aim line's
         /// ghost ball sits where the ball is hit towards the pocket, and shoots with the power bar.
         /// </summary>
-        private static void Pot(GameSession game, int ballId, float pocketZ, int power)
+        internal static void Pot(GameSession game, int ballId, float pocketZ, int power)
         {
             var ball = BallsOnTable(Balls(game))[ballId];
             // the top-down table camera shows 28 table units over the 720 screen pixels
@@ -74,8 +74,8 @@ namespace BallCue3D.Tests
 
         private static void WinLevel1(GameSession game)
         {
-            Pot(game, 1, TopPocketZ, 200);
-            Pot(game, 8, BottomPocketZ, 300);
+            Pot(game, 1, TopPocketZ, 130);
+            Pot(game, 8, BottomPocketZ, 215);
         }
 
         private static string[] Times(int n, string[] commands)
@@ -156,7 +156,7 @@ namespace BallCue3D.Tests
             using (var game = GameSession.Start())
             {
                 game.Do(EnterLevel1);
-                Pot(game, 1, TopPocketZ, 200);
+                Pot(game, 1, TopPocketZ, 130);
                 Assert.Equal("100", Label(game.Show(), "GamePlaySingleWindow", "Anchor_TopCenter/bg_score/label_score"));
 
                 game.Do("click btn_menu", "wait 1", "click btn_reset", "wait 1");
@@ -209,7 +209,7 @@ namespace BallCue3D.Tests
                 string start = Balls(game);
                 Assert.DoesNotContain("btn_back_to_LastRount", Window(game.Show(), "GamePlaySingleWindow"));
 
-                Pot(game, 1, TopPocketZ, 200);
+                Pot(game, 1, TopPocketZ, 130);
                 string show = game.Show();
                 Assert.DoesNotContain("ball 1 ", Section(show, "balls"));
                 Assert.Equal("100", Label(show, "GamePlaySingleWindow", "Anchor_TopCenter/bg_score/label_score"));

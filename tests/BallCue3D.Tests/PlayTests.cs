@@ -40,7 +40,7 @@ namespace BallCue3D.Tests
                 Assert.Contains("sprite Anchor_TopCenter/bg_left/target_balls/PF_ball(Clone)_1/sp_ball: 1", before);
                 Assert.Contains("  ball 1 (15.52, 0.50, -8.27)", before);
 
-                game.Do("drag bg_ball_arm 0 -220", "wait 6");
+                game.Do("drag bg_ball_arm 0 -150", "wait 6");
                 string after = game.Show();
                 Assert.DoesNotContain("  ball 1 (", after);
                 Assert.DoesNotContain("PF_ball(Clone)_1", after);
@@ -74,13 +74,13 @@ namespace BallCue3D.Tests
         {
             using (var game = StartLevel7())
             {
-                game.Do("drag bg_ball_arm 0 -220", "wait 7", "drag bg_ball_arm 0 -165", "wait 7", "drag bg_ball_arm 0 -225", "wait 8");
+                game.Do("drag bg_ball_arm 0 -150", "wait 7", "drag bg_ball_arm 0 -105", "wait 7", "drag bg_ball_arm 0 -140", "wait 8");
                 string beforeBlack = game.Show();
                 Assert.Contains(Score + "900", beforeBlack);
                 Assert.Contains("sprite Anchor_TopCenter/bg_left/target_balls/PF_ball(Clone)_8/sp_ball: 8", beforeBlack);
                 Assert.DoesNotContain("window GameWinWindow", beforeBlack);
 
-                game.Do("drag bg_ball_arm 0 -165", "wait 6");
+                game.Do("drag bg_ball_arm 0 -105", "wait 6");
                 string screen = game.Show();
                 Assert.Contains("window GameWinWindow", screen);
                 Assert.DoesNotContain("  ball 8 (", screen);

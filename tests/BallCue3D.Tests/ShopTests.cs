@@ -1,3 +1,4 @@
+using System.Linq;
 using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -110,6 +111,39 @@ namespace BallCue3D.Tests
 
                 game.Do("wait 300");
                 Assert.Contains("label Options/btn_freecoins/label_free_coin_ready: Free Coins", game.Show());
+            }
+        }
+
+        [Fact]
+        public void PassingLevel8AsksOnceForARating()
+        {
+            // levels 1-7 passed; level 8: ball 1 by the bottom-right pocket, the black by the top-right one
+            string passed = string.Join(",", Enumerable.Range(1, 7).Select(i => "{\"PassLvID\":" + (10000 + i) + ",\"PassLvStar\":3}"));
+            string data = Directory.CreateTempSubdirectory("ballcue3d-").FullName;
+            File.WriteAllText(Path.Combine(data, "plca.txt"), "{\"mPlayerHealth\":500,\"mPlayerEnergy\":5,\"mNextEnergyTime\":0,\"mGameLanguage\":1,"
+                + "\"mPassInfoList\":[" + passed + "],\"mLogicCountKeys\":[],\"mLogicCountValues\":[],\"PlayerPassLvMax\":10008,\"IsExistContinueLv\":false,\"mPlayerSaveLevelInfo\":null}");
+            using (var game = GameSession.Start(data))
+            {
+                game.Do("wait 5", "click btn_Arcade", "wait 2");
+                Assert.DoesNotContain("window CommentRemindWindow", game.Show());
+                game.CallStatic("Game.GameHelper", "StartLevel", 10008, 1, true);
+                game.Do("wait 3");
+                LevelEndTests.Pot(game, 1, -9.8f, 130);
+                LevelEndTests.Pot(game, 8, 9.8f, 215);
+                Assert.Contains("window GameWinWindow", game.Show());
+
+                game.Do("key Escape", "wait 4");
+                string screen = game.Show();
+                Assert.Contains("window LevelListWindow", screen);
+                Assert.Contains("window CommentRemindWindow", screen);
+                game.Do("click btn_no", "wait 1");
+                Assert.Contains("sprite panel_email/bg", game.Show());
+                game.Do("click btn_ok", "wait 1");
+
+                game.Do("key Escape", "wait 3", "click btn_Arcade", "wait 2");
+                screen = game.Show();
+                Assert.Contains("window LevelListWindow", screen);
+                Assert.DoesNotContain("window CommentRemindWindow", screen);
             }
         }
     }

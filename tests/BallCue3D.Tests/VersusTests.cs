@@ -114,7 +114,7 @@ namespace BallCue3D.Tests
             {
                 double dx = pocket[0] - black[0], dz = pocket[1] - black[1], length = Math.Sqrt(dx * dx + dz * dz);
                 double ux = dx / length, uz = dz / length;
-                for (double back = 3; back <= 7; back += 1)
+                for (double back = 6; back <= 8; back += 1)
                 {
                     var spot = new[] { black[0] - ux * back, black[1] - uz * back };
                     if (Math.Abs(spot[0]) > 19 || Math.Abs(spot[1]) > 9)

@@ -36,6 +36,8 @@ public class CueInit : MonoBehaviour
         }
         else
         {
+            //新手引导对局的球不是开球的摆法，没有开球
+            cueControllerData.isFirsTime = mode != GameMode.PlayForGuid;
             CueControlPVP controller = cue.AddComponent<CueControlPVP>();
             controller.Init(cueControllerData);
             switch (mode)
