@@ -30,17 +30,9 @@ public class SDKManager : UnitySingleton<SDKManager>
     /// <summary>
     /// Test-only: the next purchase answers paid (true) or unpaid (false).
     /// </summary>
-    public void SetNextPurchasePaid(bool paid)
-    {
-        m_NextPurchasePaid = paid;
-    }
-
-    /// <summary>
-    /// Test-only, for a test's static call: the next purchase answers paid (true) or unpaid (false).
-    /// </summary>
     public static void NextPurchasePaid(bool paid)
     {
-        Instance.SetNextPurchasePaid(paid);
+        Instance.m_NextPurchasePaid = paid;
     }
 
     public bool PurchaseProductWithIndentifier(string productId)
