@@ -10,16 +10,7 @@ namespace Game.UI.Util.CoreScrollWrap
     /// </summary>
     public class SUIWrapContent : MonoBehaviour
     {
-        public enum Arrangement
-        {
-            Horizontal = 0,
-            Vertical = 1,
-        }
-
         #region property
-        /// <summary>排列方向：水平向右 / 竖直向下</summary>
-        public Arrangement arrangement = Arrangement.Horizontal;
-
         /// <summary>单个条目占用的尺寸</summary>
         public Vector2 itemSize = new Vector2(100f, 100f);
 
@@ -94,20 +85,15 @@ namespace Game.UI.Util.CoreScrollWrap
             return m_Panel;
         }
 
-        private bool IsHorizontal
-        {
-            get { return arrangement == Arrangement.Horizontal; }
-        }
-
         private float ItemStep
         {
-            get { return IsHorizontal ? itemSize.x : itemSize.y; }
+            get { return itemSize.x; }
         }
 
-        /// <summary>沿滚动方向的坐标（竖直方向向下为正）</summary>
+        /// <summary>沿滚动方向（水平向右）的坐标</summary>
         private float GetAxisValue(Vector3 localPos)
         {
-            return IsHorizontal ? localPos.x : -localPos.y;
+            return localPos.x;
         }
 
         /// <summary>计算当前需要显示的条目下标范围</summary>
@@ -291,14 +277,7 @@ namespace Game.UI.Util.CoreScrollWrap
             Vector3 targetInPanel = panelTrans.InverseTransformPoint(transform.TransformPoint(localPos));
             Vector3 centerInPanel = panelTrans.InverseTransformPoint(panelCenter);
             Vector3 offset = targetInPanel - centerInPanel;
-            if (IsHorizontal)
-            {
-                offset.y = 0f;
-            }
-            else
-            {
-                offset.x = 0f;
-            }
+            offset.y = 0f;
             offset.z = 0f;
 
             SpringPanel.Begin(panel.cachedGameObject, panelTrans.localPosition - offset, SPRING_STRENGTH);
@@ -355,11 +334,7 @@ namespace Game.UI.Util.CoreScrollWrap
 
         protected Vector3 _GetItemPosByIndex(int index)
         {
-            if (IsHorizontal)
-            {
-                return new Vector3(index * itemSize.x, 0f, 0f);
-            }
-            return new Vector3(0f, -index * itemSize.y, 0f);
+            return new Vector3(index * itemSize.x, 0f, 0f);
         }
 
         /// <summary>重新填充当前显示的条目</summary>
