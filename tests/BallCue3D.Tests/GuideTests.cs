@@ -98,6 +98,11 @@ namespace BallCue3D.Tests
                 game.Do(TurnCueClockwise(-11f, 0f), "wait 1");
                 Assert.Contains("window Guide20027", game.Show());
 
+                game.Do("drag bg_ball_arm 0 -150 20", "wait 9");
+                screen = game.Show();
+                Assert.DoesNotContain("ball 1 (", screen);
+                Assert.Contains("window Guide20028", screen);
+
                 game.Do("click btn_menu", "wait 1", "click btn_quit", "wait 1", "click btn_cancel", "wait 4");
                 screen = game.Show();
                 Assert.Contains("window GameMatchWindow", screen);
