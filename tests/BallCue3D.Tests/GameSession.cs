@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Loader;
 using Xunit;
@@ -36,6 +38,24 @@ namespace BallCue3D.Tests
         {
             return new GameSession(dataPath ?? Directory.CreateTempSubdirectory("ballcue3d-").FullName);
         }
+
+        /// <summary>
+        /// A new data folder holding a save (plca.txt, in the game's own form) with these levels passed (id, stars);
+        /// the highest passed level is the last one, and continueLevel (a level record in JSON) is a level left part-way.
+        /// </summary>
+        public static string DataWithSave(IEnumerable<(int id, int stars)> passed, int coins = 500, int energy = 5, string continueLevel = null)
+        {
+            string passInfos = string.Join(",", passed.Select(p => "{\"PassLvID\":" + p.id + ",\"PassLvStar\":" + p.stars + "}"));
+            string save = "{\"mPlayerHealth\":" + coins + ",\"mPlayerEnergy\":" + energy + ",\"mNextEnergyTime\":0,\"mGameLanguage\":1,"
+                + "\"mPassInfoList\":[" + passInfos + "],\"mLogicCountKeys\":[],\"mLogicCountValues\":[],\"PlayerPassLvMax\":" + passed.Max(p => p.id) + ","
+                + "\"IsExistContinueLv\":" + (continueLevel != null ? "true" : "false") + ",\"mPlayerSaveLevelInfo\":" + (continueLevel ?? "null") + "}";
+            string data = Directory.CreateTempSubdirectory("ballcue3d-").FullName;
+            File.WriteAllText(Path.Combine(data, "plca.txt"), save);
+            return data;
+        }
+
+        /// <summary>The save (plca.txt) as the game last wrote it.</summary>
+        public string Save { get { return File.ReadAllText(Path.Combine(DataPath, "plca.txt")); } }
 
         /// <summary>Runs player commands, one a line.</summary>
         public void Do(params string[] commands)

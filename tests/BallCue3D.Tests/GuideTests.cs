@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -22,12 +21,7 @@ namespace BallCue3D.Tests
         // A save that has passed levels 1 to 8, so that level 9 is the next one on the level list.
         private static string SaveWithLevelsPassedUpTo8()
         {
-            string data = Directory.CreateTempSubdirectory("ballcue3d-").FullName;
-            string passed = string.Join(",", Enumerable.Range(10001, 8).Select(id => "{\"PassLvID\":" + id + ",\"PassLvStar\":3}"));
-            File.WriteAllText(Path.Combine(data, "plca.txt"),
-                "{\"mPlayerHealth\":500,\"mPlayerEnergy\":5,\"mNextEnergyTime\":0,\"mGameLanguage\":1,\"mPassInfoList\":[" + passed +
-                "],\"mLogicCountKeys\":[],\"mLogicCountValues\":[],\"PlayerPassLvMax\":10008,\"IsExistContinueLv\":false,\"mPlayerSaveLevelInfo\":null}");
-            return data;
+            return GameSession.DataWithSave(Enumerable.Range(10001, 8).Select(id => (id, 3)));
         }
 
         [Fact]

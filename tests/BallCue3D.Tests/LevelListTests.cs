@@ -16,23 +16,11 @@ namespace BallCue3D.Tests
         private const string ThirdItemTopRow = "touch 755 445";
         private const string FirstItemBottomRow = "touch 295 215";
 
-        /// <summary>A save (plca.txt, as the game writes it) with levels 10001-10009 passed.</summary>
+        /// <summary>A save with levels 10001-10009 passed.</summary>
         private static string SaveWithNinePassed(int energy, string continueLevel = null)
         {
-            string passed = string.Join(",", Enumerable.Range(1, 9).Select(i =>
-                "{\"PassLvID\":" + (10000 + i) + ",\"PassLvStar\":" + (i == 2 || i == 9 ? 2 : i == 3 ? 1 : 3) + "}"));
-            string save = "{\"mPlayerHealth\":500,\"mPlayerEnergy\":" + energy + ",\"mNextEnergyTime\":0,\"mGameLanguage\":1,"
-                + "\"mPassInfoList\":[" + passed + "],\"mLogicCountKeys\":[],\"mLogicCountValues\":[],\"PlayerPassLvMax\":10009,"
-                + "\"IsExistContinueLv\":" + (continueLevel != null ? "true" : "false")
-                + ",\"mPlayerSaveLevelInfo\":" + (continueLevel ?? "null") + "}";
-            string data = Directory.CreateTempSubdirectory("ballcue3d-").FullName;
-            File.WriteAllText(Path.Combine(data, "plca.txt"), save);
-            return data;
-        }
-
-        private static string Save(GameSession game)
-        {
-            return File.ReadAllText(Path.Combine(game.DataPath, "plca.txt"));
+            var passed = Enumerable.Range(1, 9).Select(i => (10000 + i, i == 2 || i == 9 ? 2 : i == 3 ? 1 : 3));
+            return GameSession.DataWithSave(passed, energy: energy, continueLevel: continueLevel);
         }
 
         /// <summary>The balls of a level as level.json places them, in the form `show` prints.</summary>
@@ -132,7 +120,7 @@ namespace BallCue3D.Tests
                 Assert.Contains("进入关卡：levelId = 10010", game.Log);
                 AssertBallsOfLevel(10010, screen);
                 game.Do("quit");
-                Assert.Contains("\"mPlayerEnergy\":4", Save(game));
+                Assert.Contains("\"mPlayerEnergy\":4", game.Save);
             }
         }
 
@@ -170,8 +158,8 @@ namespace BallCue3D.Tests
                 Assert.True(screen.Contains("window GamePlaySingleWindow"), game.Log);
                 AssertBallsOfLevel(10010, screen);
                 game.Do("quit");
-                Assert.Contains("\"mPlayerEnergy\":4", Save(game));
-                Assert.Contains("\"IsExistContinueLv\":false", Save(game));
+                Assert.Contains("\"mPlayerEnergy\":4", game.Save);
+                Assert.Contains("\"IsExistContinueLv\":false", game.Save);
             }
         }
 
@@ -192,7 +180,7 @@ namespace BallCue3D.Tests
                 Assert.DoesNotContain("ball 2 ", screen);
                 Assert.Contains("label_time_cue: 4", screen);
                 game.Do("quit");
-                Assert.Contains("\"mPlayerEnergy\":5", Save(game));
+                Assert.Contains("\"mPlayerEnergy\":5", game.Save);
             }
         }
 
@@ -207,7 +195,7 @@ namespace BallCue3D.Tests
                 Assert.Contains("进入关卡：levelId = 10001", game.Log);
                 AssertBallsOfLevel(10001, screen);
                 game.Do("quit");
-                Assert.Contains("\"mPlayerEnergy\":5", Save(game));
+                Assert.Contains("\"mPlayerEnergy\":5", game.Save);
             }
         }
     }

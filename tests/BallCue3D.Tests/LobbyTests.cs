@@ -1,15 +1,9 @@
-using System.IO;
 using Xunit;
 
 namespace BallCue3D.Tests
 {
     public class LobbyTests
     {
-        private static string Save(GameSession game)
-        {
-            return File.ReadAllText(Path.Combine(game.DataPath, "plca.txt"));
-        }
-
         [Fact]
         public void TheStartReachesTheLobbyWithTheStartingCoinsAndFullEnergy()
         {
@@ -36,12 +30,12 @@ namespace BallCue3D.Tests
                 string screen = game.Show();
                 Assert.DoesNotContain("GenericMessageBoxWindow", screen);
                 Assert.Contains("window LobbyWindow", screen);
-                Assert.Equal("", Save(game));
+                Assert.Equal("", game.Save);
 
                 game.Do("key Escape", "wait 1", "click btn_ok");
                 Assert.DoesNotContain("window LobbyWindow", game.Show());
-                Assert.Contains("\"mPlayerHealth\":500", Save(game));
-                Assert.Contains("\"mPlayerEnergy\":5", Save(game));
+                Assert.Contains("\"mPlayerHealth\":500", game.Save);
+                Assert.Contains("\"mPlayerEnergy\":5", game.Save);
             }
         }
 
@@ -72,7 +66,7 @@ namespace BallCue3D.Tests
                 game.Do("wait 5");
                 Assert.True((bool)game.CallStatic("Game.GameHelper", "StartLevel", 10001, 1, true));
                 game.Do("quit");
-                Assert.Contains("\"mPlayerEnergy\":4", Save(game));
+                Assert.Contains("\"mPlayerEnergy\":4", game.Save);
                 data = game.DataPath;
             }
             using (var game = GameSession.Start(data))
@@ -82,7 +76,7 @@ namespace BallCue3D.Tests
                 game.Do("wait 300");
                 Assert.Contains("sprite Options/bg_Arcade/redpoint", game.Show());
                 game.Do("quit");
-                Assert.Contains("\"mPlayerEnergy\":5,\"mNextEnergyTime\":0", Save(game));
+                Assert.Contains("\"mPlayerEnergy\":5,\"mNextEnergyTime\":0", game.Save);
             }
         }
     }

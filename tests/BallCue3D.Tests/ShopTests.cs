@@ -1,6 +1,4 @@
 using System.Linq;
-using System.IO;
-using System.Text.RegularExpressions;
 using Xunit;
 
 namespace BallCue3D.Tests
@@ -10,18 +8,7 @@ namespace BallCue3D.Tests
         /// <summary>A save with level 10001 passed (so Arcade opens the level list) and the given coins.</summary>
         private static string SaveWithLevelPassed(int coins)
         {
-            string dataPath;
-            using (var game = GameSession.Start())
-            {
-                dataPath = game.DataPath;
-                game.Do("wait 5", "quit");
-            }
-            string file = Path.Combine(dataPath, "plca.txt");
-            string save = File.ReadAllText(file);
-            save = Regex.Replace(save, "\"PlayerPassLvMax\":\\d+", "\"PlayerPassLvMax\":10001");
-            save = Regex.Replace(save, "\"mPlayerHealth\":\\d+", "\"mPlayerHealth\":" + coins);
-            File.WriteAllText(file, save);
-            return dataPath;
+            return GameSession.DataWithSave(new[] { (10001, 3) }, coins: coins);
         }
 
         [Fact]
@@ -118,10 +105,7 @@ namespace BallCue3D.Tests
         public void PassingLevel8AsksOnceForARating()
         {
             // levels 1-7 passed; level 8: ball 1 by the bottom-right pocket, the black by the top-right one
-            string passed = string.Join(",", Enumerable.Range(1, 7).Select(i => "{\"PassLvID\":" + (10000 + i) + ",\"PassLvStar\":3}"));
-            string data = Directory.CreateTempSubdirectory("ballcue3d-").FullName;
-            File.WriteAllText(Path.Combine(data, "plca.txt"), "{\"mPlayerHealth\":500,\"mPlayerEnergy\":5,\"mNextEnergyTime\":0,\"mGameLanguage\":1,"
-                + "\"mPassInfoList\":[" + passed + "],\"mLogicCountKeys\":[],\"mLogicCountValues\":[],\"PlayerPassLvMax\":10008,\"IsExistContinueLv\":false,\"mPlayerSaveLevelInfo\":null}");
+            string data = GameSession.DataWithSave(Enumerable.Range(10001, 7).Select(id => (id, 3)));
             using (var game = GameSession.Start(data))
             {
                 game.Do("wait 5", "click btn_Arcade", "wait 2");
