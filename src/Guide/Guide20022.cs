@@ -28,7 +28,7 @@ namespace Game.UI.Guide {
         }
 
         private void FixedShotParam() {
-            GameResponse.Instance.ControllBallPivot(0 , 0 , true);
+            GameResponse.Instance.ControllBallPivot(0 , 0 , false);
             GamePlayWindowBase window = GetGamePlayWindow();
             BallArm ba = window.transform.GetComponentInChildren<BallArm>(true);
             ba.forceFullShot = true;

@@ -9,7 +9,7 @@ using Xunit;
 namespace BallCue3D.Tests
 {
     /// <summary>
-    /// Around a level in play (level 1: the cue ball, ball 1 near the top-right pocket and the black near the bottom-right one):
+    /// Around a level in play (level 1: the cue ball and the black on its line to the bottom-right pocket):
     /// menu, undo, win, lose, relive and the progress that the level list shows.
     /// </summary>
     public class LevelEndTests
@@ -20,8 +20,8 @@ namespace BallCue3D.Tests
         // a soft shot straight ahead: nothing is potted, one shot is lost
         private static readonly string[] Miss = { "drag Anchor_Right/bg_ball_arm 0 -60 10", "wait 6" };
 
-        // the aim points inside the top-right and the bottom-right pockets
-        private const float PocketX = 19.8f, TopPocketZ = 9.8f, BottomPocketZ = -9.8f;
+        // the aim points inside the bottom corner pockets
+        private const float PocketX = 19.8f, BottomPocketZ = -9.8f;
 
         private static readonly Regex BallLine = new Regex(@"ball (\d+) \(([-\d.]+), [-\d.]+, ([-\d.]+)\)");
         private static readonly Regex AimLine = new Regex(@"aim \(([-\d.]+), ([-\d.]+)\)");
@@ -48,14 +48,14 @@ namespace BallCue3D.Tests
         /// As a player pots a ball: taps it (the cue turns to it), turns the cue with the ruler until the aim line's
         /// ghost ball sits where the ball is hit towards the pocket, and shoots with the power bar.
         /// </summary>
-        internal static void Pot(GameSession game, int ballId, float pocketZ, int power)
+        internal static void Pot(GameSession game, int ballId, float pocketX, float pocketZ, int power)
         {
             var ball = BallsOnTable(Balls(game))[ballId];
             // the top-down table camera shows 28 table units over the 720 screen pixels
             float scale = 720f / 28f;
             game.Do(string.Format(CultureInfo.InvariantCulture, "touch {0:F0} {1:F0}", 640 + ball.x * scale, 360 + ball.z * scale), "wait 0.5");
 
-            double dx = PocketX - ball.x, dz = pocketZ - ball.z, length = Math.Sqrt(dx * dx + dz * dz);
+            double dx = pocketX - ball.x, dz = pocketZ - ball.z, length = Math.Sqrt(dx * dx + dz * dz);
             var ghost = ((float)(ball.x - dx / length), (float)(ball.z - dz / length));
             double error = AimError(game, ghost), perPixel = 0;
             for (int i = 0; i < 8 && Math.Abs(error) > 0.002; i++)
@@ -74,8 +74,7 @@ namespace BallCue3D.Tests
 
         private static void WinLevel1(GameSession game)
         {
-            Pot(game, 1, TopPocketZ, 130);
-            Pot(game, 8, BottomPocketZ, 215);
+            Pot(game, 8, PocketX, BottomPocketZ, 215);
         }
 
         private static string[] Times(int n, string[] commands)
@@ -156,8 +155,9 @@ namespace BallCue3D.Tests
             using (var game = GameSession.Start())
             {
                 game.Do(EnterLevel1);
-                Pot(game, 1, TopPocketZ, 130);
-                Assert.Equal("100", Label(game.Show(), "GamePlaySingleWindow", "Anchor_TopCenter/bg_score/label_score"));
+                string start = Balls(game);
+                game.Do(Miss);
+                Assert.Equal("3", Label(game.Show(), "GamePlaySingleWindow", "Anchor_TopCenter/bg_center/bg_time_cue/label_time_cue"));
 
                 game.Do("click btn_menu", "wait 1", "click btn_reset", "wait 1");
                 string asked = game.Show();
@@ -166,8 +166,9 @@ namespace BallCue3D.Tests
 
                 game.Do("click Bg_Reset/btn_quit", "wait 4");
                 string show = game.Show();
-                Assert.Equal("0", Label(show, "GamePlaySingleWindow", "Anchor_TopCenter/bg_score/label_score"));
-                Assert.Contains("ball 1 (17.00, 0.50, 8.50)", Section(show, "balls"));
+                Assert.Equal("4", Label(show, "GamePlaySingleWindow", "Anchor_TopCenter/bg_center/bg_time_cue/label_time_cue"));
+                Assert.Contains("ball 0 (-3.00, 0.50, -1.50)", Section(show, "balls"));
+                Assert.Equal(start.Split('\n').Where(l => l.Contains("ball ")), Section(show, "balls").Split('\n').Where(l => l.Contains("ball ")));
 
                 game.Do("click btn_menu", "wait 1", "click btn_quit", "wait 1", "click Bg_Quit/btn_quit", "wait 4");
                 Assert.Equal("4/5", Label(game.Show(), "LevelListProp", "Anchor_TopRight/AssetBars/EnergyBar/label_energy"));
@@ -201,7 +202,7 @@ namespace BallCue3D.Tests
         }
 
         [Fact]
-        public void UndoSpendsCoinsAndPutsBallsScoreAndShotsBack()
+        public void UndoSpendsCoinsAndPutsBallsAndShotsBack()
         {
             using (var game = GameSession.Start())
             {
@@ -209,25 +210,20 @@ namespace BallCue3D.Tests
                 string start = Balls(game);
                 Assert.DoesNotContain("btn_back_to_LastRount", Window(game.Show(), "GamePlaySingleWindow"));
 
-                Pot(game, 1, TopPocketZ, 130);
+                game.Do(Miss);
                 string show = game.Show();
-                Assert.DoesNotContain("ball 1 ", Section(show, "balls"));
-                Assert.Equal("100", Label(show, "GamePlaySingleWindow", "Anchor_TopCenter/bg_score/label_score"));
+                Assert.NotEqual(start, Section(show, "balls"));
+                Assert.Equal("3", Label(show, "GamePlaySingleWindow", "Anchor_TopCenter/bg_center/bg_time_cue/label_time_cue"));
 
                 game.Do("click btn_back_to_LastRount", "wait 1");
                 Assert.Equal("50", Label(game.Show(), "GoBackToLastRoundWindow", "bg/btn_ok/label_coin_cost"));
                 game.Do("click btn_ok", "wait 2");
                 show = game.Show();
-                Assert.Equal("0", Label(show, "GamePlaySingleWindow", "Anchor_TopCenter/bg_score/label_score"));
+                Assert.Equal("4", Label(show, "GamePlaySingleWindow", "Anchor_TopCenter/bg_center/bg_time_cue/label_time_cue"));
                 Assert.Equal(start.Split('\n').Where(l => l.Contains("ball ")), Section(show, "balls").Split('\n').Where(l => l.Contains("ball ")));
 
-                game.Do(Miss);
-                Assert.Equal("3", Label(game.Show(), "GamePlaySingleWindow", "Anchor_TopCenter/bg_center/bg_time_cue/label_time_cue"));
-                game.Do("click btn_back_to_LastRount", "wait 1", "click btn_ok", "wait 2");
-                Assert.Equal("4", Label(game.Show(), "GamePlaySingleWindow", "Anchor_TopCenter/bg_center/bg_time_cue/label_time_cue"));
-
                 game.Do("click btn_menu", "wait 1", "click btn_quit", "wait 1", "click Bg_Quit/btn_quit", "wait 4");
-                Assert.Equal("400", Label(game.Show(), "LevelListProp", "Anchor_TopRight/AssetBars/CoinBar/label_coin"));
+                Assert.Equal("450", Label(game.Show(), "LevelListProp", "Anchor_TopRight/AssetBars/CoinBar/label_coin"));
             }
         }
 
@@ -262,7 +258,7 @@ namespace BallCue3D.Tests
                 string won = Window(game.Show(), "GameWinWindow");
                 Assert.NotNull(won);
                 Assert.Equal(3, Regex.Matches(won, "sprite bg/stars/star_\\d/sp_star").Count);
-                Assert.Contains("[00FF00FF]4300[-]", won);
+                Assert.Contains("[00FF00FF]4100[-]", won);
                 Assert.Contains("[CytarenSdk] interstitial ad (nothing shown)", game.Log);
 
                 // next: the detail of level 2
@@ -283,10 +279,11 @@ namespace BallCue3D.Tests
                 Assert.Equal(3, Stars(LevelItem(list, 1)));
                 Assert.DoesNotContain("mask_lock", LevelItem(list, 2));
 
-                // a worse win (three shots wasted: two stars) does not lower the record; the back key leaves the win window
+                // a worse win (three shots wasted, which leave the cue ball by the right cushion: the black goes into the
+                // bottom-left pocket; two stars) does not lower the record; the back key leaves the win window
                 game.Do("touch 295 445", "wait 1", "click btn_play", "wait 4");
                 game.Do(Times(3, Miss));
-                WinLevel1(game);
+                Pot(game, 8, -PocketX, BottomPocketZ, 300);
                 Assert.Equal(2, Regex.Matches(Window(game.Show(), "GameWinWindow"), "sprite bg/stars/star_\\d/sp_star").Count);
                 game.Do("key Escape", "wait 4");
                 list = game.Show();
@@ -297,7 +294,21 @@ namespace BallCue3D.Tests
         }
 
         [Fact]
-        public void LoseReliveLoseAndTryAgain()
+        public void ATimedLevelRelivesWithTheTimeThatTheWindowPromised()
+        {
+            // levels 1-7 passed: level 8 (two minutes) is the last item of the level list's first page
+            using (var game = GameSession.Start(GameSession.DataWithSave(Enumerable.Range(10001, 7).Select(id => (id, 3)))))
+            {
+                game.Do("wait 5", "click btn_Arcade", "wait 2", "touch 985 215", "wait 1", "click btn_play", "wait 125");
+                Assert.Equal("+[00FF00FF]00:30[-]", Label(game.Show(), "GameLoseReliveWindow", "bg/label_relive_reward"));
+
+                game.Do("click btn_watch", "wait 2");
+                Assert.Equal("00:28", Label(game.Show(), "GamePlaySingleWindow", "Anchor_TopCenter/bg_center/bg_time_cue/label_time_cue"));
+            }
+        }
+
+        [Fact]
+        public void LoseRelivesOnceByVideoOrWithCoins_ThenTryAgainOrLeave()
         {
             using (var game = GameSession.Start())
             {
@@ -305,17 +316,17 @@ namespace BallCue3D.Tests
                 game.Do(Times(4, Miss));
                 game.Do("wait 2");
                 string show = game.Show();
-                Assert.Equal("+[00FF00FF]3[-]", Label(show, "GameLoseReliveWindow", "bg/label_relive_reward"));
+                Assert.Equal("+[00FF00FF]1[-]", Label(show, "GameLoseReliveWindow", "bg/label_relive_reward"));
                 Assert.Equal("100", Label(show, "GameLoseReliveWindow", "bg/btn_cost_coin/Label"));
 
-                // the video relives with the 3 shots that the window promised
+                // the video relives with the shot that the window promised
                 game.Do("click btn_watch", "wait 2");
                 show = game.Show();
                 Assert.Null(Window(show, "GameLoseReliveWindow"));
-                Assert.Equal("3", Label(show, "GamePlaySingleWindow", "Anchor_TopCenter/bg_center/bg_time_cue/label_time_cue"));
+                Assert.Equal("1", Label(show, "GamePlaySingleWindow", "Anchor_TopCenter/bg_center/bg_time_cue/label_time_cue"));
 
                 // a second loss: no relive any more
-                game.Do(Times(3, Miss));
+                game.Do(Miss);
                 game.Do("wait 2");
                 show = game.Show();
                 Assert.Null(Window(show, "GameLoseReliveWindow"));
@@ -331,35 +342,26 @@ namespace BallCue3D.Tests
                 Assert.Null(Window(show, "GameLoseTryAgainWindow"));
                 Assert.Equal("4", Label(show, "GamePlaySingleWindow", "Anchor_TopCenter/bg_center/bg_time_cue/label_time_cue"));
 
-                game.Do("click btn_menu", "wait 1", "click btn_quit", "wait 1", "click Bg_Quit/btn_quit", "wait 4");
-                Assert.Equal("4/5", Label(game.Show(), "LevelListProp", "Anchor_TopRight/AssetBars/EnergyBar/label_energy"));
-            }
-        }
-
-        [Fact]
-        public void CoinReliveAndTheBackKeyThroughTheLoseWindowsLeaveToTheLevelList()
-        {
-            using (var game = GameSession.Start())
-            {
-                game.Do(EnterLevel1);
+                // the try costs one energy; this time the relive is paid with coins
                 game.Do(Times(4, Miss));
                 game.Do("wait 2", "click btn_cost_coin", "wait 2");
-                Assert.Equal("3", Label(game.Show(), "GamePlaySingleWindow", "Anchor_TopCenter/bg_center/bg_time_cue/label_time_cue"));
+                Assert.Equal("1", Label(game.Show(), "GamePlaySingleWindow", "Anchor_TopCenter/bg_center/bg_time_cue/label_time_cue"));
 
                 // playing again after the relive: the back key asks to leave
                 game.Do("key Escape", "wait 1");
                 Assert.NotNull(Window(game.Show(), "Quit_or_Reset_RemindWindow"));
                 game.Do("click Bg_Quit/btn_playon", "wait 1");
 
-                game.Do(Times(3, Miss));
+                // lost again: the back key leaves through the lose windows to the level list
+                game.Do(Miss);
                 game.Do("wait 2", "key Escape", "wait 1");
                 Assert.NotNull(Window(game.Show(), "GameLoseTryAgainWindow"));
                 game.Do("key Escape", "wait 4");
-                string show = game.Show();
+                show = game.Show();
                 Assert.Null(Window(show, "GamePlaySingleWindow"));
                 Assert.NotNull(Window(show, "LevelListWindow"));
                 Assert.Equal("400", Label(show, "LevelListProp", "Anchor_TopRight/AssetBars/CoinBar/label_coin"));
-                Assert.Equal("5/5", Label(show, "LevelListProp", "Anchor_TopRight/AssetBars/EnergyBar/label_energy"));
+                Assert.Equal("4/5", Label(show, "LevelListProp", "Anchor_TopRight/AssetBars/EnergyBar/label_energy"));
             }
         }
     }

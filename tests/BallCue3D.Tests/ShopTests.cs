@@ -112,8 +112,8 @@ namespace BallCue3D.Tests
                 Assert.DoesNotContain("window CommentRemindWindow", game.Show());
                 game.CallStatic("Game.GameHelper", "StartLevel", 10008, 1, true);
                 game.Do("wait 3");
-                LevelEndTests.Pot(game, 1, -9.8f, 130);
-                LevelEndTests.Pot(game, 8, 9.8f, 215);
+                LevelEndTests.Pot(game, 1, 19.8f, -9.8f, 130);
+                LevelEndTests.Pot(game, 8, 19.8f, 9.8f, 215);
                 Assert.Contains("window GameWinWindow", game.Show());
 
                 game.Do("key Escape", "wait 4");

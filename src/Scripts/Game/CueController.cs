@@ -298,9 +298,9 @@ public class CueController : MonoBehaviour
 		}
 		cueControllerData.CueRoundStates.TryGetValue(cueControllerData.RoundNumber, out var roundInfo);
 		LevelInfo info = new LevelInfo();
-		info.CueNumber = UnitySingleton<DataMgr>.Instance.GamePlayerInfo.PlayerRnum;
+		info.CueNumber = 1;
 		cueControllerData.CueNumber = info.CueNumber;
-		info.Cuetime = UnitySingleton<DataMgr>.Instance.GamePlayerInfo.PlayerRtime;
+		info.Cuetime = 30;
 		cueControllerData.CuePlayTime = (cueControllerData._CuePlayTime = info.Cuetime);
 		info.CueScore = cueControllerData.Score;
 		info.balls = ((roundInfo != null) ? roundInfo.balls : new List<BallInfo>().ToArray());

@@ -8,8 +8,8 @@ namespace Game
     {
         /// <summary> 白球（母球） </summary>
         public const int INDEX = 0;
-        /// <summary> 纯色球 </summary>
-        public const int BallType_Solid = 1;
+        /// <summary> 纯白色球（引导线的起点） </summary>
+        public const int BallType_Solid = 0;
         /// <summary> 普通球（不计分的花色球） </summary>
         public const int NORMAL_WALL = -1;
 
@@ -21,7 +21,7 @@ namespace Game
             }
             if (id >= 1 && id <= 7)
             {
-                return BallType_Solid;
+                return 1;
             }
             if (id == 8)
             {

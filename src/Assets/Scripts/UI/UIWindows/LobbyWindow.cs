@@ -101,7 +101,7 @@ namespace Game.UI
                 }
                 else
                 {
-                    GameHelper.EnterLevel(DataInfoManager.Instance.GetLevelData(10001, true));
+                    GameHelper.EnterLevel(DataInfoManager.Instance.GetLevelData(10001));
                 }
             }
             else if (go.name.Equals("btn_Practice_with_AI"))
