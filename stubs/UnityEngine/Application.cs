@@ -1,4 +1,4 @@
-// Stand-in for Unity's Application and SystemInfo (UnityEngine): a desktop player with paths set by EngineHost.
+// Stand-in for Unity's Application (UnityEngine): an Android phone, with the platform and paths set by EngineHost.
 using System;
 
 namespace UnityEngine
@@ -6,7 +6,7 @@ namespace UnityEngine
     public enum RuntimePlatform
     {
         IPhonePlayer = 8,
-        Android = 11, LinuxPlayer = 13
+        Android = 11
     }
 
     public enum LogType { Error = 0, Assert = 1, Warning = 2, Log = 3, Exception = 4 }
@@ -16,6 +16,7 @@ namespace UnityEngine
         internal static string s_PersistentDataPath = "save";
         internal static string s_StreamingAssetsPath = "StreamingAssets";
         internal static string s_DataPath = ".";
+        internal static RuntimePlatform s_Platform;
         internal static int s_TargetFrameRate = -1;
 
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
@@ -28,7 +29,7 @@ namespace UnityEngine
         }
 
         public static bool isPlaying { get { return true; } }
-        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+        public static RuntimePlatform platform { get { return s_Platform; } }
         public static string persistentDataPath { get { return s_PersistentDataPath; } }
         public static string streamingAssetsPath { get { return s_StreamingAssetsPath; } }
         public static string dataPath { get { return s_DataPath; } }

@@ -29,6 +29,7 @@ namespace UnityEngine
             Application.s_StreamingAssetsPath = Path.GetFullPath(streamingAssetsPath);
             EngineHost.resourcesPath = Path.GetFullPath(resourcesPath);
             Application.s_DataPath = Path.GetDirectoryName(EngineHost.resourcesPath.TrimEnd(Path.DirectorySeparatorChar));
+            Application.s_Platform = RuntimePlatform.Android;
             Directory.CreateDirectory(Application.s_PersistentDataPath);
             Screen.s_Width = screenWidth;
             Screen.s_Height = screenHeight;

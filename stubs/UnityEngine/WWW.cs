@@ -1,4 +1,5 @@
-// Stand-in for Unity's WWW (UnityEngine): reads file:// URLs (and plain paths) at once; no network.
+// Stand-in for Unity's WWW (UnityEngine): reads file:// URLs (and plain paths) at once, and the APK's
+// jar:file://<Application.dataPath>!/assets/ URLs from the streaming-assets folder; no network.
 using System;
 using System.IO;
 using System.Text;
@@ -16,7 +17,10 @@ namespace UnityEngine
             try
             {
                 string path = null;
-                if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
+                string apkAssets = "jar:file://" + Application.dataPath + "!/assets/";
+                if (url.StartsWith(apkAssets, StringComparison.Ordinal))
+                    path = Path.Combine(Application.streamingAssetsPath, Uri.UnescapeDataString(url.Substring(apkAssets.Length)));
+                else if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
                     path = Uri.UnescapeDataString(url.Substring(7));
                 else if (!url.Contains("://"))
                     path = url;

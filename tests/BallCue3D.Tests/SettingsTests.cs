@@ -59,6 +59,17 @@ namespace BallCue3D.Tests
         }
 
         [Fact]
+        public void ContactUsAndRateReachTheSdk()
+        {
+            using (var game = GameSession.Start())
+            {
+                game.Do("wait 5", "click btn_setting", "wait 1", "click btn_ContactUs", "wait 1", "click btn_Rate", "wait 1");
+                Assert.Contains("[SDK] e-mail to support@ballcue3d.example: BallCue3D feedback\nPlatform: Android\n", game.Log);
+                Assert.Contains("[SDK] open the store rating page", game.Log);
+            }
+        }
+
+        [Fact]
         public void TheRulesOpenFromTheMatchWindowAndClose()
         {
             string dataPath = Directory.CreateTempSubdirectory("ballcue3d-").FullName;

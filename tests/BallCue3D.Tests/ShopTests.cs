@@ -123,6 +123,7 @@ namespace BallCue3D.Tests
                 game.Do("click btn_no", "wait 1");
                 Assert.Contains("sprite panel_email/bg", game.Show());
                 game.Do("click btn_ok", "wait 1");
+                Assert.Contains("[SDK] e-mail to support@ballcue3d.example", game.Log);
 
                 game.Do("key Escape", "wait 3", "click btn_Arcade", "wait 2");
                 screen = game.Show();
