@@ -55,6 +55,7 @@ namespace BallCue3D.Tests
             {
                 game.Do("wait 5");
                 Assert.Contains("label Options/btn_freecoins/label_free_coin_ready: 免费金币", game.Show());
+                Assert.DoesNotMatch(@"label [^:\n]*: [^\n]*[A-Za-z]", game.Show());
             }
         }
 
