@@ -12,12 +12,12 @@ namespace BallCue3D.Tests
 {
     /// <summary>
     /// One run of the game as the player starts it, in an assembly load context of its own, so that every
-    /// test starts from a fresh engine and fresh game statics.
+    /// test starts from a fresh engine and fresh game statics. Its data folder is deleted with it.
     /// </summary>
     public sealed class GameSession : IDisposable
     {
-        private readonly AssemblyLoadContext m_Context;
-        private readonly object m_Shell;
+        private AssemblyLoadContext m_Context;
+        private object m_Shell;
         private readonly StringWriter m_Output = new StringWriter();
         private readonly TextWriter m_Console = Console.Out;
 
@@ -26,11 +26,23 @@ namespace BallCue3D.Tests
         private GameSession(string dataPath)
         {
             DataPath = dataPath;
+            Console.SetOut(m_Output);
+            Load();
+        }
+
+        private void Load()
+        {
             string bin = AppContext.BaseDirectory;
             m_Context = new GameLoadContext(bin);
-            Console.SetOut(m_Output);
             var shellType = m_Context.LoadFromAssemblyPath(Path.Combine(bin, "player.dll")).GetType("BallCue3D.Player.Shell");
-            m_Shell = shellType.GetMethod("Start").Invoke(null, new object[] { dataPath, m_Output });
+            m_Shell = shellType.GetMethod("Start").Invoke(null, new object[] { DataPath, m_Output });
+        }
+
+        /// <summary>Starts the game again on the same data folder (after a quit, as a user opens it again).</summary>
+        public void Restart()
+        {
+            m_Context.Unload();
+            Load();
         }
 
         /// <summary>Starts the game on a data folder (a new empty one when none is given).</summary>
@@ -84,6 +96,7 @@ namespace BallCue3D.Tests
         {
             Console.SetOut(m_Console);
             m_Context.Unload();
+            Directory.Delete(DataPath, true);
         }
 
         /// <summary>Loads the game, its engine and its player afresh; shares the rest.</summary>

@@ -147,7 +147,6 @@ namespace BallCue3D.Tests
         [Fact]
         public void LeavingTheTutorialGameReturnsToTheMatchWindow_AndAfterItTheVersusChoiceOpensTheMatchWindow()
         {
-            string data;
             using (var game = GameSession.Start())
             {
                 game.Do("wait 3", "click btn_Offline_Practice", "wait 3");
@@ -155,10 +154,7 @@ namespace BallCue3D.Tests
                 game.Do("click btn_menu", "wait 1", "click btn_quit", "wait 1", "click btn_cancel", "wait 4");
                 Assert.Contains("window GameMatchWindow", game.Show());
                 game.Do("quit");
-                data = game.DataPath;
-            }
-            using (var game = GameSession.Start(data))
-            {
+                game.Restart();
                 game.Do("wait 3", "click btn_Practice_with_AI", "wait 2");
                 string screen = game.Show();
                 Assert.Contains("window GameMatchWindow", screen);

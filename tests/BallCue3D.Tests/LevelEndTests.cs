@@ -249,10 +249,8 @@ namespace BallCue3D.Tests
         [Fact]
         public void WinShowsStarsAndTheLevelListKeepsThemAfterARestart()
         {
-            string dataPath;
             using (var game = GameSession.Start())
             {
-                dataPath = game.DataPath;
                 game.Do(EnterLevel1);
                 WinLevel1(game);
                 string won = Window(game.Show(), "GameWinWindow");
@@ -270,12 +268,9 @@ namespace BallCue3D.Tests
                 Assert.DoesNotContain("mask_lock", LevelItem(list, 2));
                 Assert.Contains("mask_lock", LevelItem(list, 3));
                 game.Do("quit");
-            }
-
-            using (var game = GameSession.Start(dataPath))
-            {
+                game.Restart();
                 game.Do("wait 5", "click btn_Arcade", "wait 2");
-                string list = game.Show();
+                list = game.Show();
                 Assert.Equal(3, Stars(LevelItem(list, 1)));
                 Assert.DoesNotContain("mask_lock", LevelItem(list, 2));
 

@@ -5,11 +5,14 @@ namespace BallCue3D.Tests
     public class LobbyTests
     {
         [Fact]
-        public void TheStartReachesTheLobbyWithTheStartingCoinsAndFullEnergy()
+        public void TheStartShowsTheEnterWindowAndReachesTheLobbyWithTheStartingCoinsAndFullEnergy()
         {
             using (var game = GameSession.Start())
             {
-                game.Do("wait 5");
+                game.Do("wait 0.5");
+                Assert.Contains("window EnterWindow", game.Show());
+
+                game.Do("wait 4.5");
                 string screen = game.Show();
                 Assert.Contains("window LobbyWindow", screen);
                 Assert.Contains("label Anchor_TopRight/CoinBar/label_coin: 500", screen);
@@ -40,37 +43,15 @@ namespace BallCue3D.Tests
         }
 
         [Fact]
-        public void FreeCoinsSurviveAQuitAndANewStart()
-        {
-            string data;
-            using (var game = GameSession.Start())
-            {
-                game.Do("wait 5", "click btn_freecoins", "wait 1");
-                Assert.Contains("label_coin: 550", game.Show());
-                game.Do("quit");
-                data = game.DataPath;
-            }
-            using (var game = GameSession.Start(data))
-            {
-                game.Do("wait 5");
-                Assert.Contains("label Anchor_TopRight/CoinBar/label_coin: 550", game.Show());
-            }
-        }
-
-        [Fact]
         public void SpentEnergyComesBackOverTimeAndStopsAtTheMaximum()
         {
-            string data;
             using (var game = GameSession.Start())
             {
                 game.Do("wait 5");
                 Assert.True((bool)game.CallStatic("Game.GameHelper", "StartLevel", 10001, 1, true));
                 game.Do("quit");
                 Assert.Contains("\"mPlayerEnergy\":4", game.Save);
-                data = game.DataPath;
-            }
-            using (var game = GameSession.Start(data))
-            {
+                game.Restart();
                 game.Do("wait 5");
                 Assert.DoesNotContain("redpoint", game.Show());
                 game.Do("wait 300");

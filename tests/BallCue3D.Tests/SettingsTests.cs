@@ -8,10 +8,8 @@ namespace BallCue3D.Tests
         [Fact]
         public void TurningTheMusicOffIsKeptAcrossStarts()
         {
-            string dataPath;
             using (var game = GameSession.Start())
             {
-                dataPath = game.DataPath;
                 game.Do("wait 5", "click btn_setting", "wait 1", "click switch_music", "wait 0.5");
                 string screen = game.Show();
                 Assert.True(screen.Contains("window SettingWindow"), game.Log);
@@ -19,11 +17,9 @@ namespace BallCue3D.Tests
                 Assert.Contains("sprite bg/switch_sound/on", screen);
                 Assert.Contains("music is off", game.Log);
                 game.Do("quit");
-            }
-            using (var game = GameSession.Start(dataPath))
-            {
+                game.Restart();
                 game.Do("wait 5", "click btn_setting", "wait 1");
-                string screen = game.Show();
+                screen = game.Show();
                 Assert.Contains("sprite bg/switch_music/off", screen);
                 Assert.DoesNotContain("sprite bg/switch_music/on", screen);
                 Assert.Contains("sprite bg/switch_sound/on", screen);
@@ -33,10 +29,8 @@ namespace BallCue3D.Tests
         [Fact]
         public void ChoosingALanguageRelabelsEveryLabelAndIsKept()
         {
-            string dataPath;
             using (var game = GameSession.Start())
             {
-                dataPath = game.DataPath;
                 game.Do("wait 5", "click btn_setting", "wait 1", "click btn_Language", "wait 1");
                 string screen = game.Show();
                 Assert.True(screen.Contains("window LanguageWindow"), game.Log);
@@ -50,9 +44,7 @@ namespace BallCue3D.Tests
                 Assert.Contains("label bg/btn_Language/Label: 简体中文", screen);
                 Assert.Contains("label Options/btn_freecoins/label_free_coin_ready: 免费金币", screen);
                 game.Do("quit");
-            }
-            using (var game = GameSession.Start(dataPath))
-            {
+                game.Restart();
                 game.Do("wait 5");
                 Assert.Contains("label Options/btn_freecoins/label_free_coin_ready: 免费金币", game.Show());
                 Assert.DoesNotMatch(@"label [^:\n]*: [^\n]*[A-Za-z]", game.Show());

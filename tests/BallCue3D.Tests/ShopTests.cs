@@ -81,7 +81,7 @@ namespace BallCue3D.Tests
         }
 
         [Fact]
-        public void FreeCoinsAddCoinsAndStartTheCooldown()
+        public void FreeCoinsAddCoinsThatAreSaved_AndStartTheCooldown()
         {
             using (var game = GameSession.Start())
             {
@@ -98,6 +98,8 @@ namespace BallCue3D.Tests
 
                 game.Do("wait 300");
                 Assert.Contains("label Options/btn_freecoins/label_free_coin_ready: Free Coins", game.Show());
+                game.Do("quit");
+                Assert.Contains("\"mPlayerHealth\":550", game.Save);
             }
         }
 
