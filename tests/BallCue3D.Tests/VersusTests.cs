@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -105,28 +106,28 @@ namespace BallCue3D.Tests
             }
         }
 
-        /// <summary>A spot for the cue ball behind the black on a clear straight line into a pocket, or null.</summary>
-        private static double[] SpotBehindTheBlack(Dictionary<int, double[]> balls)
+        /// <summary>A spot for the cue ball behind a ball on a clear straight line into a pocket, or null.</summary>
+        private static double[] SpotBehind(Dictionary<int, double[]> balls, int id)
         {
-            double[] black = balls[8];
+            double[] target = balls[id];
             double[][] pockets = { new[] { -19.6, 9.6 }, new[] { 0, 10.3 }, new[] { 19.6, 9.6 }, new[] { -19.6, -9.6 }, new[] { 0, -10.3 }, new[] { 19.6, -9.6 } };
             foreach (double[] pocket in pockets)
             {
-                double dx = pocket[0] - black[0], dz = pocket[1] - black[1], length = Math.Sqrt(dx * dx + dz * dz);
+                double dx = pocket[0] - target[0], dz = pocket[1] - target[1], length = Math.Sqrt(dx * dx + dz * dz);
                 double ux = dx / length, uz = dz / length;
                 for (double back = 6; back <= 8; back += 1)
                 {
-                    var spot = new[] { black[0] - ux * back, black[1] - uz * back };
+                    var spot = new[] { target[0] - ux * back, target[1] - uz * back };
                     if (Math.Abs(spot[0]) > 19 || Math.Abs(spot[1]) > 9)
                         continue;
                     bool clear = true;
                     foreach (var ball in balls)
                     {
-                        if (ball.Key == 0 || ball.Key == 8)
+                        if (ball.Key == 0 || ball.Key == id)
                             continue;
                         // distance of the ball from the line spot -> pocket
-                        double t = Math.Max(-back, Math.Min(length, (ball.Value[0] - black[0]) * ux + (ball.Value[1] - black[1]) * uz));
-                        double px = black[0] + ux * t - ball.Value[0], pz = black[1] + uz * t - ball.Value[1];
+                        double t = Math.Max(-back, Math.Min(length, (ball.Value[0] - target[0]) * ux + (ball.Value[1] - target[1]) * uz));
+                        double px = target[0] + ux * t - ball.Value[0], pz = target[1] + uz * t - ball.Value[1];
                         clear &= Math.Sqrt(px * px + pz * pz) > 1.2;
                     }
                     if (clear)
@@ -148,7 +149,7 @@ namespace BallCue3D.Tests
                 string screen = game.Show();
                 bool leftShoots = IsTurnOf(screen, "left");
                 var balls = Balls(screen);
-                double[] spot = SpotBehindTheBlack(balls);
+                double[] spot = SpotBehind(balls, 8);
                 Assert.True(spot != null, "the black is still boxed in:\n" + screen);
 
                 // the black goes down long before its turn
@@ -180,7 +181,60 @@ namespace BallCue3D.Tests
                 screen = game.Show();
                 var after = Balls(screen);
                 Assert.True(after.Count < 16 || after[0][0] != before[0][0] || after[0][1] != before[0][1], screen);
-                Assert.Contains("[SDK]", game.Log);
+                // a clean shot that pots nothing: no foul in the tip, and the turn comes back
+                Assert.Contains("label tips/label: \nPlayer 1's turn", screen);
+            }
+        }
+
+        /// <summary>Puts the cue ball in hand behind the first ball of those wanted that goes straight into a pocket, and pots it.</summary>
+        private static int PotFromHand(GameSession game, Func<int, bool> wanted)
+        {
+            var balls = Balls(game.Show());
+            int id = balls.Keys.First(k => k != 0 && wanted(k) && SpotBehind(balls, k) != null);
+            double[] spot = SpotBehind(balls, id);
+            game.Do("touch " + Screen(balls[0][0], balls[0][1]) + " " + Screen(spot[0], spot[1]) + " 20", "wait 0.5");
+            TurnCueTowards(game, balls[id][0], balls[id][1]);
+            game.Do("drag bg_ball_arm 0 -250", "wait 8");
+            return id;
+        }
+
+        [Fact]
+        public void PottingABallOfOnesOwnGroupKeepsTheTurn()
+        {
+            using (var game = StartVersus("btn_Offline_Practice"))
+            {
+                // a break that opens the rack; Player 2 only nudges the cue ball (a foul) and Player 1 pots a ball from hand: the groups are set
+                TurnCueTowards(game, 11, 0);
+                game.Do("drag bg_ball_arm 0 -300", "wait 10", "drag bg_ball_arm 0 -10", "wait 3");
+                int first = PotFromHand(game, k => k != 8);
+                // both nudge the cue ball; Player 1 pots another ball of the same group from hand
+                game.Do("drag bg_ball_arm 0 -10", "wait 3", "drag bg_ball_arm 0 -10", "wait 3");
+                int second = PotFromHand(game, k => k != 8 && (k > 8) == (first > 8));
+                string screen = game.Show();
+                Assert.True(IsTurnOf(screen, "left"), screen);
+                Assert.DoesNotContain("Foul", screen);
+                Assert.DoesNotContain("ball " + second + " ", screen);
+            }
+        }
+
+        [Fact]
+        public void TheComputerWithStripesWinsOnTheBlack()
+        {
+            using (var game = StartVersus("btn_Practice_with_AI"))
+            {
+                // Player 1 breaks too softly and later only nudges the cue ball: each time a foul, and the computer plays from hand
+                game.Do("drag bg_ball_arm 0 -45", "wait 4");
+                string screen = game.Show();
+                for (int i = 0; i < 40 && !screen.Contains("window GameWinMultiWindow"); i++)
+                {
+                    game.Do(IsTurnOf(screen, "left") ? "drag bg_ball_arm 0 -10" : "wait 1", "wait 3");
+                    screen = game.Show();
+                }
+                // the computer took the stripes, cleared them and potted the black last
+                Assert.Equal(new[] { 0, 1, 2, 3, 4, 5, 6, 7 }, Balls(screen).Keys.OrderBy(k => k));
+                Assert.Contains("window GameWinMultiWindow", screen);
+                Assert.Contains("sprite holder/role_2/sp_winner", screen);
+                Assert.DoesNotContain("sprite holder/role_1/sp_winner", screen);
             }
         }
     }

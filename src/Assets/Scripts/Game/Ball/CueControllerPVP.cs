@@ -489,7 +489,7 @@ public class CueControlPVP:CueController
         }
         else
         {
-            if (notarget_bcs == null || notarget_bcs.Count <= 0)
+            if ((notarget_bcs == null || notarget_bcs.Count <= 0) && !cueControllerData.IsBlackInHole)
             {
                 if (pvpData.BallHitWallCount == 0 && PVPData.EnsureBallGroup)
                 {

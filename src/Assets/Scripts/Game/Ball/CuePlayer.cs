@@ -141,7 +141,7 @@ public class CuePlayer
             {
                 blackInHole = true;
             }
-            if (TargetBalls != null && TargetBalls.Remove(item) && !item.isBlack)
+            if (TargetBalls != null && TargetBalls.Contains(item) && !item.isBlack)
             {
                 ownInHole = true;
             }
