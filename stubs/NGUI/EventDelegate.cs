@@ -8,7 +8,6 @@ public class EventDelegate
     Callback mCallback;
     public bool oneShot;
 
-    public EventDelegate() { }
     public EventDelegate(Callback call) { mCallback = call; }
 
     public bool Execute()

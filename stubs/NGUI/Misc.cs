@@ -1,6 +1,5 @@
 // Stand-ins for small NGUI holders: UIDrawCall (delegate and clipping kinds), UIProgressBar/UISlider (value),
-// UITweener/TweenRotation (tween settings), UIDragScrollView (forwards presses and drags to its scroll view).
-using System.Collections.Generic;
+// UITweener/TweenRotation (switched on and off), UIDragScrollView (forwards presses and drags to its scroll view).
 using UnityEngine;
 
 public class UIDrawCall : MonoBehaviour
@@ -11,39 +10,18 @@ public class UIDrawCall : MonoBehaviour
 
 public class UIProgressBar : MonoBehaviour
 {
-    public static UIProgressBar current;
-    public UIWidget foregroundWidget;
-    public List<EventDelegate> onChange = new List<EventDelegate>();
-    public int numberOfSteps;
     float mValue = 1f;
 
     public float value
     {
-        get { return numberOfSteps > 1 ? Mathf.Round(mValue * (numberOfSteps - 1)) / (numberOfSteps - 1) : mValue; }
-        set
-        {
-            float v = Mathf.Clamp01(value);
-            if (mValue == v) return;
-            mValue = v;
-            if (current == null)
-            {
-                current = this;
-                EventDelegate.Execute(onChange);
-                current = null;
-            }
-        }
+        get { return mValue; }
+        set { mValue = Mathf.Clamp01(value); }
     }
 }
 
-public abstract class UITweener : MonoBehaviour
-{
-    public float duration = 1f;
-}
+public abstract class UITweener : MonoBehaviour { }
 
-public class TweenRotation : UITweener
-{
-    public Vector3 to;
-}
+public class TweenRotation : UITweener { }
 
 public class UIDragScrollView : MonoBehaviour
 {

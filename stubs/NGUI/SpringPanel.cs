@@ -6,8 +6,6 @@ public class SpringPanel : MonoBehaviour
 {
     public delegate void OnFinished();
 
-    public static SpringPanel current;
-
     public Vector3 target = Vector3.zero;
     public float strength = 10f;
     public OnFinished onFinished;
@@ -47,12 +45,7 @@ public class SpringPanel : MonoBehaviour
             mPanel.clipOffset = co;
         }
         if (mDrag != null) mDrag.UpdateScrollbars(false);
-        if (finished && onFinished != null)
-        {
-            current = this;
-            onFinished();
-            current = null;
-        }
+        if (finished && onFinished != null) onFinished();
     }
 
     public static SpringPanel Begin(GameObject go, Vector3 pos, float strength)

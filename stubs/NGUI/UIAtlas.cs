@@ -1,5 +1,5 @@
 // Stand-in for NGUI's UIAtlas and UISpriteData: the component on an atlas prefab listing the sprites it holds.
-// The prefab gives `spriteNames = a, b, c`; an entry may carry its pixel size as `name:WxH`, else spriteSize is used.
+// The prefab gives `spriteNames = a, b, c`; each sprite is spriteSize pixels.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -8,10 +8,6 @@ public class UISpriteData
 {
     public string name = "Sprite";
     public int width, height;
-    public int borderLeft, borderRight, borderTop, borderBottom;
-    public int paddingLeft, paddingRight, paddingTop, paddingBottom;
-
-    public bool hasBorder { get { return (borderLeft | borderRight | borderTop | borderBottom) != 0; } }
 }
 
 public class UIAtlas : MonoBehaviour
@@ -29,7 +25,6 @@ public class UIAtlas : MonoBehaviour
             if (mSprites == null || mBuiltFrom != spriteNames) Build();
             return mSprites;
         }
-        set { mSprites = value; mBuiltFrom = spriteNames; }
     }
 
     void Build()
@@ -40,16 +35,7 @@ public class UIAtlas : MonoBehaviour
         foreach (string entry in spriteNames)
         {
             if (string.IsNullOrEmpty(entry)) continue;
-            string name = entry.Trim();
-            int w = Mathf.RoundToInt(spriteSize.x), h = Mathf.RoundToInt(spriteSize.y);
-            int colon = name.LastIndexOf(':');
-            if (colon > 0)
-            {
-                string[] wh = name.Substring(colon + 1).Split('x');
-                int pw, ph;
-                if (wh.Length == 2 && int.TryParse(wh[0], out pw) && int.TryParse(wh[1], out ph)) { w = pw; h = ph; name = name.Substring(0, colon); }
-            }
-            mSprites.Add(new UISpriteData { name = name, width = w, height = h });
+            mSprites.Add(new UISpriteData { name = entry.Trim(), width = Mathf.RoundToInt(spriteSize.x), height = Mathf.RoundToInt(spriteSize.y) });
         }
     }
 

@@ -6,20 +6,18 @@ using UnityEngine;
 
 public class UIButtonColor : MonoBehaviour
 {
-    public enum State { Normal, Hover, Pressed, Disabled }
+    public enum State { Normal, Pressed, Disabled }
 
     public GameObject tweenTarget;
-    public Color hover = new Color(225f / 255f, 200f / 255f, 150f / 255f, 1f);
     public Color pressed = new Color(183f / 255f, 163f / 255f, 123f / 255f, 1f);
     public Color disabledColor = Color.grey;
-    public float duration = 0.2f;
 
     protected State mState = State.Normal;
     protected Color mDefaultColor;
     protected bool mInitDone;
     protected UIWidget mWidget;
 
-    public virtual bool isEnabled { get { return enabled; } set { enabled = value; } }
+    public virtual bool isEnabled { get { return enabled; } }
 
     protected virtual void OnInit()
     {
@@ -43,7 +41,6 @@ public class UIButtonColor : MonoBehaviour
         mState = state;
         switch (state)
         {
-            case State.Hover: ApplyColor(hover); break;
             case State.Pressed: ApplyColor(pressed); break;
             case State.Disabled: ApplyColor(disabledColor); break;
             default: ApplyColor(mDefaultColor); break;
@@ -60,9 +57,6 @@ public class UIButton : UIButtonColor
 {
     public static UIButton current;
 
-    public string hoverSprite;
-    public string pressedSprite;
-    public string disabledSprite;
     public List<EventDelegate> onClick = new List<EventDelegate>();
 
     string mNormalSprite;
@@ -75,18 +69,6 @@ public class UIButton : UIButtonColor
             if (!enabled) return false;
             Collider c = GetComponent<Collider>();
             return c != null && c.enabled;
-        }
-        set
-        {
-            if (isEnabled == value) return;
-            Collider c = GetComponent<Collider>();
-            if (c != null)
-            {
-                c.enabled = value;
-                UIButton[] buttons = GetComponents<UIButton>();
-                foreach (UIButton b in buttons) b.SetState(value ? State.Normal : State.Disabled, false);
-            }
-            else enabled = value;
         }
     }
 
@@ -117,11 +99,6 @@ public class UIButton : UIButtonColor
     public override void SetState(State state, bool instant)
     {
         base.SetState(state, instant);
-        if (mSprite == null) return;
-        string name = mNormalSprite;
-        if (state == State.Hover && !string.IsNullOrEmpty(hoverSprite)) name = hoverSprite;
-        else if (state == State.Pressed && !string.IsNullOrEmpty(pressedSprite)) name = pressedSprite;
-        else if (state == State.Disabled && !string.IsNullOrEmpty(disabledSprite)) name = disabledSprite;
-        if (!string.IsNullOrEmpty(name)) mSprite.spriteName = name;
+        if (mSprite != null && !string.IsNullOrEmpty(mNormalSprite)) mSprite.spriteName = mNormalSprite;
     }
 }

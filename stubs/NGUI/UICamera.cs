@@ -8,10 +8,8 @@ public class UICamera : MonoBehaviour
 {
     public static List<UICamera> list = new List<UICamera>();
 
-    public static UICamera current;
     public static Vector3 lastWorldPosition = Vector3.zero;
     public static Vector2 lastEventPosition = Vector2.zero;
-    public static int currentTouchID = -100;
     public static GameObject hoveredObject;
 
     static Camera sCurrentCamera;
@@ -28,10 +26,8 @@ public class UICamera : MonoBehaviour
         set { sCurrentCamera = value; }
     }
 
-    public LayerMask eventReceiverMask = -1;
     public float touchDragThreshold = 40f;
     public float touchClickThreshold = 40f;
-    public bool useTouch = true;
 
     class TouchState
     {
@@ -63,18 +59,15 @@ public class UICamera : MonoBehaviour
 
     void Update()
     {
-        if (eventHandler != this || !useTouch) return;
-        current = this;
+        if (eventHandler != this) return;
         int count = Input.touchCount;
         for (int i = 0; i < count; i++) ProcessTouch(Input.GetTouch(i));
-        current = null;
     }
 
     void ProcessTouch(Touch touch)
     {
         int id = touch.fingerId;
         Vector2 pos = touch.position;
-        currentTouchID = id;
         lastEventPosition = pos;
         TouchState ts;
         mTouches.TryGetValue(id, out ts);
@@ -223,7 +216,7 @@ public class UICamera : MonoBehaviour
         {
             Camera cam = uc.cachedCamera;
             if (cam == null || !cam.enabled || !uc.enabled || !uc.gameObject.activeInHierarchy) continue;
-            int mask = cam.cullingMask & uc.eventReceiverMask.value;
+            int mask = cam.cullingMask;
             GameObject best = null;
             int bestDepth = int.MinValue;
             float bestDist = float.MaxValue;

@@ -7,7 +7,6 @@ public class UICenterOnChild : MonoBehaviour
     public delegate void OnCenterCallback(GameObject centeredObject);
 
     public float springStrength = 8f;
-    public SpringPanel.OnFinished onFinished;
     public OnCenterCallback onCenter;
 
     UIScrollView mScrollView;
@@ -48,7 +47,7 @@ public class UICenterOnChild : MonoBehaviour
         offset.z = 0f;
         mScrollView.currentMomentum = Vector3.zero;
         mCenteredObject = target.gameObject;
-        SpringPanel.Begin(panel.cachedGameObject, panelTrans.localPosition - offset, springStrength).onFinished = onFinished;
+        SpringPanel.Begin(panel.cachedGameObject, panelTrans.localPosition - offset, springStrength);
         if (onCenter != null) onCenter(mCenteredObject);
     }
 }

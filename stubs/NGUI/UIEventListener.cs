@@ -8,11 +8,8 @@ public class UIEventListener : MonoBehaviour
     public delegate void VectorDelegate(GameObject go, Vector2 delta);
 
     public VoidDelegate onClick;
-    public VoidDelegate onDoubleClick;
     public BoolDelegate onPress;
-    public VoidDelegate onDragStart;
     public VectorDelegate onDrag;
-    public VoidDelegate onDragEnd;
 
     bool isColliderEnabled
     {
@@ -24,11 +21,8 @@ public class UIEventListener : MonoBehaviour
     }
 
     void OnClick() { if (isColliderEnabled && onClick != null) onClick(gameObject); }
-    void OnDoubleClick() { if (isColliderEnabled && onDoubleClick != null) onDoubleClick(gameObject); }
     void OnPress(bool isPressed) { if (isColliderEnabled && onPress != null) onPress(gameObject, isPressed); }
-    void OnDragStart() { if (onDragStart != null) onDragStart(gameObject); }
     void OnDrag(Vector2 delta) { if (onDrag != null) onDrag(gameObject, delta); }
-    void OnDragEnd() { if (onDragEnd != null) onDragEnd(gameObject); }
 
     public static UIEventListener Get(GameObject go)
     {

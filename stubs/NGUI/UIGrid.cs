@@ -5,23 +5,13 @@ using UnityEngine;
 
 public class UIGrid : MonoBehaviour
 {
-    public enum Arrangement { Horizontal, Vertical, CellSnap }
-    public enum Sorting { None, Alphabetic, Horizontal, Vertical, Custom }
-
-    public delegate void OnReposition();
+    public enum Arrangement { Horizontal, Vertical }
 
     public Arrangement arrangement = Arrangement.Horizontal;
-    public Sorting sorting = Sorting.None;
     public UIWidget.Pivot pivot = UIWidget.Pivot.TopLeft;
     public int maxPerLine;
     public float cellWidth = 200f;
     public float cellHeight = 200f;
-    public bool hideInactive = true;
-    public OnReposition onReposition;
-    public System.Comparison<Transform> onCustomSort;
-
-    bool mReposition;
-    bool mInitDone;
 
     public List<Transform> GetChildList()
     {
@@ -30,40 +20,24 @@ public class UIGrid : MonoBehaviour
         for (int i = 0; i < t.childCount; i++)
         {
             Transform c = t.GetChild(i);
-            if (!hideInactive || c.gameObject.activeSelf) list.Add(c);
+            if (c.gameObject.activeSelf) list.Add(c);
         }
-        if (sorting == Sorting.Alphabetic) list.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
-        else if (sorting == Sorting.Horizontal) list.Sort((a, b) => a.localPosition.x.CompareTo(b.localPosition.x));
-        else if (sorting == Sorting.Vertical) list.Sort((a, b) => b.localPosition.y.CompareTo(a.localPosition.y));
-        else if (sorting == Sorting.Custom && onCustomSort != null) list.Sort(onCustomSort);
         return list;
     }
 
     void Start()
     {
-        mInitDone = true;
         Reposition();
-    }
-
-    void Update()
-    {
-        if (mReposition) Reposition();
     }
 
     public virtual void Reposition()
     {
-        mReposition = false;
         List<Transform> list = GetChildList();
         int x = 0, y = 0, maxX = 0, maxY = 0;
         foreach (Transform t in list)
         {
             Vector3 pos = t.localPosition;
-            if (arrangement == Arrangement.CellSnap)
-            {
-                if (cellWidth > 0f) pos.x = Mathf.Round(pos.x / cellWidth) * cellWidth;
-                if (cellHeight > 0f) pos.y = Mathf.Round(pos.y / cellHeight) * cellHeight;
-            }
-            else if (arrangement == Arrangement.Horizontal) { pos.x = cellWidth * x; pos.y = -cellHeight * y; }
+            if (arrangement == Arrangement.Horizontal) { pos.x = cellWidth * x; pos.y = -cellHeight * y; }
             else { pos.x = cellWidth * y; pos.y = -cellHeight * x; }
             t.localPosition = pos;
             maxX = Mathf.Max(maxX, x);
@@ -71,7 +45,7 @@ public class UIGrid : MonoBehaviour
             if (++x >= maxPerLine && maxPerLine > 0) { x = 0; ++y; }
         }
 
-        if (pivot != UIWidget.Pivot.TopLeft && arrangement != Arrangement.CellSnap)
+        if (pivot != UIWidget.Pivot.TopLeft)
         {
             Vector2 po = NGUIMath.GetPivotOffset(pivot);
             float w, h;
@@ -87,7 +61,5 @@ public class UIGrid : MonoBehaviour
                 t.localPosition = pos;
             }
         }
-
-        if (onReposition != null) onReposition();
     }
 }

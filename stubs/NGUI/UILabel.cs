@@ -14,9 +14,7 @@ public class UILabel : UIWidget
     int mSpacingX;
     int mSpacingY;
     int mMaxLineCount;
-    string mProcessedText = "";
     Vector2 mPrintedSize;
-    Object mFont;
     static Object sDefaultFont;
 
     public FontStyle fontStyle = FontStyle.Normal;
@@ -58,16 +56,14 @@ public class UILabel : UIWidget
     public int spacingX { get { return mSpacingX; } set { if (mSpacingX == value) return; mSpacingX = value; ProcessText(); } }
     public int spacingY { get { return mSpacingY; } set { if (mSpacingY == value) return; mSpacingY = value; ProcessText(); } }
 
-    // The font asset; a label without one uses the shared dynamic font.
+    // The font asset: the shared dynamic font.
     public Object ambigiousFont
     {
         get
         {
-            if (mFont != null) return mFont;
             if (sDefaultFont == null) sDefaultFont = new Font("Arial");
             return sDefaultFont;
         }
-        set { mFont = value; ProcessText(); }
     }
 
     public override int width
@@ -110,7 +106,6 @@ public class UILabel : UIWidget
         UpdateNGUIText();
         string final;
         NGUIText.WrapText(mText, out final);
-        mProcessedText = final;
         mPrintedSize = NGUIText.CalculatePrintedSize(final);
         int w = mWidth, h = mHeight;
         if (mOverflow == Overflow.ResizeFreely)

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UIPanel: a depth-ordered group of widgets with alpha and an optional clip region
+// Stand-in for NGUI's UIPanel: a depth-ordered group of widgets with an optional clip region
 // (baseClipRegion = centre x, y and size z, w in local space, moved by clipOffset).
 using System.Collections.Generic;
 using UnityEngine;
@@ -12,29 +12,12 @@ public class UIPanel : UIRect
     public Vector4 baseClipRegion;
 
     int mDepth;
-    float mAlpha = 1f;
     Vector2 mClipOffset;
 
     public int depth
     {
         get { return mDepth; }
         set { mDepth = value; }
-    }
-
-    public override float alpha
-    {
-        get { return mAlpha; }
-        set { mAlpha = Mathf.Clamp01(value); }
-    }
-
-    public override float finalAlpha
-    {
-        get
-        {
-            Transform p = cachedTransform.parent;
-            UIPanel parentPanel = p != null ? p.GetComponentInParent<UIPanel>() : null;
-            return parentPanel != null ? mAlpha * parentPanel.finalAlpha : mAlpha;
-        }
     }
 
     public Vector2 clipOffset

@@ -5,35 +5,11 @@ using UnityEngine;
 
 public class UIRoot : MonoBehaviour
 {
-    public enum Scaling { Flexible, Constrained }
-
     public static List<UIRoot> list = new List<UIRoot>();
 
-    public Scaling scalingStyle = Scaling.Constrained;
-    public int manualWidth = 1280;
     public int manualHeight = 720;
-    public int minimumHeight = 320;
-    public int maximumHeight = 1536;
-    public bool fitWidth;
-    public bool fitHeight = true;
 
-    public int activeHeight
-    {
-        get
-        {
-            if (scalingStyle == Scaling.Flexible)
-                return Mathf.Clamp(Screen.height, minimumHeight, maximumHeight);
-            if (fitWidth && !fitHeight)
-                return Mathf.RoundToInt(manualWidth * (float)Screen.height / Mathf.Max(1, Screen.width));
-            if (fitWidth && fitHeight)
-            {
-                float screenAspect = (float)Screen.width / Mathf.Max(1, Screen.height);
-                float aspect = (float)manualWidth / manualHeight;
-                if (screenAspect < aspect) return Mathf.RoundToInt(manualWidth / screenAspect);
-            }
-            return manualHeight;
-        }
-    }
+    public int activeHeight { get { return manualHeight; } }
 
     void Awake() { UpdateScale(); }
     void OnEnable() { if (!list.Contains(this)) list.Add(this); }

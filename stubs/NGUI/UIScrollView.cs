@@ -5,22 +5,15 @@ using UnityEngine;
 
 public class UIScrollView : MonoBehaviour
 {
-    public enum Movement { Horizontal, Vertical, Unrestricted, Custom }
-    public enum DragEffect { None, Momentum, MomentumAndSpring }
+    public enum Movement { Horizontal, Vertical }
 
     public delegate void OnDragNotification();
 
     public Movement movement = Movement.Horizontal;
-    public DragEffect dragEffect = DragEffect.MomentumAndSpring;
-    public bool restrictWithinPanel = true;
     public float momentumAmount = 35f;
-    public Vector2 customMovement = new Vector2(1f, 0f);
     public UIWidget.Pivot contentPivot = UIWidget.Pivot.TopLeft;
 
-    public OnDragNotification onDragStarted;
     public OnDragNotification onDragFinished;
-    public OnDragNotification onMomentumMove;
-    public OnDragNotification onStoppedMoving;
 
     Transform mTrans;
     UIPanel mPanel;
@@ -34,8 +27,8 @@ public class UIScrollView : MonoBehaviour
 
     public Vector3 currentMomentum { get { return mMomentum; } set { mMomentum = value; } }
 
-    public bool canMoveHorizontally { get { return movement == Movement.Horizontal || movement == Movement.Unrestricted || (movement == Movement.Custom && customMovement.x != 0f); } }
-    public bool canMoveVertically { get { return movement == Movement.Vertical || movement == Movement.Unrestricted || (movement == Movement.Custom && customMovement.y != 0f); } }
+    public bool canMoveHorizontally { get { return movement == Movement.Horizontal; } }
+    public bool canMoveVertically { get { return movement == Movement.Vertical; } }
 
     // Content bounds in the scroll view's local space.
     public Bounds bounds { get { return NGUIMath.CalculateRelativeWidgetBounds(trans, trans); } }
@@ -127,7 +120,7 @@ public class UIScrollView : MonoBehaviour
         if (!vertical || !canMoveVertically) constraint.y = 0f;
         constraint.z = 0f;
         if (constraint.sqrMagnitude <= 0.1f) return false;
-        if (!instant && dragEffect == DragEffect.MomentumAndSpring)
+        if (!instant)
         {
             SpringPanel.Begin(panel.gameObject, trans.localPosition + constraint, 8f);
         }
@@ -152,8 +145,8 @@ public class UIScrollView : MonoBehaviour
         else if (mPressed)
         {
             mPressed = false;
-            if (restrictWithinPanel && panel != null && panel.clipping != UIDrawCall.Clipping.None)
-                RestrictWithinBounds(dragEffect == DragEffect.None, canMoveHorizontally, canMoveVertically);
+            if (panel != null && panel.clipping != UIDrawCall.Clipping.None)
+                RestrictWithinBounds(false, canMoveHorizontally, canMoveVertically);
             if (mDragStarted)
             {
                 mDragStarted = false;
@@ -168,11 +161,7 @@ public class UIScrollView : MonoBehaviour
         if (!enabled || !mPressed || !NGUITools.GetActive(gameObject)) return;
         Camera cam = UICamera.currentCamera;
         if (cam == null) return;
-        if (!mDragStarted)
-        {
-            mDragStarted = true;
-            if (onDragStarted != null) onDragStarted();
-        }
+        mDragStarted = true;
         Vector2 now = UICamera.lastEventPosition;
         Vector3 w1 = cam.ScreenToWorldPoint(new Vector3(now.x, now.y, 0f));
         Vector3 w0 = cam.ScreenToWorldPoint(new Vector3(now.x - screenDelta.x, now.y - screenDelta.y, 0f));
@@ -180,18 +169,13 @@ public class UIScrollView : MonoBehaviour
         Vector3 offset = parent != null ? parent.InverseTransformPoint(w1) - parent.InverseTransformPoint(w0) : w1 - w0;
         offset.z = 0f;
         if (movement == Movement.Horizontal) offset.y = 0f;
-        else if (movement == Movement.Vertical) offset.x = 0f;
-        else if (movement == Movement.Custom) { offset.x *= customMovement.x; offset.y *= customMovement.y; }
+        else offset.x = 0f;
 
         mMomentum = Vector3.Lerp(mMomentum, mMomentum + offset * (0.01f * momentumAmount), 0.67f);
-        if (dragEffect == DragEffect.MomentumAndSpring && restrictWithinPanel)
-        {
-            // Past the edge the content follows the finger at half speed.
-            Vector3 c = CalculateConstrainOffset();
-            if ((c.x != 0f && Mathf.Sign(c.x) != Mathf.Sign(offset.x)) || (c.y != 0f && Mathf.Sign(c.y) != Mathf.Sign(offset.y))) offset *= 0.5f;
-        }
+        // Past the edge the content follows the finger at half speed.
+        Vector3 c = CalculateConstrainOffset();
+        if ((c.x != 0f && Mathf.Sign(c.x) != Mathf.Sign(offset.x)) || (c.y != 0f && Mathf.Sign(c.y) != Mathf.Sign(offset.y))) offset *= 0.5f;
         MoveRelative(offset);
-        if (restrictWithinPanel && dragEffect != DragEffect.MomentumAndSpring) RestrictWithinBounds(true, canMoveHorizontally, canMoveVertically);
     }
 
     void LateUpdate()
@@ -205,21 +189,16 @@ public class UIScrollView : MonoBehaviour
             // Distance covered while the momentum decays over this frame.
             Vector3 step = mMomentum * ((1f - k) / 9f) * 6f;
             mMomentum *= k;
-            if (dragEffect != DragEffect.None)
+            MoveRelative(step);
+            if (panel.clipping != UIDrawCall.Clipping.None)
             {
-                MoveRelative(step);
-                if (onMomentumMove != null) onMomentumMove();
-                if (restrictWithinPanel && panel.clipping != UIDrawCall.Clipping.None)
+                Vector3 c = CalculateConstrainOffset();
+                if ((canMoveHorizontally && c.x != 0f) || (canMoveVertically && c.y != 0f))
                 {
-                    Vector3 c = CalculateConstrainOffset();
-                    if ((canMoveHorizontally && c.x != 0f) || (canMoveVertically && c.y != 0f))
-                    {
-                        mMomentum = Vector3.zero;
-                        RestrictWithinBounds(dragEffect == DragEffect.Momentum);
-                    }
+                    mMomentum = Vector3.zero;
+                    RestrictWithinBounds(false);
                 }
             }
-            else mMomentum = Vector3.zero;
         }
         else if (mPressed)
         {
@@ -229,7 +208,6 @@ public class UIScrollView : MonoBehaviour
         {
             mMoving = false;
             mMomentum = Vector3.zero;
-            if (onStoppedMoving != null) onStoppedMoving();
         }
     }
 }

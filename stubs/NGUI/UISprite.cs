@@ -3,10 +3,6 @@ using UnityEngine;
 
 public class UISprite : UIWidget
 {
-    public enum Type { Simple, Filled = 3 }
-
-    public Type type = Type.Simple;
-
     UIAtlas mAtlas;
     string mSpriteName;
 
@@ -32,13 +28,10 @@ public class UISprite : UIWidget
         base.MakePixelPerfect();
         UISpriteData sp = GetAtlasSprite();
         if (sp == null) return;
-        if (type == Type.Simple || type == Type.Filled || !sp.hasBorder)
-        {
-            int w = Mathf.Max(2, sp.width + sp.paddingLeft + sp.paddingRight);
-            int h = Mathf.Max(2, sp.height + sp.paddingTop + sp.paddingBottom);
-            if ((w & 1) == 1) w++;
-            if ((h & 1) == 1) h++;
-            SetDimensions(w, h);
-        }
+        int w = Mathf.Max(2, sp.width);
+        int h = Mathf.Max(2, sp.height);
+        if ((w & 1) == 1) w++;
+        if ((h & 1) == 1) h++;
+        SetDimensions(w, h);
     }
 }

@@ -10,7 +10,6 @@ public abstract class UIRect : MonoBehaviour
         public Transform target;
         public float relative;
         public int absolute;
-        public AnchorPoint() { }
         public AnchorPoint(float relative) { this.relative = relative; }
     }
 
@@ -25,18 +24,6 @@ public abstract class UIRect : MonoBehaviour
     public Transform cachedTransform { get { if (mTrans == null) mTrans = transform; return mTrans; } }
     public GameObject cachedGameObject { get { if (mGo == null) mGo = gameObject; return mGo; } }
 
-    public abstract float alpha { get; set; }
-
-    public virtual float finalAlpha
-    {
-        get
-        {
-            Transform p = cachedTransform.parent;
-            UIRect parentRect = p != null ? p.GetComponentInParent<UIRect>() : null;
-            return parentRect != null ? alpha * parentRect.finalAlpha : alpha;
-        }
-    }
-
     public bool isAnchored { get { return leftAnchor.target != null || rightAnchor.target != null || bottomAnchor.target != null || topAnchor.target != null; } }
 
     public virtual Vector3[] worldCorners { get { Vector3 p = cachedTransform.position; return new Vector3[] { p, p, p, p }; } }
@@ -44,8 +31,6 @@ public abstract class UIRect : MonoBehaviour
     public void UpdateAnchors() { if (isAnchored) OnAnchor(); }
 
     protected virtual void OnAnchor() { }
-
-    public virtual void ParentHasChanged() { }
 
     // Edge position (in the space of `relativeTo`) of an anchor: its target's rectangle at `relative`, plus `absolute`.
     protected float AnchorEdge(AnchorPoint a, bool horizontal, Transform relativeTo)
@@ -61,17 +46,14 @@ public abstract class UIRect : MonoBehaviour
 public class UIWidget : UIRect
 {
     public enum Pivot { TopLeft, Top, TopRight, Left, Center, Right, BottomLeft, Bottom, BottomRight }
-    public enum AspectRatioSource { Free, BasedOnWidth, BasedOnHeight }
+    public enum AspectRatioSource { Free }
 
     public delegate void OnDimensionsChanged();
 
     public OnDimensionsChanged onChange;
     public UIDrawCall.OnRenderCallback onRender;
 
-    // Keeps a BoxCollider on this object at the widget's size.
-    public bool autoResizeBoxCollider = true;
     public AspectRatioSource keepAspectRatio = AspectRatioSource.Free;
-    public float aspectRatio = 1f;
 
     protected int mWidth = 100;
     protected int mHeight = 100;
@@ -88,7 +70,6 @@ public class UIWidget : UIRect
             value = Mathf.Max(value, minWidth);
             if (mWidth == value) return;
             mWidth = value;
-            if (keepAspectRatio == AspectRatioSource.BasedOnWidth) mHeight = Mathf.RoundToInt(mWidth / aspectRatio);
             DimensionsChanged();
         }
     }
@@ -101,7 +82,6 @@ public class UIWidget : UIRect
             value = Mathf.Max(value, minHeight);
             if (mHeight == value) return;
             mHeight = value;
-            if (keepAspectRatio == AspectRatioSource.BasedOnHeight) mWidth = Mathf.RoundToInt(mHeight * aspectRatio);
             DimensionsChanged();
         }
     }
@@ -137,19 +117,10 @@ public class UIWidget : UIRect
         set { mColor = value; }
     }
 
-    public override float alpha
+    public float alpha
     {
         get { return mColor.a; }
         set { Color c = mColor; c.a = value; mColor = c; }
-    }
-
-    public override float finalAlpha
-    {
-        get
-        {
-            UIPanel p = panel;
-            return p != null ? alpha * p.finalAlpha : base.finalAlpha;
-        }
     }
 
     public Pivot pivot
@@ -182,7 +153,6 @@ public class UIWidget : UIRect
             if (mPanel == null || !IsChildOf(cachedTransform, mPanel.cachedTransform)) mPanel = NGUITools.FindInParents<UIPanel>(cachedGameObject);
             return mPanel;
         }
-        set { mPanel = value; }
     }
 
     static bool IsChildOf(Transform t, Transform parent)
@@ -239,14 +209,14 @@ public class UIWidget : UIRect
         cachedTransform.localPosition = p;
     }
 
-    public override void ParentHasChanged()
+    public void ParentHasChanged()
     {
         mPanel = null;
     }
 
+    // Keeps a BoxCollider on this object at the widget's size.
     public void ResizeCollider()
     {
-        if (!autoResizeBoxCollider) return;
         BoxCollider box = GetComponent<BoxCollider>();
         if (box == null) return;
         Vector4 d = drawingDimensions;

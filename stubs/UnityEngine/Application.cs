@@ -32,7 +32,6 @@ namespace UnityEngine
         public static string persistentDataPath { get { return s_PersistentDataPath; } }
         public static string streamingAssetsPath { get { return s_StreamingAssetsPath; } }
         public static string dataPath { get { return s_DataPath; } }
-        public static string version { get; set; } = "1.0";
 
         public static int targetFrameRate
         {

@@ -25,32 +25,7 @@ namespace UnityEngine
         public override string ToString() { return text; }
     }
 
-    public class ScriptableObject : Object
-    {
-        internal static void SendCreated(ScriptableObject so)
-        {
-            Call(so, "Awake");
-            Call(so, "OnEnable");
-        }
-
-        internal static void SendDestroy(ScriptableObject so)
-        {
-            Call(so, "OnDisable");
-            Call(so, "OnDestroy");
-        }
-
-        static void Call(ScriptableObject so, string name)
-        {
-            for (Type t = so.GetType(); t != null && t != typeof(ScriptableObject); t = t.BaseType)
-            {
-                MethodInfo m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-                if (m == null) continue;
-                try { m.Invoke(so, null); }
-                catch (TargetInvocationException e) { Messages.Report(e.InnerException ?? e); }
-                return;
-            }
-        }
-    }
+    public class ScriptableObject : Object { }
 
     internal static class TypeFinder
     {

@@ -51,9 +51,7 @@ namespace UnityEngine
     {
         AudioClip m_Clip;
         [NonSerialized] bool m_Playing;
-        [NonSerialized] bool m_Paused;
         [NonSerialized] double m_StartTime;
-        [NonSerialized] float m_PausedAt;
 
         public float volume { get; set; } = 1f;
         public float pitch { get; set; } = 1f;
@@ -69,31 +67,16 @@ namespace UnityEngine
 
         static double Now { get { return Time.s_UnscaledTime; } }
 
-        float Elapsed { get { return m_Paused ? m_PausedAt : (float)(Now - m_StartTime) * Math.Abs(pitch); } }
+        float Elapsed { get { return (float)(Now - m_StartTime) * Math.Abs(pitch); } }
 
         public bool isPlaying
         {
             get
             {
-                if (!m_Playing || m_Paused || m_Clip == null) return false;
+                if (!m_Playing || m_Clip == null) return false;
                 if (loop) return true;
                 if (Elapsed >= m_Clip.length) { m_Playing = false; return false; }
                 return true;
-            }
-        }
-
-        public float time
-        {
-            get
-            {
-                if (!m_Playing || m_Clip == null) return 0f;
-                float e = Elapsed;
-                return m_Clip.length > 0f ? (loop ? e % m_Clip.length : Math.Min(e, m_Clip.length)) : 0f;
-            }
-            set
-            {
-                if (m_Paused) m_PausedAt = value;
-                else m_StartTime = Now - value / Math.Max(0.0001f, Math.Abs(pitch));
             }
         }
 
@@ -101,11 +84,10 @@ namespace UnityEngine
         {
             if (m_Clip == null || !isActiveAndEnabled) return;
             m_Playing = true;
-            m_Paused = false;
             m_StartTime = Now;
         }
 
-        public void Stop() { m_Playing = false; m_Paused = false; }
+        public void Stop() { m_Playing = false; }
 
         internal override void EngineOnEnable()
         {

@@ -6,17 +6,13 @@ namespace UnityEngine
 {
     public class Camera : Behaviour
     {
-        float m_Aspect = -1f;
-
         public float fieldOfView { get; set; } = 60f;
         public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000f;
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
         public float depth { get; set; }
         public int cullingMask { get; set; } = -1;
         public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
-        public RenderTexture targetTexture { get; set; }
 
         public static Camera main
         {
@@ -38,14 +34,9 @@ namespace UnityEngine
                 Rect r = rect;
                 float x0 = Mathf.Clamp01(r.x), y0 = Mathf.Clamp01(r.y);
                 float x1 = Mathf.Clamp01(r.x + r.width), y1 = Mathf.Clamp01(r.y + r.height);
-                float w = targetTexture != null ? targetTexture.width : Screen.width;
-                float h = targetTexture != null ? targetTexture.height : Screen.height;
+                float w = Screen.width;
+                float h = Screen.height;
                 return new Rect(x0 * w, y0 * h, (x1 - x0) * w, (y1 - y0) * h);
-            }
-            set
-            {
-                float w = Screen.width, h = Screen.height;
-                rect = new Rect(value.x / w, value.y / h, value.width / w, value.height / h);
             }
         }
 
@@ -53,11 +44,9 @@ namespace UnityEngine
         {
             get
             {
-                if (m_Aspect > 0f) return m_Aspect;
                 Rect r = pixelRect;
                 return r.height > 0f ? r.width / r.height : 1f;
             }
-            set { m_Aspect = value; }
         }
 
         float HalfHeightAt(float z) { return orthographic ? orthographicSize : z * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad); }

@@ -16,18 +16,11 @@ namespace UnityEngine
         internal override string GetNameInternal() { return (object)m_GameObject == null ? "" : m_GameObject.name; }
         internal override void SetNameInternal(string value) { if ((object)m_GameObject != null) m_GameObject.name = value; }
 
-        public string tag
-        {
-            get { return m_GameObject.tag; }
-            set { m_GameObject.tag = value; }
-        }
-
         public bool CompareTag(string tag) { return m_GameObject.CompareTag(tag); }
 
         // hooks for the engine's own components
         internal virtual void EngineOnEnable() { }
         internal virtual void EngineOnDisable() { }
-        internal virtual void EngineOnDestroy() { }
         internal virtual bool EngineEnabled { get { return true; } }
 
         public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }

@@ -28,12 +28,6 @@ namespace UnityEngine
 
         float Elapsed { get { return m_Paused ? m_PausedAt : (float)(Now - m_StartTime) * playbackSpeed; } }
 
-        public float time
-        {
-            get { return m_Playing ? (loop && duration > 0f ? Elapsed % duration : Math.Min(Elapsed, duration)) : 0f; }
-            set { m_StartTime = Now - value / Math.Max(0.0001f, playbackSpeed); }
-        }
-
         bool AliveSelf { get { return m_Playing && (loop || Elapsed < startDelay + duration + startLifetime); } }
 
         IEnumerable<ParticleSystem> Tree(bool withChildren)
@@ -100,7 +94,6 @@ namespace UnityEngine
         public string name { get; set; }
         public float speed { get; set; } = 1f;
         public WrapMode wrapMode { get; set; }
-        public int layer { get; set; }
         public float length { get { return clip != null ? clip.length : 0f; } }
 
         public float time

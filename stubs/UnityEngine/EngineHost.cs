@@ -12,13 +12,6 @@ namespace UnityEngine
         // Called after a scene load, with the scene name, to create that scene's objects.
         public static Action<string> sceneBuilder;
 
-        // Scene names in build order (SceneManager.LoadScene(int), Scene.buildIndex).
-        public static string[] buildScenes = { "_Loading", "Enter", "Lobby", "GamePlay" };
-
-        // Exceptions thrown by scripts (messages, coroutines, callbacks) are logged and counted, as Unity does.
-        public static int exceptionCount;
-        public static Action<Exception> onException;
-
         public static string resourcesPath { get; private set; }
 
         public static bool hasQuit { get { return s_HasQuit; } }
@@ -78,7 +71,6 @@ namespace UnityEngine
             Input.Reset();
             SceneManagement.SceneManager.Reset();
             Application.s_TargetFrameRate = -1;
-            exceptionCount = 0;
             s_HasQuit = false;
         }
     }

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
     public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
-    public enum TouchType { }
 
     public struct Touch
     {
@@ -14,8 +13,6 @@ namespace UnityEngine
         public Vector2 deltaPosition { get; set; }
         public int tapCount { get; set; }
         public TouchPhase phase { get; set; }
-        public TouchType type { get; set; }
-        public float radius { get; set; }
     }
 
     public sealed class Input
@@ -24,11 +21,6 @@ namespace UnityEngine
         static Touch[] s_Touches = new Touch[0];
         static readonly List<KeyCode> s_PendingKeys = new List<KeyCode>();
         static readonly HashSet<KeyCode> s_KeysDown = new HashSet<KeyCode>();
-        static readonly HashSet<KeyCode> s_KeysUp = new HashSet<KeyCode>();
-        static Vector3 s_MousePosition;
-        static bool s_MouseHeld, s_MouseDown, s_MouseUp;
-
-        public static bool simulateMouseWithTouches { get; set; } = true;
 
         public static int touchCount { get { return s_Touches.Length; } }
 
@@ -49,31 +41,15 @@ namespace UnityEngine
             s_Touches = new Touch[0];
             s_PendingKeys.Clear();
             s_KeysDown.Clear();
-            s_KeysUp.Clear();
-            s_MousePosition = Vector3.zero;
-            s_MouseHeld = s_MouseDown = s_MouseUp = false;
         }
 
         internal static void BeginFrame()
         {
-            s_KeysUp.Clear();
-            foreach (KeyCode k in s_KeysDown) s_KeysUp.Add(k);
             s_KeysDown.Clear();
             foreach (KeyCode k in s_PendingKeys) s_KeysDown.Add(k);
             s_PendingKeys.Clear();
 
             s_Touches = s_TouchQueue.Count > 0 ? s_TouchQueue.Dequeue() : new Touch[0];
-
-            s_MouseDown = s_MouseUp = false;
-            if (simulateMouseWithTouches && s_Touches.Length > 0)
-            {
-                Touch t = s_Touches[0];
-                s_MousePosition = new Vector3(t.position.x, t.position.y, 0f);
-                s_MouseDown = t.phase == TouchPhase.Began;
-                s_MouseUp = t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled;
-                s_MouseHeld = !s_MouseUp;
-            }
-            else s_MouseHeld = false;
         }
     }
 

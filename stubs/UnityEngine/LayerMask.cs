@@ -1,5 +1,4 @@
 // Stand-in for Unity's LayerMask (UnityEngine): layer names from Resources/Settings/Layers.txt ("index name" a line).
-using System;
 using System.IO;
 
 namespace UnityEngine
@@ -7,17 +6,6 @@ namespace UnityEngine
     public struct LayerMask
     {
         static string[] s_Names;
-
-        int m_Mask;
-
-        public int value
-        {
-            get { return m_Mask; }
-            set { m_Mask = value; }
-        }
-
-        public static implicit operator int(LayerMask mask) { return mask.m_Mask; }
-        public static implicit operator LayerMask(int intVal) { LayerMask m; m.m_Mask = intVal; return m; }
 
         static string[] Names
         {
@@ -60,18 +48,6 @@ namespace UnityEngine
         {
             if (layer < 0 || layer > 31) return "";
             return Names[layer] ?? "";
-        }
-
-        public static int GetMask(params string[] layerNames)
-        {
-            if (layerNames == null) throw new ArgumentNullException(nameof(layerNames));
-            int mask = 0;
-            foreach (string n in layerNames)
-            {
-                int l = NameToLayer(n);
-                if (l != -1) mask |= 1 << l;
-            }
-            return mask;
         }
     }
 }

@@ -124,10 +124,7 @@ namespace UnityEngine
 
         internal static void Report(Exception e)
         {
-            EngineHost.exceptionCount++;
             Debug.LogException(e);
-            var h = EngineHost.onException;
-            if (h != null) h(e);
         }
 
         static bool SendTo(GameObject go, string name, object value, bool hasValue)

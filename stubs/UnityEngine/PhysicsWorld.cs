@@ -44,7 +44,6 @@ namespace UnityEngine
         sealed class Entry
         {
             public Rigidbody rb;                 // null for a static collider
-            public Collider staticCollider;
             public RigidBody body;
             public readonly List<ShapeInfo> shapes = new List<ShapeInfo>();
             public float[] signature;
@@ -73,7 +72,6 @@ namespace UnityEngine
             public Collider a, b;                // a belongs to the arbiter's first body
             public bool impact;                  // a normal impulse was applied in this fixed step
             public Vector3 relativeVelocity;     // velocity of b relative to a before the first impact
-            public Vector3 impulse;
             public readonly List<ContactPoint> points = new List<ContactPoint>();   // normals point into a
         }
 
@@ -272,7 +270,7 @@ namespace UnityEngine
                 if (s_Static.TryGetValue(c, out e) && !Same(e.signature, sig)) { RemoveEntry(world, e); e = null; }
                 if (e == null)
                 {
-                    e = new Entry { staticCollider = c, signature = sig };
+                    e = new Entry { signature = sig };
                     e.body = world.CreateRigidBody();
                     e.body.Tag = e;
                     e.body.Position = J(pos);
@@ -386,18 +384,10 @@ namespace UnityEngine
                 {
                     body.Velocity = JVector.Zero;
                     body.AngularVelocity = JVector.Zero;
-                    rb.m_Force = rb.m_Torque = Vector3.zero;
                     continue;
                 }
 
                 Vector3 v = rb.velocity, w = rb.angularVelocity;
-                if (rb.m_Force != Vector3.zero) v += rb.m_Force / mass * step;
-                if (rb.m_Torque != Vector3.zero)
-                {
-                    JSymmetricMatrix invI = body.Data.InverseInertiaWorld;
-                    w += U(JVector.Transform(J(rb.m_Torque), invI)) * step;
-                }
-                rb.m_Force = rb.m_Torque = Vector3.zero;
                 if (rb.drag > 0f) v *= 1f / (1f + rb.drag * step);
                 if (rb.angularDrag > 0f) w *= 1f / (1f + rb.angularDrag * step);
                 float maxW = rb.maxAngularVelocity;
@@ -496,7 +486,6 @@ namespace UnityEngine
                 PairInfo info;
                 if (!s_Contacts.TryGetValue(key, out info)) s_Contacts[key] = info = new PairInfo { a = a, b = b };
                 bool wasImpact = info.impact;
-                JVector p1 = r1.Position;
                 JVector dv = PreVelocity(r1) - PreVelocity(r2), dvNow = r1.Velocity - r2.Velocity;
                 float im = InverseMass(r1) + InverseMass(r2);
                 for (int i = 0; i < 4; i++)
@@ -512,7 +501,6 @@ namespace UnityEngine
                     if (before < -1e-3f && after > before + 1e-3f && im > 0f) imp = Math.Max(imp, (after - before) / im);
                     if (imp <= 0f) continue;
                     Vector3 n = U(nj);
-                    info.impulse += n * imp;
                     if (wasImpact) continue;
                     if (!info.impact)
                     {
@@ -520,7 +508,7 @@ namespace UnityEngine
                         info.points.Clear();
                     }
                     info.impact = true;
-                    info.points.Add(new ContactPoint { m_Point = U(p1 + c.RelativePosition1), m_Normal = n, m_This = a, m_Other = b });
+                    info.points.Add(new ContactPoint { m_Normal = n });
                 }
             }
         }
@@ -616,14 +604,14 @@ namespace UnityEngine
             return float.PositiveInfinity;
         }
 
-        // A contact point on b's surface with the normal pointing into a, from the shapes themselves.
+        // A contact whose normal points into a, from the shapes themselves.
         static ContactPoint GeometricContact(Collider a, Collider b)
         {
-            Vector3 point, normal;
+            Vector3 normal;
             if (a is SphereCollider sa)
             {
                 Vector3 ca = sa.WorldCenter;
-                point = b.ClosestPoint(ca);
+                Vector3 point = b.ClosestPoint(ca);
                 if (b is SphereCollider sb) point = sb.WorldCenter + (ca - sb.WorldCenter).normalized * sb.WorldRadius;
                 normal = (ca - point).normalized;
             }
@@ -632,15 +620,13 @@ namespace UnityEngine
                 Vector3 cb = sb.WorldCenter;
                 Vector3 onA = a.ClosestPoint(cb);
                 normal = (onA - cb).normalized;
-                point = cb + normal * sb.WorldRadius;
             }
             else
             {
                 Vector3 ca = a.bounds.center, cb = b.bounds.center;
-                point = 0.5f * (ca + cb);
                 normal = (ca - cb).normalized;
             }
-            return new ContactPoint { m_Point = point, m_Normal = normal, m_This = a, m_Other = b };
+            return new ContactPoint { m_Normal = normal };
         }
 
         static Collision MakeCollision(PairInfo info, bool forA)
@@ -648,14 +634,12 @@ namespace UnityEngine
             var col = new Collision();
             col.m_Collider = forA ? info.b : info.a;
             col.m_RelativeVelocity = forA ? info.relativeVelocity : -info.relativeVelocity;
-            col.m_Impulse = forA ? info.impulse : -info.impulse;
             if (info.points.Count == 0) info.points.Add(GeometricContact(info.a, info.b));
             var pts = new ContactPoint[info.points.Count];
             for (int i = 0; i < pts.Length; i++)
             {
                 ContactPoint p = info.points[i];
-                if (!forA) { p.m_Normal = -p.m_Normal; p.m_This = info.b; p.m_Other = info.a; }
-                p.m_Separation = 0f;
+                if (!forA) p.m_Normal = -p.m_Normal;
                 pts[i] = p;
             }
             col.m_Contacts = pts;

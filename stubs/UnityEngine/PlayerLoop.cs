@@ -96,8 +96,10 @@ namespace UnityEngine
                 return null;
             }
             foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (Type req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-                    if (req != null && go.FindComponent(req) == null && !req.IsAbstract && req != type) AddComponent(go, req, runMessages);
+            {
+                Type req = rc.m_Type0;
+                if (req != null && go.FindComponent(req) == null && !req.IsAbstract && req != type) AddComponent(go, req, runMessages);
+            }
             if (type.IsDefined(typeof(DisallowMultipleComponent), true) && go.FindComponent(type) != null)
             {
                 Debug.LogWarning("Can't add component '" + type.Name + "' to " + go.name + " because such a component is already added to the game object!");
@@ -224,11 +226,7 @@ namespace UnityEngine
             if (obj is GameObject go) DestroyGameObject(go);
             else if (obj is Transform) Debug.LogError("Destroying the transform component is not permitted. Destroy the GameObject instead.");
             else if (obj is Component c) DestroyComponent(c);
-            else
-            {
-                if (obj is ScriptableObject so) ScriptableObject.SendDestroy(so);
-                obj.m_Destroyed = true;
-            }
+            else obj.m_Destroyed = true;
         }
 
         static void DestroyGameObject(GameObject go)
@@ -245,8 +243,7 @@ namespace UnityEngine
                 foreach (Component c in g.m_Components.ToArray())
                 {
                     if (c.m_Destroyed) continue;
-                    if (c is MonoBehaviour mb) { if (mb.m_Awoken) Messages.Call(mb, "OnDestroy"); }
-                    else c.EngineOnDestroy();
+                    if (c is MonoBehaviour mb && mb.m_Awoken) Messages.Call(mb, "OnDestroy");
                 }
             foreach (GameObject g in list)
             {
@@ -271,7 +268,6 @@ namespace UnityEngine
                 InvokeScheduler.Cancel(mb, null);
                 if (mb.m_Awoken && !c.m_GameObject.m_IsAsset) Messages.Call(mb, "OnDestroy");
             }
-            else c.EngineOnDestroy();
             c.m_Destroyed = true;
             c.m_GameObject.m_Components.Remove(c);
         }

@@ -1,13 +1,11 @@
-// Stand-in for Unity's rendering types (UnityEngine): no renderer; Renderer, Material, Shader, Texture, Sprite,
-// Mesh, RenderSettings, QualitySettings and Gizmos hold what is set.
+// Stand-in for Unity's rendering types (UnityEngine): no renderer; Renderer, Material, Shader, Texture and
+// RenderSettings hold what is set.
 using System;
 using System.Collections.Generic;
-using System.IO;
 
 namespace UnityEngine
 {
     public enum FogMode { ExponentialSquared = 3 }
-    public enum TextureFormat { RGBA32 = 4 }
 
     public class Shader : Object
     {
@@ -47,8 +45,6 @@ namespace UnityEngine
             name = source.name;
         }
 
-        Material() { }
-
         internal override Object CloneAssetInternal() { return new Material(this); }
 
         public Shader shader { get; set; }
@@ -78,102 +74,20 @@ namespace UnityEngine
         }
     }
 
-    public class Texture : Object
-    {
-        public virtual int width { get; set; }
-        public virtual int height { get; set; }
-    }
+    public class Texture : Object { }
 
-    public class Texture2D : Texture
-    {
-        Color[] m_Pixels;
-        Sprite m_DefaultSprite;
-
-        public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
-        public Texture2D(int width, int height, TextureFormat format, bool mipChain)
-        {
-            this.width = Math.Max(0, width);
-            this.height = Math.Max(0, height);
-            this.format = format;
-            m_Pixels = new Color[this.width * this.height];
-        }
-
-        public TextureFormat format { get; private set; }
-
-        static bool PngSize(byte[] b, out int w, out int h)
-        {
-            w = h = 0;
-            if (b == null || b.Length < 24 || b[1] != 'P' || b[2] != 'N' || b[3] != 'G') return false;
-            w = (b[16] << 24) | (b[17] << 16) | (b[18] << 8) | b[19];
-            h = (b[20] << 24) | (b[21] << 16) | (b[22] << 8) | b[23];
-            return true;
-        }
-
-        internal static Texture2D FromFile(string file)
-        {
-            int w, h;
-            byte[] data = File.ReadAllBytes(file);
-            if (!PngSize(data, out w, out h)) { w = 4; h = 4; }
-            return new Texture2D(w, h);
-        }
-
-        internal Sprite DefaultSprite()
-        {
-            if (m_DefaultSprite == null)
-            {
-                m_DefaultSprite = Sprite.Create(this, new Rect(0, 0, width, height), new Vector2(0.5f, 0.5f));
-                m_DefaultSprite.name = name;
-            }
-            return m_DefaultSprite;
-        }
-    }
-
-    public class RenderTexture : Texture
-    {
-        public int depth { get; set; }
-        public static RenderTexture active { get; set; }
-    }
-
-    public class Sprite : Object
-    {
-        public Texture2D texture { get; private set; }
-        public Rect rect { get; private set; }
-        public Vector2 pivot { get; private set; }
-        public float pixelsPerUnit { get; private set; } = 100f;
-        public Vector4 border { get; private set; }
-
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return Create(texture, rect, pivot, 100f); }
-
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
-        {
-            return new Sprite { texture = texture, rect = rect, pivot = new Vector2(pivot.x * rect.width, pivot.y * rect.height), pixelsPerUnit = pixelsPerUnit };
-        }
-    }
-
-    public class Mesh : Object
-    {
-    }
+    public class Texture2D : Texture { }
 
     public class Renderer : Component
     {
         Material[] m_Shared = new Material[0];
         [NonSerialized] bool m_Instanced;
-        bool m_Enabled = true;
-
-        internal override bool EngineEnabled { get { return m_Enabled; } }
-
         public int sortingOrder { get; set; }
 
         public Material sharedMaterial
         {
             get { return m_Shared.Length > 0 ? m_Shared[0] : null; }
             set { if (m_Shared.Length == 0) m_Shared = new Material[1]; else m_Shared = (Material[])m_Shared.Clone(); m_Shared[0] = value; m_Instanced = false; }
-        }
-
-        public Material[] sharedMaterials
-        {
-            get { return (Material[])m_Shared.Clone(); }
-            set { m_Shared = value == null ? new Material[0] : (Material[])value.Clone(); m_Instanced = false; }
         }
 
         void Instance()
@@ -196,7 +110,6 @@ namespace UnityEngine
         public Material[] materials
         {
             get { Instance(); return (Material[])m_Shared.Clone(); }
-            set { sharedMaterials = value; m_Instanced = true; }
         }
 
         public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
@@ -205,11 +118,7 @@ namespace UnityEngine
     public class MeshRenderer : Renderer { }
     public class ParticleSystemRenderer : Renderer { }
 
-    public class SpriteRenderer : Renderer
-    {
-        public Sprite sprite { get; set; }
-        public Vector2 size { get; set; }
-    }
+    public class SpriteRenderer : Renderer { }
 
     public static class RenderSettings
     {

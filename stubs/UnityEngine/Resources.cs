@@ -1,6 +1,5 @@
 // Stand-in for Unity's Resources (UnityEngine): assets read from files under EngineHost.resourcesPath.
-//   .prefab -> GameObject (see PrefabReader.cs), .asset -> ScriptableObject (PrefabReader.cs),
-//   .txt/.json/.bytes/.csv/.xml -> TextAsset, .wav/.ogg/.mp3 -> AudioClip, .png/.jpg -> Texture2D.
+//   .prefab -> GameObject (see PrefabReader.cs), .txt/.json -> TextAsset, .wav -> AudioClip.
 // Paths are relative to the resources folder, without extension, '/'-separated, case-insensitive.
 // Each file is loaded once; later loads return the same asset object, as in Unity.
 using System;
@@ -16,10 +15,8 @@ namespace UnityEngine
         static readonly Dictionary<string, Object> s_Loaded = new Dictionary<string, Object>();
 
         static readonly string[] PrefabExt = { ".prefab" };
-        static readonly string[] AssetExt = { ".asset" };
-        static readonly string[] TextExt = { ".txt", ".json", ".bytes", ".csv", ".xml", ".html", ".htm", ".yaml", ".md" };
-        static readonly string[] AudioExt = { ".wav", ".ogg", ".mp3", ".aif", ".aiff" };
-        static readonly string[] ImageExt = { ".png", ".jpg", ".jpeg", ".tga", ".psd" };
+        static readonly string[] TextExt = { ".txt", ".json" };
+        static readonly string[] AudioExt = { ".wav" };
 
         internal static void ResetCache()
         {
@@ -62,8 +59,6 @@ namespace UnityEngine
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type) || type.IsInterface) return PrefabExt;
             if (typeof(TextAsset).IsAssignableFrom(type)) return TextExt;
             if (typeof(AudioClip).IsAssignableFrom(type)) return AudioExt;
-            if (typeof(Texture).IsAssignableFrom(type) || typeof(Sprite).IsAssignableFrom(type)) return ImageExt;
-            if (typeof(ScriptableObject).IsAssignableFrom(type)) return AssetExt;
             return null;
         }
 
@@ -81,7 +76,7 @@ namespace UnityEngine
                 foreach (string f in files) if (HasExt(f, exts)) return f;
                 return null;
             }
-            foreach (string[] group in new[] { PrefabExt, AssetExt, TextExt, AudioExt, ImageExt })
+            foreach (string[] group in new[] { PrefabExt, TextExt, AudioExt })
                 foreach (string f in files) if (HasExt(f, group)) return f;
             return null;
         }
@@ -95,10 +90,8 @@ namespace UnityEngine
             try
             {
                 if (ext == ".prefab") asset = PrefabReader.ReadPrefab(file, name);
-                else if (ext == ".asset") asset = PrefabReader.ReadAsset(file, name);
                 else if (Array.IndexOf(TextExt, ext) >= 0) asset = new TextAsset { m_Bytes = File.ReadAllBytes(file) };
                 else if (Array.IndexOf(AudioExt, ext) >= 0) asset = AudioClip.FromFile(file);
-                else if (Array.IndexOf(ImageExt, ext) >= 0) asset = Texture2D.FromFile(file);
             }
             catch (Exception e)
             {
@@ -115,7 +108,6 @@ namespace UnityEngine
             if (asset == null) return null;
             if (type.IsInstanceOfType(asset)) return asset;
             if (asset is GameObject go && (typeof(Component).IsAssignableFrom(type) || type.IsInterface)) return go.GetComponent(type);
-            if (asset is Texture2D tex && type == typeof(Sprite)) return tex.DefaultSprite();
             return null;
         }
 

@@ -16,8 +16,6 @@ namespace UnityEngine.SceneManagement
 
         public string name { get { var d = SceneManager.Data(m_Handle); return d == null ? null : d.name; } }
 
-        public static bool operator ==(Scene a, Scene b) { return a.m_Handle == b.m_Handle; }
-        public static bool operator !=(Scene a, Scene b) { return a.m_Handle != b.m_Handle; }
         public override bool Equals(object other) { return other is Scene s && s.m_Handle == m_Handle; }
         public override int GetHashCode() { return m_Handle; }
     }
@@ -27,7 +25,6 @@ namespace UnityEngine.SceneManagement
         internal class SceneData
         {
             public string name;
-            public int buildIndex;
             public bool loaded;
         }
 
@@ -55,14 +52,14 @@ namespace UnityEngine.SceneManagement
             s_Scenes.Clear();
             s_Pending.Clear();
             s_NextHandle = 0;
-            DontDestroyScene = NewScene("DontDestroyOnLoad", -1);
-            s_Active = NewScene("", -1);
+            DontDestroyScene = NewScene("DontDestroyOnLoad");
+            s_Active = NewScene("");
         }
 
-        static int NewScene(string name, int buildIndex)
+        static int NewScene(string name)
         {
             int h = ++s_NextHandle;
-            s_Scenes[h] = new SceneData { name = name, buildIndex = buildIndex, loaded = true };
+            s_Scenes[h] = new SceneData { name = name, loaded = true };
             return h;
         }
 
@@ -127,8 +124,7 @@ namespace UnityEngine.SceneManagement
                     try { sceneUnloaded?.Invoke(new Scene(kv.Key)); } catch (Exception e) { Messages.Report(e); }
                 }
             }
-            int index = EngineHost.buildScenes == null ? -1 : Array.IndexOf(EngineHost.buildScenes, sceneName);
-            Scene scene = new Scene(NewScene(sceneName, index));
+            Scene scene = new Scene(NewScene(sceneName));
             if (mode == LoadSceneMode.Single)
             {
                 s_Active = scene.m_Handle;

@@ -19,33 +19,29 @@ namespace UnityEngine
 
         internal Transform() { }
 
-        public bool hasChanged { get; set; }
-
-        void Changed() { hasChanged = true; }
-
         // ---- local ------------------------------------------------------------------------
         public Vector3 localPosition
         {
             get { return m_LocalPosition; }
-            set { m_LocalPosition = value; Changed(); }
+            set { m_LocalPosition = value; }
         }
 
         public Quaternion localRotation
         {
             get { return m_LocalRotation; }
-            set { m_LocalRotation = value; m_HasEulerHint = false; Changed(); }
+            set { m_LocalRotation = value; m_HasEulerHint = false; }
         }
 
         public Vector3 localScale
         {
             get { return m_LocalScale; }
-            set { m_LocalScale = value; Changed(); }
+            set { m_LocalScale = value; }
         }
 
         public Vector3 localEulerAngles
         {
             get { return m_HasEulerHint ? m_EulerHint : m_LocalRotation.eulerAngles; }
-            set { m_LocalRotation = Quaternion.Euler(value); m_EulerHint = value; m_HasEulerHint = true; Changed(); }
+            set { m_LocalRotation = Quaternion.Euler(value); m_EulerHint = value; m_HasEulerHint = true; }
         }
 
         // ---- world ------------------------------------------------------------------------
@@ -87,7 +83,6 @@ namespace UnityEngine
         public Vector3 up
         {
             get { return rotation * Vector3.up; }
-            set { rotation = Quaternion.FromToRotation(Vector3.up, value); }
         }
 
         public Vector3 right
@@ -120,8 +115,6 @@ namespace UnityEngine
             if (m_Parent != null) p = m_Parent.InverseTransformPoint(p);
             return DivideScale(Quaternion.Inverse(m_LocalRotation) * (p - m_LocalPosition), m_LocalScale);
         }
-
-        public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 
         public Vector3 InverseTransformVector(Vector3 v)
         {
@@ -203,7 +196,6 @@ namespace UnityEngine
                 Vector3 ps = p == null ? Vector3.one : p.lossyScale;
                 localScale = DivideScale(ws, ps);
             }
-            Changed();
             if (!go.m_IsAsset) PlayerLoop.ApplyActivationChange(list, before);
         }
 
@@ -237,7 +229,6 @@ namespace UnityEngine
 
     public class UnityException : Exception
     {
-        public UnityException() { }
         public UnityException(string message) : base(message) { }
     }
 }

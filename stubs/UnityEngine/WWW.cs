@@ -1,7 +1,6 @@
 // Stand-in for Unity's WWW (UnityEngine): reads file:// URLs (and plain paths) at once; no network.
 using System;
 using System.IO;
-using System.Text;
 
 namespace UnityEngine
 {
@@ -28,19 +27,8 @@ namespace UnityEngine
         }
 
         public string url { get; private set; }
-        public float progress { get { return 1f; } }
         public string error { get { return m_Error; } }
         public byte[] bytes { get { return m_Bytes == null ? new byte[0] : (byte[])m_Bytes.Clone(); } }
-
-        public string text
-        {
-            get
-            {
-                if (m_Bytes == null) return "";
-                int start = m_Bytes.Length >= 3 && m_Bytes[0] == 0xEF && m_Bytes[1] == 0xBB && m_Bytes[2] == 0xBF ? 3 : 0;
-                return Encoding.UTF8.GetString(m_Bytes, start, m_Bytes.Length - start);
-            }
-        }
 
         public override bool keepWaiting { get { return false; } }
 

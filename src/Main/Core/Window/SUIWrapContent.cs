@@ -418,31 +418,5 @@ namespace Game.UI.Util.CoreScrollWrap
             SpringToLocalPos(_GetItemPosByIndex(index));
         }
         #endregion
-
-        #region input & output
-        public void RemoveAllItem()
-        {
-            _RemoveAllItem();
-        }
-
-        public void RemoveItem(int index)
-        {
-            _RemoveItem(index);
-        }
-
-        public static SUIWrapContent Get(GameObject go)
-        {
-            if (go != null)
-            {
-                SUIWrapContent component = go.GetComponent<SUIWrapContent>();
-                if (component == null)
-                {
-                    component = go.AddComponent<SUIWrapContent>();
-                }
-                return component;
-            }
-            return null;
-        }
-        #endregion
     }
 }
