@@ -51,7 +51,10 @@ namespace Game
         protected virtual void OnDestroy()
         {
             this._IsSingletonInit = false;
-            UnitySingleton<T>._instance = (T)null;
+            if (UnitySingleton<T>._instance == this)
+            {
+                UnitySingleton<T>._instance = (T)null;
+            }
         }
 
 

@@ -92,6 +92,20 @@ namespace BallCue3D.Tests
             return type.GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
         }
 
+        /// <summary>Where the active objects that carry the game's component typeName stand (their world positions).</summary>
+        public List<string> Positions(string typeName)
+        {
+            var type = m_Context.LoadFromAssemblyName(new AssemblyName("BallCue3D")).GetType(typeName, true);
+            var find = type.BaseType.Assembly.GetType("UnityEngine.Object").GetMethod("FindObjectsOfType", new[] { typeof(Type) });
+            var positions = new List<string>();
+            foreach (var component in (Array)find.Invoke(null, new object[] { type }))
+            {
+                var transform = component.GetType().GetProperty("transform").GetValue(component);
+                positions.Add(transform.GetType().GetProperty("position").GetValue(transform).ToString());
+            }
+            return positions;
+        }
+
         public void Dispose()
         {
             Console.SetOut(m_Console);

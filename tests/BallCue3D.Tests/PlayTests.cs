@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Xunit;
 
 namespace BallCue3D.Tests
@@ -40,7 +41,15 @@ namespace BallCue3D.Tests
                 Assert.Contains("sprite Anchor_TopCenter/bg_left/target_balls/PF_ball(Clone)_1/sp_ball: 1", before);
                 Assert.Contains("  ball 1 (15.52, 0.50, -8.27)", before);
 
-                game.Do("drag bg_ball_arm 0 -150", "wait 6");
+                game.Do("drag bg_ball_arm 0 -150");
+                // the star flies along its curve from the pocket to the score bar
+                var starPositions = new HashSet<string>();
+                for (int i = 0; i < 60; i++)
+                {
+                    game.Do("wait 0.1");
+                    starPositions.UnionWith(game.Positions("Game.UI.StarEff"));
+                }
+                Assert.True(starPositions.Count > 2, string.Join(" ", starPositions));
                 string after = game.Show();
                 Assert.DoesNotContain("  ball 1 (", after);
                 Assert.DoesNotContain("PF_ball(Clone)_1", after);

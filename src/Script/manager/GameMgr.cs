@@ -53,7 +53,7 @@ public class GameMgr : UnitySingleton<GameMgr>
 
     public Timer CreateTimer(string objname = "timer")
     {
-        var timergo = new GameObject("timer");
+        var timergo = new GameObject(objname);
         return timergo.AddComponent<Timer>();
     }
 

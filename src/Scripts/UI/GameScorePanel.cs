@@ -48,7 +48,7 @@ namespace Game.UI
 			{
 				m_ScoreProgressTween.Kill();
 			}
-			var curScore = m_CurrentScore;
+			var curScore = m_ShowCurrentScore;
 			m_ScoreProgressTween = DOTween.To(() =>
 			{
 				return 0f;

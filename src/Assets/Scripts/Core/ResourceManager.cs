@@ -17,6 +17,7 @@ namespace Game
         private class AssetLoadInfo
         {
             private string m_Path = null;  //资源路径
+            private Type m_Type = null;  //资源类型
 
             private Object m_Asset = null; //加载到的资源
             private float m_LoadProgress = 0; //资源加载进度
@@ -26,9 +27,10 @@ namespace Game
 
             private Action<float> m_OnProgress = null; //加载进度事件委托（可能存在多个回调）
 
-            public AssetLoadInfo(string path)
+            public AssetLoadInfo(string path, Type type)
             {
                 m_Path = path;
+                m_Type = type;
             }
 
             /// <summary>
@@ -65,7 +67,7 @@ namespace Game
                     yield break;
                 }
 
-                ResourceRequest resRequest = Resources.LoadAsync(m_Path);
+                ResourceRequest resRequest = Resources.LoadAsync(m_Path, m_Type);
 
                 m_LoadProgress = 0;
                 //重置终止标记
@@ -375,7 +377,7 @@ namespace Game
                 }
             }
 
-            loadInfo = new AssetLoadInfo(path);
+            loadInfo = new AssetLoadInfo(path, typeof(T));
 
             loadInfo.AddCallback((Object obj) =>
             {
@@ -405,6 +407,10 @@ namespace Game
         {
             if (loadInfo == null || loadInfo.Count == 0)
             {
+                if (onAllFinish != null)
+                {
+                    onAllFinish();
+                }
                 return;
             }
 

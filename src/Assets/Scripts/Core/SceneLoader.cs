@@ -107,6 +107,7 @@ namespace Game
             else
             {
                 SceneManager.LoadScene(GetSceneName(sceneType));
+                CallOnSceneLoaded(GetSceneName(sceneType), onComplete);
             }
         }
 
@@ -147,6 +148,7 @@ namespace Game
             if (loadInfo.loader == null)
             {
                 LoadingScene.SetNextScene(loadInfo.sceneName);
+                CallOnSceneLoaded(loadInfo.sceneName, onComplete);
             }
 
             //先加载到背景Loading
@@ -171,6 +173,28 @@ namespace Game
                     }
                 });
             }
+        }
+
+        /// <summary>
+        /// 目标场景加载完成时回调
+        /// </summary>
+        private static void CallOnSceneLoaded(string sceneName, Action onComplete)
+        {
+            if (onComplete == null)
+            {
+                return;
+            }
+
+            UnityEngine.Events.UnityAction<UnityEngine.SceneManagement.Scene, LoadSceneMode> onLoaded = null;
+            onLoaded = (scene, mode) =>
+            {
+                if (scene.name == sceneName)
+                {
+                    SceneManager.sceneLoaded -= onLoaded;
+                    onComplete();
+                }
+            };
+            SceneManager.sceneLoaded += onLoaded;
         }
 
         /// <summary>

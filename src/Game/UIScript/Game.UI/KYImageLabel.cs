@@ -1146,6 +1146,7 @@ namespace Game.UI
                 usingList.Remove(obj);
                 return true;
             }
+            usingList.Remove(obj);
             return false;
         }
 
@@ -1236,7 +1237,7 @@ namespace Game.UI
         static List<SplitAlignInfo> Split_ProcessAlign(string srcText)
         {
             string[] rows = srcText.Split(new string[] { "\n" }, StringSplitOptions.None);
-            if (rows.Length > 1)
+            if (rows.Length > 0)
             {
                 List<SplitAlignInfo> alignInfos = new List<SplitAlignInfo>();
                 // 预处理对齐属性

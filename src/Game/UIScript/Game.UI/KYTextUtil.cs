@@ -91,7 +91,7 @@ namespace Game.UI.Util
                         cutIndex = lastSpaceIndex;
                         skipLength = 1;
                     }
-                    else if (visibleCount == 0 && maxWidth >= label.fontSize)
+                    else if (visibleCount == 0)
                     {
                         // 一个字符都放不下时至少保留一个，避免无限换行
                         cutIndex = index + charLength;

@@ -164,6 +164,7 @@ namespace Game
             {
                 //抽取结果
                 T[] result = new T[randomCount];
+                totalForRandom = new List<T>(totalForRandom);
 
                 for (int i = 0; i < randomCount; i++)
                 {
@@ -199,7 +200,7 @@ namespace Game
                 return null;
             }
 
-            FileStream file = new FileStream(filePath, FileMode.Open);
+            FileStream file = new FileStream(filePath, FileMode.Open, FileAccess.Read);
             MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
 
             string returnMD5 = null;

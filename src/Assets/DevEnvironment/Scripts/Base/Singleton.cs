@@ -27,9 +27,10 @@ namespace Game
                     {
                         if (_instance == null)
                         {
-                            _instance = (T)Activator.CreateInstance(typeof(T));
+                            T instance = (T)Activator.CreateInstance(typeof(T));
 
-                            _instance.Init();
+                            instance.Init();
+                            _instance = instance;
                         }
                     }
                 }

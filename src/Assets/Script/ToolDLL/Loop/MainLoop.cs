@@ -42,9 +42,10 @@ namespace Game.Loop
             {
                 if (m_FuncList.Count > 0)
                 {
-                    for (int i = 0; i < m_FuncList.Count; ++i)
+                    while (m_FuncList.Count > 0)
                     {
-                        Action action = m_FuncList[i];
+                        Action action = m_FuncList[0];
+                        m_FuncList.RemoveAt(0);
                         if (action != null)
                             action();
                     }

@@ -11,12 +11,18 @@ namespace Game.Misc
         public void Reposition()
         {
             Bounds b = new Bounds();
+            bool hasBounds = false;
 
             SpriteRenderer[] renders = GetComponentsInChildren<SpriteRenderer>();
             foreach (SpriteRenderer render in renders)
             {
                 if (!ignoreObjects.Contains(render.transform))
                 {
+                    if (!hasBounds)
+                    {
+                        b = render.bounds;
+                        hasBounds = true;
+                    }
                     b.Encapsulate(render.bounds);
                 }
             }

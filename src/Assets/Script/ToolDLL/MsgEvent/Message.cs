@@ -40,7 +40,7 @@ namespace Game.MsgEvent
         {
             if (m_DicDatas == null)
             {
-                return null;
+                return GetEnumerator();
             }
 
             return m_DicDatas.GetEnumerator();

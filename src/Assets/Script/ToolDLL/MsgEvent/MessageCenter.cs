@@ -156,6 +156,7 @@ namespace Game.MsgEvent
             bool hadKey = m_DicMessageEvents.TryGetValue(messageType, out listInfo);
             if (hadKey)
             {
+                listInfo = new List<ListenerInfo>(listInfo);
                 for (int i = 0; i < listInfo.Count; i++)
                 {
                     var callback = listInfo[i].dispachEvent;
@@ -169,6 +170,7 @@ namespace Game.MsgEvent
             List<ListenerInfo> globalListInfo = null;
             if (m_DicGlobalMessageEvents.TryGetValue(messageType, out globalListInfo))
             {
+                globalListInfo = new List<ListenerInfo>(globalListInfo);
                 for (int i = 0; i < globalListInfo.Count; i++)
                 {
                     var callback = globalListInfo[i].dispachEvent;

@@ -30,7 +30,7 @@ namespace Game.ObjPool
         {
             foreach (var kvp in m_PoolDic)
             {
-                kvp.Value.Clear();
+                kvp.Value.Clear(true);
             }
             m_PoolDic.Clear();
         }

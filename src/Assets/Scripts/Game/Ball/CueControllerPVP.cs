@@ -24,6 +24,8 @@ public class CueControlPVP:CueController
     }
 
     private bool isChangeOwner = false;
+    private Tween moveBallEffTween;
+    private Tween handEffTween;
 
     public void InitWithAIPlayer()
     {
@@ -1046,7 +1048,8 @@ public class CueControlPVP:CueController
 
         var material = obj.GetComponent<MeshRenderer>().material;
 
-        DOTween.To(() => 0f, t =>
+        if (moveBallEffTween != null) moveBallEffTween.Kill();
+        moveBallEffTween = DOTween.To(() => 0f, t =>
         {
             material.SetFloat("_Alpha", Mathf.Lerp(0, 1, t));
         }, 1f, 1f).SetLoops(-1, LoopType.Yoyo);
@@ -1061,6 +1064,7 @@ public class CueControlPVP:CueController
         if (!isShow)
         {
             cueControllerData.Hand_UI.SetActive(false);
+            if (handEffTween != null) handEffTween.Kill();
         }
         else
         {
@@ -1073,7 +1077,8 @@ public class CueControlPVP:CueController
                 cueControllerData.Hand_UI.transform.position = cueControllerData.ballController.transform.position + Vector3.up * cueControllerData.ballRadius + Vector3.up * 0.1f;
                 var material = cueControllerData.Hand_UI.GetComponent<MeshRenderer>().material;
 
-                DOTween.To(() => 0f, t =>
+                if (handEffTween != null) handEffTween.Kill();
+                handEffTween = DOTween.To(() => 0f, t =>
                 {
                     material.SetFloat("_Alpha", Mathf.Lerp(0, 1, t));
                 }, 1f, 1f).SetLoops(-1, LoopType.Yoyo);
@@ -1089,6 +1094,7 @@ public class CueControlPVP:CueController
     {
         cueControllerData.StartCube_UI.SetActive(false);
         cueControllerData.MoveCube_UI.SetActive(false);
+        if (moveBallEffTween != null) moveBallEffTween.Kill();
     }
 
     protected override void Update()

@@ -43,7 +43,7 @@ namespace Game
             if (!m_Running)
             {
                 this.m_Running = true;
-                return CoroutineController.Instance.StartCoroutine(this.CallWrapper());
+                return CoroutineController.Instance.StartCoroutine(this.CallWrapper(++m_RunId));
             }
             return null;
         }
@@ -61,10 +61,10 @@ namespace Game
             m_Paused = false;
         }
 
-        private IEnumerator CallWrapper()
+        private IEnumerator CallWrapper(int runId)
         {
             IEnumerator e = m_Coroutine;
-            while (m_Running)
+            while (m_Running && runId == m_RunId)
             {
                 if (m_Paused)
                 {
@@ -83,7 +83,7 @@ namespace Game
                 }
             }
 
-            if (onFinished != null)
+            if (onFinished != null && runId == m_RunId)
             {
                 onFinished();
             }
@@ -94,6 +94,7 @@ namespace Game
         private IEnumerator m_Coroutine = null;
         private bool m_Running = false;
         private bool m_Paused = false;
+        private int m_RunId = 0;
 
         #endregion PRIVATE MEMBER
     }

@@ -114,6 +114,7 @@ namespace Game
                     var __levelSetDetail = DataMgr.Instance.GameLevelSetInfo.GetLevelSetInfoDetail(__level.id);
                     if (__levelSetDetail != null)
                     {
+                        __level = __level.Clone();
                         __level.CueRound = 1;
                         __level.Cuetime = __levelSetDetail.LevelTimeMax;
                         __level.CueNumber = __levelSetDetail.LevelCueMax;

@@ -34,7 +34,7 @@ namespace Game
             m_FpsTimer += deltaTime;
             if (m_FpsTimer >= timeInterval)
             {
-                m_Fps = m_FramesCount / Mathf.Max(0.001f, timeInterval);
+                m_Fps = m_FramesCount / Mathf.Max(0.001f, m_FpsTimer);
                 m_FpsTimer = 0f;
                 m_FramesCount = 0;
             }

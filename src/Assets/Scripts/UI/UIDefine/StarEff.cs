@@ -57,13 +57,13 @@ namespace Game.UI
 
             Vector3[] path = new Vector3[3];
             this.transform.position = startPos_uiworld;
-            m_MoveTween = DOTween.To(() => 0, (x) =>
+            m_MoveTween = DOTween.To(() => 0f, (x) =>
             {
                 path[0] = startPos_uiworld;
                 path[1] = betweenPos + verticalDir.normalized * final_height;
                 path[2] = endPos.position;
                 this.transform.position = CRSpline(path, x);
-            }, 1, duration);
+            }, 1f, duration);
             m_MoveTween.OnComplete(() =>
             {
                 if (onComplete != null)

@@ -68,7 +68,7 @@ namespace Game.UI
 
             if (GlobalData.last_played_levelId == GlobalPlayerListener.newPassedLevelId)
             {
-                ShowPage(GetLevelPageIndex(GlobalData.last_played_levelId + 1), false);
+                ShowPage(Mathf.Max(GetLevelPageIndex(GlobalData.last_played_levelId + 1), GetLevelPageIndex(GlobalData.last_played_levelId)), false);
             }
             else
             {

@@ -16,6 +16,7 @@ namespace Game.UI
                     base.OnBeforeShow(showData);
                     break;
                 default:
+                    RefreshSetting();
                     break;
             }
         }

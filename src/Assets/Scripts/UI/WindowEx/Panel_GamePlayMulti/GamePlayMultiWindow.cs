@@ -67,11 +67,11 @@ namespace Game.UI
         protected override void OnBallInHole(int ballId, int[] remainBallIds, bool hasPureBallRemain, bool hasBlackBallExist, int playerIndex)
         {
             //显示的时候需要需要排序
-            if (playerIndex == 0)
+            if (playerIndex == 0 && remainBallIds != null)
             {
                 Array.Sort(remainBallIds, (int x, int y) => x - y);
             }
-            else if (playerIndex == 1)
+            else if (playerIndex == 1 && remainBallIds != null)
             {
                 Array.Sort(remainBallIds, (int x, int y) => x - y);
             }

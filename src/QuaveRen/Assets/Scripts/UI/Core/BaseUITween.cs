@@ -155,7 +155,7 @@ namespace Game.UI.Core
         {
             yield return new WaitForSeconds(Mathf.Max(0, delay));
 
-            if (action != null && gameObject != null)
+            if (action != null && this != null)
             {
                 action();
             }

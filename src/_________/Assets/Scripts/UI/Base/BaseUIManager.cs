@@ -296,8 +296,13 @@ namespace Game.UI.Core
                         if (includeFixed || window.WindowProperty.windowType != UIWindowType.Fixed)
                         {
                             window.BeforeHide();
+                            window._Internal_OnHide();
                             NGUITools.SetActive(window.gameObject, false, false);
                             window.AfterHide();
+                            if (onWindowHide != null)
+                            {
+                                onWindowHide(window);
+                            }
 
                             //记录要从已显示列表中移除的窗口
                             removeKeys.Add(key);
