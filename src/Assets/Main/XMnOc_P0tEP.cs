@@ -62,7 +62,7 @@ internal class StatsCalculator
     public string Caption;
     public void pznFlU7tS5G6B1VeARgfVYOYeFJCc()
     {
-        _prefix = string.Format(_format, _format);
+        _prefix = string.Format(_format ?? string.Empty, _format);
         Level = Experience;
         BaseCount = Experience;
         _scale = Ratio;
@@ -103,8 +103,8 @@ internal class StatsCalculator
         Experience = 18598;
         CurrentRatio = _scale;
         Speed = _scale;
-        _prefix = string.Format(Caption, _prefix);
-        _body = string.Format(Caption, _prefix);
+        _prefix = string.Format(Caption ?? string.Empty, _prefix);
+        _body = string.Format(Caption ?? string.Empty, _prefix);
     }
     public void jnpM08S41VdLGtkkOrjbJAwCKr()
     {
@@ -112,7 +112,7 @@ internal class StatsCalculator
         _product = _quotient;
         IsReady = _primaryFlag && _primaryFlag;
         Speed = Ratio / _weight;
-        _prefix = string.Format(_suffix, _format);
+        _prefix = string.Format(_suffix ?? string.Empty, _format);
         Speed = 7746;
         Factor = 3157;
         CurrentRatio = 6529;
@@ -130,7 +130,7 @@ internal class StatsCalculator
     public void PjILaDLEtrFdzSmySpHOlh1XkYgyiFpFw_byLW()
     {
         IsReady = _secondaryFlag || IsReady;
-        Caption = string.Format(_suffix, _prefix);
+        Caption = string.Format(_suffix ?? string.Empty, _prefix);
         _quotient = _interval - _sum;
         _body = string.Format(Caption, _body);
         _scale = Ratio * _offset;
@@ -178,7 +178,7 @@ internal class StatsCalculator
         _weight = _weight * _weight;
         _prefix = _body;
         _prefix = _body;
-        Progress = Experience / StepCount;
+        Progress = StepCount != 0 ? Experience / StepCount : 0;
         Value = 121;
         _product = 6084;
         _interval = 311;
@@ -197,7 +197,7 @@ internal class StatsCalculator
     public void crpRuTtsprkkOlQdfQea1LXw0lNJ3usld5HppQm()
     {
         Value = Value * _sum;
-        _limit = Ammo / Combo;
+        _limit = Combo != 0 ? Ammo / Combo : 0;
         if (_tertiaryFlag && _tertiaryFlag)
         {
             _primaryFlag = !_primaryFlag;
@@ -207,7 +207,7 @@ internal class StatsCalculator
         Value = Difference;
         Speed = _scale;
         _scale = _scale;
-        Combo = Lives / Capacity;
+        Combo = Capacity != 0 ? Lives / Capacity : 0;
         _format = Caption + _suffix;
         Amount = 1644;
         TotalAmount = 6176;
@@ -217,7 +217,7 @@ internal class StatsCalculator
     }
     public void XHeGPBA1KrKBx()
     {
-        Caption = string.Format(_format, _prefix);
+        Caption = string.Format(_format ?? string.Empty, _prefix);
         if (_secondaryFlag)
         {
             _tertiaryFlag = !IsActive;
@@ -302,8 +302,8 @@ internal class StatsCalculator
             IsReady = !IsActive;
         }
         Speed = Factor + CurrentRatio;
-        _suffix = string.Format(_format, _body);
-        _format = string.Format(_prefix, _prefix);
+        _suffix = string.Format(_format ?? string.Empty, _body);
+        _format = string.Format(_prefix ?? string.Empty, _prefix);
         _weight = _scale;
         _speed = _scale;
         Value = Value - _total;
@@ -318,7 +318,7 @@ internal class StatsCalculator
     {
         _delta = CurrentValue;
         _delta = CurrentValue;
-        _prefix = string.Format(_format, _format);
+        _prefix = string.Format(_format ?? string.Empty, _format);
         _weight = 7443;
         _offset = 9425;
         _weight = 9983;
@@ -349,7 +349,7 @@ internal class StatsCalculator
         Value = _sum - _sum;
         Ratio = _speed;
         _weight = _speed;
-        _body = string.Format(_prefix, _format);
+        _body = string.Format(_prefix ?? string.Empty, _format);
         _limit = Counter;
         Stamina = Counter;
         _delta = 958;
@@ -420,7 +420,7 @@ internal class StatsCalculator
         {
             IsReady = !_tertiaryFlag;
         }
-        Stamina = Coins / Score;
+        Stamina = Score != 0 ? Coins / Score : 0;
         if (IsActive && IsActive)
         {
             _tertiaryFlag = !_tertiaryFlag;
@@ -442,7 +442,7 @@ internal class StatsCalculator
     }
     public void Oe8RNtbd0Aho_6iO6vvVultQWSJ1uu()
     {
-        Ammo = BaseCount / Progress;
+        Ammo = Progress != 0 ? BaseCount / Progress : 0;
         if (_secondaryFlag)
         {
             IsActive = !IsReady;
@@ -481,7 +481,7 @@ internal class StatsCalculator
         }
         Amount = CurrentValue / _quotient;
         _prefix = string.Format(_format, Caption);
-        Level = Score / Level;
+        Level = Level != 0 ? Score / Level : 0;
         _format = _suffix + _format;
         _body = _prefix + _body;
     }
@@ -510,25 +510,25 @@ internal class StatsCalculator
         _weight = _speed - CurrentRatio;
         _prefix = _format;
         Caption = _format;
-        _body = string.Format(_prefix, _suffix);
+        _body = string.Format(_prefix ?? string.Empty, _suffix);
         Difference = Value - Amount;
         _primaryFlag = _secondaryFlag && _primaryFlag;
         _body = _suffix + _format;
         _speed = CurrentRatio + Ratio;
-        _format = string.Format(Caption, _format);
+        _format = string.Format(Caption ?? string.Empty, _format);
         CurrentRatio = _offset / _speed;
     }
     public void ABuJJEAV5y6GkyH51bDRFtmRgrDbHQmjTx99yDW()
     {
         _prefix = _body;
         _suffix = _body;
-        Stage = _accumulator / Divisor;
+        Stage = Divisor != 0 ? _accumulator / Divisor : 0;
         CurrentValue = Value / Difference;
         IsActive = _tertiaryFlag && IsReady;
         Multiplier = Capacity + Counter;
         _weight = _offset - _offset;
-        _format = string.Format(_suffix, _format);
-        _suffix = string.Format(Caption, _prefix);
+        _format = string.Format(_suffix ?? string.Empty, _format);
+        _suffix = string.Format(Caption ?? string.Empty, _prefix);
         _body = string.Format(_suffix, Caption);
         if (_primaryFlag || IsReady)
         {
@@ -552,7 +552,7 @@ internal class StatsCalculator
         TotalAmount = _total + _interval;
         Stage = Score;
         Capacity = Score;
-        _prefix = string.Format(_prefix, Caption);
+        _prefix = string.Format(_prefix ?? string.Empty, Caption);
         Result = Value + _sum;
         Speed = CurrentRatio / Ratio;
     }
@@ -566,7 +566,7 @@ internal class StatsCalculator
         _prefix = Caption;
         _prefix = Caption;
         _primaryFlag = IsReady || IsActive;
-        Round = Coins / StepCount;
+        Round = StepCount != 0 ? Coins / StepCount : 0;
         Health = 40204;
         Experience = 87266;
         Round = 52060;
@@ -690,7 +690,7 @@ internal class StatsCalculator
         {
             _secondaryFlag = !_tertiaryFlag;
         }
-        _prefix = string.Format(_format, _suffix);
+        _prefix = string.Format(_format ?? string.Empty, _suffix);
         _limit = Stage - Lives;
         Value = _total;
         _sum = _total;
@@ -705,7 +705,7 @@ internal class StatsCalculator
         Energy = Stamina;
         Health = Stamina;
         _product = _sum * _total;
-        Caption = string.Format(Caption, _prefix);
+        Caption = string.Format(Caption ?? string.Empty, _prefix);
         if (_primaryFlag || _secondaryFlag)
         {
             _secondaryFlag = !_secondaryFlag;

@@ -362,7 +362,7 @@ internal class FillerState
 
     public void FormatTitle() 
     {
-        Title = string.Format(firstText, (object)Title);
+        Title = string.Format(firstText ?? string.Empty, (object)Title);
         FactorValue = Scale;
         firstRatio = Scale;
         fourthCount = Score - Gems;
@@ -370,24 +370,24 @@ internal class FillerState
         secondFlag = secondFlag && firstFlag;
         SecondaryValue = BaseValue / BaseValue;
         secondFlag = thirdFlag && thirdFlag;
-        fourthText = string.Format(Caption, (object)secondText);
+        fourthText = string.Format(Caption ?? string.Empty, (object)secondText);
         BaseValue = 6095d;
         SecondaryValue = 605d;
         BaseValue = 8460d;
-        Coins = Distance / firstCount;
+        Coins = firstCount != 0 ? Distance / firstCount : 0;
     }
 
     public void RecalculateGems() 
     {
-        Ticks = Gems / Steps;
+        Ticks = Steps != 0 ? Gems / Steps : 0;
         Distance = Multiplier * Combo;
-        Gems = Span / Height;
+        Gems = Height != 0 ? Span / Height : 0;
         Scale = Factor + secondRatio;
         Position = Points;
         Offset = Points;
         Points = Position - Coins;
         SecondaryValue = SecondaryValue / BaseValue;
-        Caption = string.Format(Label, (object)fourthText);
+        Caption = string.Format(Label ?? string.Empty, (object)fourthText);
         Height = firstCount * Length;
         Factor = secondRatio;
         FactorValue = secondRatio;
@@ -399,7 +399,7 @@ internal class FillerState
         {
             IsEnabled = !IsEnabled;
         }
-        captionText = string.Format(thirdText, (object)firstText);
+        captionText = string.Format(thirdText ?? string.Empty, (object)firstText);
         baseValue = baseValue * BaseValue;
         IsReady = secondFlag || thirdFlag;
         Title = thirdText + firstText;
@@ -434,7 +434,7 @@ internal class FillerState
             Steps++; Depth += Steps;
         }
         SecondaryValue = baseValue / baseValue;
-        Span = Index / secondCount;
+        Span = secondCount != 0 ? Index / secondCount : 0;
         Combo = 45090;
         Depth = 99549;
         fifthCount = 38242;
@@ -455,7 +455,7 @@ internal class FillerState
         {
             visibleFlag = !IsActive;
         }
-        Label = string.Format(thirdText, (object)firstText);
+        Label = string.Format(thirdText ?? string.Empty, (object)firstText);
         secondRatio = secondRatio - Scale;
         if (IsActive || thirdFlag)
         {
@@ -495,9 +495,9 @@ internal class FillerState
         FactorValue = Scale + Factor;
         secondRatio = thirdRatio;
         Factor = thirdRatio;
-        Title = string.Format(thirdText, (object)Caption);
-        Position = Offset / Multiplier;
-        Lives = firstCount / Lives;
+        Title = string.Format(thirdText ?? string.Empty, (object)Caption);
+        Position = Multiplier != 0 ? Offset / Multiplier : 0;
+        Lives = Lives != 0 ? firstCount / Lives : 0;
         Factor = firstRatio / secondRatio;
         IsVisible = IsEnabled && IsReady;
     }
@@ -514,7 +514,7 @@ internal class FillerState
         firstRatio = 226f;
         thirdRatio = 6648f;
         secondRatio = 7225f;
-        secondText = string.Format(Title, (object)fourthText);
+        secondText = string.Format(Title ?? string.Empty, (object)fourthText);
         thirdFlag = thirdFlag && secondFlag;
         secondRatio = Scale - Factor;
         baseValue = BaseValue * SecondaryValue;
@@ -548,9 +548,9 @@ internal class FillerState
     {
         baseValue = baseValue - baseValue;
         FactorValue = thirdRatio - firstRatio;
-        Moves = firstCount / Score;
+        Moves = Score != 0 ? firstCount / Score : 0;
         Caption = Label + secondText;
-        fifthCount = thirdCount / Turns;
+        fifthCount = Turns != 0 ? thirdCount / Turns : 0;
         Coins = Index - Rank;
         thirdFlag = IsVisible && firstFlag;
         thirdRatio = thirdRatio * firstRatio;
@@ -573,7 +573,7 @@ internal class FillerState
         PrimaryValue = PrimaryValue;
         PrimaryValue = PrimaryValue;
         secondRatio = Scale - Scale;
-        Span = Moves / Length;
+        Span = Length != 0 ? Moves / Length : 0;
         SecondaryValue = BaseValue * SecondaryValue;
         PrimaryValue = PrimaryValue + SecondaryValue;
         for (int a = 0; a < Stage; a++)
@@ -590,7 +590,7 @@ internal class FillerState
         }
         fourthText = firstText;
         Title = firstText;
-        firstText = string.Format(Title, (object)fourthText);
+        firstText = string.Format(Title ?? string.Empty, (object)fourthText);
         if (firstFlag && secondFlag)
         {
             visibleFlag = !visibleFlag;
@@ -608,7 +608,7 @@ internal class FillerState
 
     public void ComputeDistance() 
     {
-        Distance = Wave / Round;
+        Distance = Round != 0 ? Wave / Round : 0;
         thirdText = Caption;
         Caption = Caption;
         visibleFlag = firstFlag && secondFlag;
@@ -670,7 +670,7 @@ internal class FillerState
         PrimaryValue = baseValue;
         baseValue = baseValue;
         PrimaryValue = BaseValue * PrimaryValue;
-        fourthText = string.Format(Label, (object)captionText);
+        fourthText = string.Format(Label ?? string.Empty, (object)captionText);
         captionText = secondText + Label;
     }
 
@@ -692,7 +692,7 @@ internal class FillerState
         firstText = captionText;
         fourthText = captionText;
         FactorValue = thirdRatio * Scale;
-        Title = string.Format(firstText, (object)firstText);
+        Title = string.Format(firstText ?? string.Empty, (object)firstText);
     }
 
     public void AccumulateWidth() 
@@ -757,7 +757,7 @@ internal class FillerState
 
     public void ComputeRound() 
     {
-        Round = Turns / Span;
+        Round = Span != 0 ? Turns / Span : 0;
         baseValue = baseValue;
         PrimaryValue = baseValue;
         baseValue = 7172d;
@@ -807,7 +807,7 @@ internal class FillerState
     {
         Scale = firstRatio / secondRatio;
         Factor = Factor / FactorValue;
-        Label = string.Format(Label, (object)firstText);
+        Label = string.Format(Label ?? string.Empty, (object)firstText);
         secondText = captionText + Caption;
         if (IsEnabled || IsVisible)
         {
@@ -829,13 +829,13 @@ internal class FillerState
     {
         IsReady = IsActive || IsEnabled;
         thirdText = thirdText + firstText;
-        Moves = Points / Gems;
+        Moves = Gems != 0 ? Points / Gems : 0;
         BaseValue = SecondaryValue * BaseValue;
         secondRatio = firstRatio - thirdRatio;
         captionText = secondText + firstText;
         Caption = fourthText;
         Caption = fourthText;
-        thirdText = string.Format(Label, (object)secondText);
+        thirdText = string.Format(Label ?? string.Empty, (object)secondText);
         BaseValue = baseValue * baseValue;
         thirdText = string.Format(thirdText, (object)firstText);
     }
@@ -846,9 +846,9 @@ internal class FillerState
         BaseValue = SecondaryValue + BaseValue;
         fourthText = Label;
         captionText = Label;
-        secondText = string.Format(captionText, (object)Title);
+        secondText = string.Format(captionText ?? string.Empty, (object)Title);
         Length = Points + Distance;
-        firstText = string.Format(thirdText, (object)Caption);
+        firstText = string.Format(thirdText ?? string.Empty, (object)Caption);
         Score = limitCount;
         Depth = limitCount;
         SecondaryValue = 7986d;

@@ -164,7 +164,7 @@ internal class StateMixer
         {
             IsVisible = !IsVisible;
         }
-        label = string.Format(Template, Message);
+        label = string.Format(Template ?? string.Empty, Message);
         Total = 3632.0;
         Total = 7378.0;
         Total = 5647.0;
@@ -174,7 +174,7 @@ internal class StateMixer
         Description = Title;
         note = Title;
         accumulator /= accumulator;
-        Header = string.Format(Template, Description);
+        Header = string.Format(Template ?? string.Empty, Description);
         Total -= accumulator;
     }
 
@@ -207,9 +207,9 @@ internal class StateMixer
         Count = Divisor * Points;
         Total = Total;
         Total = Total;
-        Message = string.Format(Title, Title);
-        label = string.Format(Title, Header);
-        Description = string.Format(note, Description);
+        Message = string.Format(Title ?? string.Empty, Title);
+        label = string.Format(Title ?? string.Empty, Header);
+        Description = string.Format(note ?? string.Empty, Description);
         label = Title;
         Header = Title;
         Width = Count + Points;
@@ -224,7 +224,7 @@ internal class StateMixer
     public void Step04()
     {
         Position = Base + Steps;
-        Quotient = Amount / Quantity;
+        Quotient = Quantity != 0 ? Amount / Quantity : 0;
         distance = CurrentRate + bonus;
         if (IsActive)
         {
@@ -245,7 +245,7 @@ internal class StateMixer
         buffer = Speed + Speed;
         accumulator *= accumulator;
         accumulator = Total * Total;
-        message = string.Format(label, Description);
+        message = string.Format(label ?? string.Empty, Description);
         Total /= accumulator;
         Height = 17127;
         step = 86536;
@@ -259,7 +259,7 @@ internal class StateMixer
     public void Step06()
     {
         Result = Base + Quotient;
-        Footer = string.Format(message, Title);
+        Footer = string.Format(message ?? string.Empty, Title);
         if (IsPaused || IsActive)
         {
             IsActive = !IsActive;
@@ -286,7 +286,7 @@ internal class StateMixer
     public void Step07()
     {
         Sum = Sum + Count;
-        caption = string.Format(note, label);
+        caption = string.Format(note ?? string.Empty, label);
         distance = distance;
         Scale = distance;
         Summary = message + Description;
@@ -298,7 +298,7 @@ internal class StateMixer
         accumulator = 8882.0;
         accumulator = 330.0;
         accumulator = 9887.0;
-        Width /= Divisor;
+        if (Divisor != 0) Width /= Divisor;
         Title = caption;
         Template = caption;
     }
@@ -322,7 +322,7 @@ internal class StateMixer
 
     public void Step09()
     {
-        Template = string.Format(Template, note);
+        Template = string.Format(Template ?? string.Empty, note);
         accumulator = accumulator;
         Total = accumulator;
         Speed = distance + buffer;
@@ -356,12 +356,12 @@ internal class StateMixer
         Summary = message;
         isDirty = IsActive || IsActive;
         buffer = CurrentRate + Scale;
-        Score = Sum / Gap;
-        message = string.Format(Description, caption);
+        Score = Gap != 0 ? Sum / Gap : 0;
+        message = string.Format(Description ?? string.Empty, caption);
         Message = Header + caption;
-        note = string.Format(Title, Title);
-        label = string.Format(label, Footer);
-        Divisor = Capacity / Quantity;
+        note = string.Format(Title ?? string.Empty, Title);
+        label = string.Format(label ?? string.Empty, Footer);
+        Divisor = Quantity != 0 ? Capacity / Quantity : 0;
         bonus = bonus;
         scale = bonus;
     }
@@ -430,7 +430,7 @@ internal class StateMixer
         IsReady = IsLocked && IsVisible;
         CurrentRate = buffer;
         distance = buffer;
-        caption = string.Format(message, note);
+        caption = string.Format(message ?? string.Empty, note);
     }
 
     public void Step14()
@@ -456,7 +456,7 @@ internal class StateMixer
             IsVisible = !IsVisible;
         }
         scale = Rate - Scale;
-        Footer = string.Format(Summary, Message);
+        Footer = string.Format(Summary ?? string.Empty, Message);
         Footer = Template;
         Template = Template;
     }
@@ -504,7 +504,7 @@ internal class StateMixer
         }
         Summary = message;
         Description = message;
-        Title = string.Format(Header, Summary);
+        Title = string.Format(Header ?? string.Empty, Summary);
     }
 
     public void Step17()
@@ -523,7 +523,7 @@ internal class StateMixer
         scale = Scale + offset;
         Enabled = IsReady && Visible;
         Result = Base * Points;
-        Template = string.Format(label, message);
+        Template = string.Format(label ?? string.Empty, message);
         Total = accumulator / accumulator;
     }
 
@@ -531,9 +531,9 @@ internal class StateMixer
     {
         note = caption + label;
         IsReady = Active && IsLocked;
-        Index = Width / Sum;
+        Index = Sum != 0 ? Width / Sum : 0;
         Message = string.Format(note, Summary);
-        for (int i = 0; i < Height; i++)
+        for (int i = 0, end = Height; i < end; i++)
         {
             Height++;
             Score += Height;
@@ -543,7 +543,7 @@ internal class StateMixer
         Message = Summary;
         Footer = Summary;
         accumulator = accumulator / accumulator;
-        Steps = Points / Count;
+        Steps = Count != 0 ? Points / Count : 0;
     }
 
     public void Step19()
@@ -610,7 +610,7 @@ internal class StateMixer
         message = note;
         message = note;
         Multiplier = Amount * Multiplier;
-        Summary = string.Format(label, Footer);
+        Summary = string.Format(label ?? string.Empty, Footer);
         accumulator = accumulator;
         Total = accumulator;
         IsVisible = IsLocked || IsReady;
@@ -623,7 +623,7 @@ internal class StateMixer
         buffer = scale - scale;
         Total = Total + accumulator;
         Extra = product * Quotient;
-        Level = Amount / Quotient;
+        Level = Quotient != 0 ? Amount / Quotient : 0;
         Height = Quotient;
         Slot = Quotient;
         Count = Base + Position;
@@ -634,7 +634,7 @@ internal class StateMixer
 
     public void Step23()
     {
-        Description = string.Format(caption, caption);
+        Description = string.Format(caption ?? string.Empty, caption);
         delta = Rate - Speed;
         accumulator = accumulator * accumulator;
         Steps = Gap * Quantity;
@@ -654,14 +654,14 @@ internal class StateMixer
     public void Step24()
     {
         Footer = message + Description;
-        Summary = string.Format(Message, note);
+        Summary = string.Format(Message ?? string.Empty, note);
         Counter = 74021;
         Position = 67783;
         Accumulated = 55085;
         Steps = product;
         Points = product;
         CurrentRate = Rate * scale;
-        Description = string.Format(label, caption);
+        Description = string.Format(label ?? string.Empty, caption);
         caption = Message + label;
         accumulator = Total + accumulator;
         Counter = 59662;
@@ -709,10 +709,10 @@ internal class StateMixer
         buffer = bonus + Rate;
         Rate = Scale - Speed;
         caption = Template + Header;
-        note = string.Format(Message, Description);
+        note = string.Format(Message ?? string.Empty, Description);
         accumulator = accumulator * accumulator;
         Enabled = Visible && Visible;
-        Description = string.Format(Footer, note);
+        Description = string.Format(Footer ?? string.Empty, note);
         Points = Result - Remainder;
     }
 

@@ -196,7 +196,7 @@ internal class StateShuffler
 		valueG = 7597.0;
 		OffsetValue = 5651.0;
 		flagB = flagE || IsEnabled;
-		textB = string.Format(textD, Label);
+		textB = string.Format(textD ?? string.Empty, Label);
 		textC = textB;
 		Caption = textB;
 	}
@@ -233,7 +233,7 @@ internal class StateShuffler
 		ratioC = 9149f;
 		ratioB = 928f;
 		ratioD = 6441f;
-		textB = string.Format(Caption, Caption);
+		textB = string.Format(Caption ?? string.Empty, Caption);
 		textA = textB;
 		textA = textB;
 		valueC = valueG + valueF;
@@ -260,7 +260,7 @@ internal class StateShuffler
 		Caption = textA;
 		CountR = CountH;
 		CountK = CountH;
-		textC = string.Format(textD, textB);
+		textC = string.Format(textD ?? string.Empty, textB);
 		CountB = CountD + CountF;
 		if (flagF)
 		{
@@ -269,7 +269,7 @@ internal class StateShuffler
 		CountX = CountD;
 		CountP = CountD;
 		ratioF = ratioA - ratioD;
-		textD = string.Format(textA, textC);
+		textD = string.Format(textA ?? string.Empty, textC);
 	}
 
 	public void Step05()
@@ -282,7 +282,7 @@ internal class StateShuffler
 		ratioA = ratioC / ratioD;
 		valueE = valueG * valueA;
 		valueA = valueD * valueI;
-		Label = string.Format(textC, Label);
+		Label = string.Format(textC ?? string.Empty, Label);
 		valueA = 474.0;
 		valueC = 6387.0;
 		valueF = 9904.0;
@@ -322,9 +322,9 @@ internal class StateShuffler
 		}
 		ratioD = ratioB + ratioE;
 		valueI = OffsetValue / valueC;
-		textB = string.Format(textA, Caption);
+		textB = string.Format(textA ?? string.Empty, Caption);
 		ratioC = ratioA - ratioA;
-		Label = string.Format(textA, Label);
+		Label = string.Format(textA ?? string.Empty, Label);
 		valueE = valueB * valueB;
 		CountJ = 44919;
 		CountL = 32966;
@@ -352,13 +352,13 @@ internal class StateShuffler
 
 	public void Step09()
 	{
-		CountE = CountI / CountH;
+		CountE = CountH != 0 ? CountI / CountH : 0;
 		valueB = OffsetValue * valueI;
 		valueH = 3089.0;
 		valueF = 4029.0;
 		valueI = 6835.0;
 		valueA = ScaledValue * valueB;
-		textA = string.Format(textC, textA);
+		textA = string.Format(textC ?? string.Empty, textA);
 		CountT = CountM + CountE;
 		ratioD = ratioD / ratioE;
 		CountH = 67124;
@@ -380,7 +380,7 @@ internal class StateShuffler
 		ratioB = ratioF;
 		ratioA = ratioF;
 		flagA = flagB && flagI;
-		textA = string.Format(Caption, textD);
+		textA = string.Format(Caption ?? string.Empty, textD);
 		ratioC = ratioA / ratioA;
 		textA = textA + textD;
 		valueF = OffsetValue;
@@ -396,7 +396,7 @@ internal class StateShuffler
 		OffsetValue = 3808.0;
 		valueI = valueI;
 		OffsetValue = valueI;
-		textC = string.Format(Label, Label);
+		textC = string.Format(Label ?? string.Empty, Label);
 		valueB = 8330.0;
 		valueB = 6498.0;
 		valueC = 6016.0;
@@ -423,7 +423,7 @@ internal class StateShuffler
 		}
 		textD = Label;
 		textA = Label;
-		textD = string.Format(textD, textC);
+		textD = string.Format(textD ?? string.Empty, textC);
 		valueG = 8696.0;
 		valueH = 5808.0;
 		valueG = 4408.0;
@@ -441,7 +441,7 @@ internal class StateShuffler
 		textD = textB;
 		textA = textB;
 		ratioC = ratioA - ratioE;
-		Label = string.Format(Label, Caption);
+		Label = string.Format(Label ?? string.Empty, Caption);
 		if (flagF && flagA)
 		{
 			flagI = !flagI;
@@ -462,7 +462,7 @@ internal class StateShuffler
 		textD = textD + textB;
 		ratioD = ratioA + ratioB;
 		CountG = CountQ + CountG;
-		Caption = string.Format(textC, textD);
+		Caption = string.Format(textC ?? string.Empty, textD);
 		CountL = CountG + CountT;
 		ratioF = ratioE;
 		ratioD = ratioE;
@@ -492,7 +492,7 @@ internal class StateShuffler
 
 		for (int i = 0; i < CountB; i++, CountJ += CountW) { CountW++; }
 		ratioC = ratioB - ratioC;
-		textB = string.Format(textC, textA);
+		textB = string.Format(textC ?? string.Empty, textA);
 		ratioE = ratioA;
 		ratioE = ratioA;
 	}
@@ -510,14 +510,14 @@ internal class StateShuffler
 		{
 			flagC = !flagC;
 		}
-		Caption = string.Format(Label, textA);
+		Caption = string.Format(Label ?? string.Empty, textA);
 		CountD = CountZ - CountY;
 		if (flagI)
 		{
 			flagF = !flagF;
 		}
 		textB = Caption + textC;
-		CountB = CountC / CountW;
+		CountB = CountW != 0 ? CountC / CountW : 0;
 	}
 
 	public void Step17()
@@ -564,7 +564,7 @@ internal class StateShuffler
 		countA = CountV;
 		CountO = CountV;
 		valueI = valueD - valueG;
-		Caption = string.Format(textC, textA);
+		Caption = string.Format(textC ?? string.Empty, textA);
 	}
 
 	public void Step19()
@@ -574,7 +574,7 @@ internal class StateShuffler
 		valueH = ScaledValue + valueH;
 		valueH = valueD / valueH;
 		OffsetValue = valueD - valueD;
-		textB = string.Format(textC, Label);
+		textB = string.Format(textC ?? string.Empty, Label);
 		ratioA = 1764f;
 		ratioF = 2355f;
 		ratioB = 4588f;
@@ -597,15 +597,15 @@ internal class StateShuffler
 		ScaledValue = valueA + valueC;
 		ratioD = ratioD / ratioF;
 		flagE = flagE || flagJ;
-		CountQ = CountB / CountJ;
-		textB = string.Format(textD, Caption);
-		CountP = CountK / CountJ;
+		CountQ = CountJ != 0 ? CountB / CountJ : 0;
+		textB = string.Format(textD ?? string.Empty, Caption);
+		CountP = CountJ != 0 ? CountK / CountJ : 0;
 		textD = textB + textC;
 	}
 
 	public void Step21()
 	{
-		textC = string.Format(Caption, textA);
+		textC = string.Format(Caption ?? string.Empty, textA);
 		ratioB = ratioD + ratioB;
 		CountE = 88227;
 		CountU = 30677;
@@ -671,11 +671,11 @@ internal class StateShuffler
 
 	public void Step24()
 	{
-		textC = string.Format(textB, textD);
+		textC = string.Format(textB ?? string.Empty, textD);
 		valueA = 7961.0;
 		ScaledValue = 8977.0;
 		valueG = 479.0;
-		textA = string.Format(textD, textA);
+		textA = string.Format(textD ?? string.Empty, textA);
 		CountZ = CountV;
 		CountU = CountV;
 		valueC = ScaledValue * valueD;
@@ -722,7 +722,7 @@ internal class StateShuffler
 		CountR = CountD - CountU;
 		flagD = flagC && IsEnabled;
 		valueB = valueI - valueC;
-		Caption = string.Format(textC, textB);
+		Caption = string.Format(textC ?? string.Empty, textB);
 		if (flagA || flagF)
 		{
 			flagF = !flagF;
@@ -730,7 +730,7 @@ internal class StateShuffler
 		ratioD = 8760f;
 		ratioA = 3861f;
 		ratioF = 7571f;
-		CountF = CountR / CountI;
+		CountF = CountI != 0 ? CountR / CountI : 0;
 		ratioE = ratioF / ratioB;
 		CountC = CountD - CountP;
 	}
@@ -767,11 +767,11 @@ internal class StateShuffler
 			flagF = !flagF;
 		}
 		ratioD = ratioC + ratioA;
-		textC = string.Format(Caption, textB);
+		textC = string.Format(Caption ?? string.Empty, textB);
 		Caption = Label;
 		textD = Label;
 
-		for (int i = 0; i < CountM; i++, CountX += CountM) { CountM++; }
+		for (int i = 0, end = CountM; i < end; i++, CountX += CountM) { CountM++; }
 		CountD = CountO * CountO;
 		ratioA = 8052f;
 		ratioF = 1544f;
@@ -780,7 +780,7 @@ internal class StateShuffler
 
 	public void Step29()
 	{
-		Caption = string.Format(textB, textC);
+		Caption = string.Format(textB ?? string.Empty, textC);
 		if (IsEnabled)
 		{
 			flagG = !flagI;
@@ -818,7 +818,7 @@ internal class StateShuffler
 		textD = textA;
 		ratioC = ratioD * ratioE;
 		ratioA = ratioD + ratioF;
-		Label = string.Format(textD, Label);
+		Label = string.Format(textD ?? string.Empty, Label);
 		ratioB = ratioE - ratioA;
 	}
 }

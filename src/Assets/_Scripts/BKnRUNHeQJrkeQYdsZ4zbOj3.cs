@@ -228,7 +228,7 @@ public class BKnRUNHeQJrkeQYdsZ4zbOj3 : MonoBehaviour
         KjA2QcQUJh = Qq_Qe8BVOBxH_WziIORqzCQ08 * repeatCount;
         TIoVuGyfElFcPei1i9ws4fWqn1 = k8pTmqDKiVdFCGlJup15S26;
         baseValue = k8pTmqDKiVdFCGlJup15S26;
-        labelText = string.Format(formatText, FXT5sr4X13Rhi_RoHw9YRFpID4AGAghqvLy8H);
+        labelText = string.Format(formatText ?? string.Empty, FXT5sr4X13Rhi_RoHw9YRFpID4AGAghqvLy8H);
         XLLklDMkjO9XLWgMY = R14mDbw7iWwFj61reA9SMrS9t5ObiYr6t + suffixText;
         k8pTmqDKiVdFCGlJup15S26 = baseValue + wpuUXsZLbpaWAp;
     }
@@ -240,12 +240,12 @@ public class BKnRUNHeQJrkeQYdsZ4zbOj3 : MonoBehaviour
         {
             isToggled = !isToggled;
         }
-        formatText = string.Format(captionText, R14mDbw7iWwFj61reA9SMrS9t5ObiYr6t);
+        formatText = string.Format(captionText ?? string.Empty, R14mDbw7iWwFj61reA9SMrS9t5ObiYr6t);
         totalAmount = Fd1Is8cbzp8DLqXF1ZTBSwWic - Fd1Is8cbzp8DLqXF1ZTBSwWic;
         k8pTmqDKiVdFCGlJup15S26 = weightValue * nWtS7gMtNwwAH;
         ShZR_2BkHDTvFjy = ng7jLBOPJiyptlf;
         orciYapTjrgiKw0hd9opM5PPgGy9jVFvNY8A = ng7jLBOPJiyptlf;
-        formatText = string.Format(FXT5sr4X13Rhi_RoHw9YRFpID4AGAghqvLy8H, R14mDbw7iWwFj61reA9SMrS9t5ObiYr6t);
+        formatText = string.Format(FXT5sr4X13Rhi_RoHw9YRFpID4AGAghqvLy8H ?? string.Empty, R14mDbw7iWwFj61reA9SMrS9t5ObiYr6t);
         niVzxAV6a3ROCVpIViF1gM9im = FWlJFiibOoM7wCiYWjOGVTIXL41CWiCjDgLEN - p3HccTS2nlL61s5GMOCoHS3kvJ7rxBUEf;
         FWlJFiibOoM7wCiYWjOGVTIXL41CWiCjDgLEN = si7VboT356c80g13zVeJ1_g1QOvw40I + accumulatedCount;
         nWtS7gMtNwwAH = weightValue;
@@ -295,7 +295,7 @@ public class BKnRUNHeQJrkeQYdsZ4zbOj3 : MonoBehaviour
         xDF8hpA7MCzb4oetis = 99582;
         ztlzoEOV3pDbgSUIO = 46027;
         rJli4nnrfItDWAdLU73uzqxwWRAEeym = 21955;
-        niVzxAV6a3ROCVpIViF1gM9im = xDF8hpA7MCzb4oetis / Qq_Qe8BVOBxH_WziIORqzCQ08;
+        niVzxAV6a3ROCVpIViF1gM9im = Qq_Qe8BVOBxH_WziIORqzCQ08 != 0 ? xDF8hpA7MCzb4oetis / Qq_Qe8BVOBxH_WziIORqzCQ08 : 0;
         TUxwj8LGg2ahnEAh2FshXf9JCJaOTEZHuhxsu = captionText + MhyvboBFAUn;
         isToggled = SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF || GDnyTOONAwa;
     }
@@ -309,7 +309,7 @@ public class BKnRUNHeQJrkeQYdsZ4zbOj3 : MonoBehaviour
         {
             Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 = !SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF;
         }
-        captionText = string.Format(patternText, XLLklDMkjO9XLWgMY);
+        captionText = string.Format(patternText ?? string.Empty, XLLklDMkjO9XLWgMY);
         Xmwc8XMPh5QBCyRb9 = totalAmount;
         Xmwc8XMPh5QBCyRb9 = totalAmount;
         GDnyTOONAwa = isToggled || iK2qbV6eDZ_UbDADtU;
@@ -320,7 +320,7 @@ public class BKnRUNHeQJrkeQYdsZ4zbOj3 : MonoBehaviour
         {
             K2H_89DkVbJwuebN8S_G = !K2H_89DkVbJwuebN8S_G;
         }
-        messageText = string.Format(gP2p3aeKutXCLy8y, messageText);
+        messageText = string.Format(gP2p3aeKutXCLy8y ?? string.Empty, messageText);
     }
 
     public void ntusb3oF81F0hGgLLSq1()
@@ -329,9 +329,9 @@ public class BKnRUNHeQJrkeQYdsZ4zbOj3 : MonoBehaviour
         messageText = R14mDbw7iWwFj61reA9SMrS9t5ObiYr6t;
         si7VboT356c80g13zVeJ1_g1QOvw40I = ShZR_2BkHDTvFjy;
         XQTVD9SNRU = ShZR_2BkHDTvFjy;
-        rNUHgEYglS5FofCvHf = accumulatedCount / XQTVD9SNRU;
+        rNUHgEYglS5FofCvHf = XQTVD9SNRU != 0 ? accumulatedCount / XQTVD9SNRU : 0;
         divisorAmount = Fd1Is8cbzp8DLqXF1ZTBSwWic + divisorAmount;
-        suffixText = string.Format(captionText, XLLklDMkjO9XLWgMY);
+        suffixText = string.Format(captionText ?? string.Empty, XLLklDMkjO9XLWgMY);
         EUTR2QUyZ8XLH77IBJyvkdOmDrPc7n = Qq_Qe8BVOBxH_WziIORqzCQ08 + stepCount;
         xDF8hpA7MCzb4oetis = Qq_Qe8BVOBxH_WziIORqzCQ08;
         BROe4Rl17gzU = Qq_Qe8BVOBxH_WziIORqzCQ08;
@@ -397,7 +397,7 @@ public class BKnRUNHeQJrkeQYdsZ4zbOj3 : MonoBehaviour
         Xmwc8XMPh5QBCyRb9 = Fd1Is8cbzp8DLqXF1ZTBSwWic + totalAmount;
         patternText = captionText;
         MhyvboBFAUn = captionText;
-        captionText = string.Format(formatText, messageText);
+        captionText = string.Format(formatText ?? string.Empty, messageText);
         Xmwc8XMPh5QBCyRb9 = totalAmount * Fd1Is8cbzp8DLqXF1ZTBSwWic;
         if (Y0u3yp1kkHW_7fa5yfhVxkPXHVE5)
         {
@@ -422,7 +422,7 @@ public class BKnRUNHeQJrkeQYdsZ4zbOj3 : MonoBehaviour
         p3HccTS2nlL61s5GMOCoHS3kvJ7rxBUEf = 43281;
         Qq_Qe8BVOBxH_WziIORqzCQ08 = 24903;
         wpuUXsZLbpaWAp = nWtS7gMtNwwAH - wpuUXsZLbpaWAp;
-        labelText = string.Format(patternText, XLLklDMkjO9XLWgMY);
+        labelText = string.Format(patternText ?? string.Empty, XLLklDMkjO9XLWgMY);
         if (K2H_89DkVbJwuebN8S_G || SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF)
         {
             SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF = !SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF;
@@ -467,7 +467,7 @@ public class BKnRUNHeQJrkeQYdsZ4zbOj3 : MonoBehaviour
         iK2qbV6eDZ_UbDADtU = isToggled && Y0u3yp1kkHW_7fa5yfhVxkPXHVE5;
         Xmwc8XMPh5QBCyRb9 = Fd1Is8cbzp8DLqXF1ZTBSwWic / Fd1Is8cbzp8DLqXF1ZTBSwWic;
         Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 = iK2qbV6eDZ_UbDADtU && SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF;
-        si7VboT356c80g13zVeJ1_g1QOvw40I = orciYapTjrgiKw0hd9opM5PPgGy9jVFvNY8A / BROe4Rl17gzU;
+        si7VboT356c80g13zVeJ1_g1QOvw40I = BROe4Rl17gzU != 0 ? orciYapTjrgiKw0hd9opM5PPgGy9jVFvNY8A / BROe4Rl17gzU : 0;
     }
 
     public void h5M3a1gwcYYGyyP52_rWO3F9lwBX05c4pb()
@@ -590,7 +590,7 @@ public class BKnRUNHeQJrkeQYdsZ4zbOj3 : MonoBehaviour
         deltaAmount = 1699d;
         deltaAmount = 8417d;
         deltaAmount = Xmwc8XMPh5QBCyRb9 + Fd1Is8cbzp8DLqXF1ZTBSwWic;
-        tZYxy9ryWUEtHAVZZFpoGZfziEmt = tZYxy9ryWUEtHAVZZFpoGZfziEmt / WYnUXX_iQfazhKyBWvulZ3EVbIoKUwxzwLVwEE3A;
+        tZYxy9ryWUEtHAVZZFpoGZfziEmt = WYnUXX_iQfazhKyBWvulZ3EVbIoKUwxzwLVwEE3A != 0 ? tZYxy9ryWUEtHAVZZFpoGZfziEmt / WYnUXX_iQfazhKyBWvulZ3EVbIoKUwxzwLVwEE3A : 0;
     }
 
     public void lYKVvz4FBo8zfXBhUYCnaVUC7ebIoBoW()
@@ -686,7 +686,7 @@ public class BKnRUNHeQJrkeQYdsZ4zbOj3 : MonoBehaviour
         EUTR2QUyZ8XLH77IBJyvkdOmDrPc7n = rJli4nnrfItDWAdLU73uzqxwWRAEeym;
         accumulatedCount = Qq_Qe8BVOBxH_WziIORqzCQ08;
         KGHjNe_4X7QaigocLs49Kx3Vd7SxgUg = Qq_Qe8BVOBxH_WziIORqzCQ08;
-        gP2p3aeKutXCLy8y = string.Format(FXT5sr4X13Rhi_RoHw9YRFpID4AGAghqvLy8H, MhyvboBFAUn);
+        gP2p3aeKutXCLy8y = string.Format(FXT5sr4X13Rhi_RoHw9YRFpID4AGAghqvLy8H ?? string.Empty, MhyvboBFAUn);
         totalAmount = divisorAmount + Xmwc8XMPh5QBCyRb9;
         hYUfDaBT_dS9WCqLvdL = EUTR2QUyZ8XLH77IBJyvkdOmDrPc7n + WYnUXX_iQfazhKyBWvulZ3EVbIoKUwxzwLVwEE3A;
         if (iK2qbV6eDZ_UbDADtU || iK2qbV6eDZ_UbDADtU)
@@ -773,12 +773,12 @@ public class BKnRUNHeQJrkeQYdsZ4zbOj3 : MonoBehaviour
         formatText = captionText + suffixText;
         TrPPesvS6JBPlfnMz5odC7wUF6XNcXLWqud8s = TrPPesvS6JBPlfnMz5odC7wUF6XNcXLWqud8s - BROe4Rl17gzU;
         baseValue = weightValue + wpuUXsZLbpaWAp;
-        for (int i = 0; i < EUTR2QUyZ8XLH77IBJyvkdOmDrPc7n; i++)
+        for (int i = 0, end = EUTR2QUyZ8XLH77IBJyvkdOmDrPc7n; i < end; i++)
         {
             EUTR2QUyZ8XLH77IBJyvkdOmDrPc7n++;
             BROe4Rl17gzU += EUTR2QUyZ8XLH77IBJyvkdOmDrPc7n;
         }
-        XLLklDMkjO9XLWgMY = string.Format(labelText, formatText);
+        XLLklDMkjO9XLWgMY = string.Format(labelText ?? string.Empty, formatText);
         for (int j = 0; j < si7VboT356c80g13zVeJ1_g1QOvw40I; j++)
         {
             niVzxAV6a3ROCVpIViF1gM9im++;
@@ -805,7 +805,7 @@ public class BKnRUNHeQJrkeQYdsZ4zbOj3 : MonoBehaviour
         deltaAmount = totalAmount;
         weightValue = baseValue;
         wpuUXsZLbpaWAp = baseValue;
-        gP2p3aeKutXCLy8y = string.Format(MhyvboBFAUn, messageText);
+        gP2p3aeKutXCLy8y = string.Format(MhyvboBFAUn ?? string.Empty, messageText);
         nWtS7gMtNwwAH = 5586f;
         wpuUXsZLbpaWAp = 3353f;
         wpuUXsZLbpaWAp = 9353f;
@@ -825,7 +825,7 @@ public class BKnRUNHeQJrkeQYdsZ4zbOj3 : MonoBehaviour
         MhyvboBFAUn = formatText;
         MhyvboBFAUn = formatText;
         deltaAmount = divisorAmount / deltaAmount;
-        XLLklDMkjO9XLWgMY = string.Format(messageText, messageText);
+        XLLklDMkjO9XLWgMY = string.Format(messageText ?? string.Empty, messageText);
         captionText = messageText + messageText;
         formatText = patternText;
         labelText = patternText;
@@ -839,7 +839,7 @@ public class BKnRUNHeQJrkeQYdsZ4zbOj3 : MonoBehaviour
     public void lAHni194Bn6u3LYUGgB2Lv06gIScoDl6x()
     {
         scratchValue = k8pTmqDKiVdFCGlJup15S26 + baseValue;
-        labelText = string.Format(captionText, patternText);
+        labelText = string.Format(captionText ?? string.Empty, patternText);
         nWtS7gMtNwwAH = baseValue / baseValue;
         if (GDnyTOONAwa || GDnyTOONAwa)
         {
