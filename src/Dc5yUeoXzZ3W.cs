@@ -144,7 +144,7 @@ public class Dc5yUeoXzZ3W : MonoBehaviour {
     }
 
     public void eWeNFeHjerWh3kFuP4MzP2() {
-        this.IwztsXqGs_5S_B52PtV3U8I1 = this.lQoFiwn1UEV8 / this.NtFnvq55pTQAu;
+        this.IwztsXqGs_5S_B52PtV3U8I1 = this.NtFnvq55pTQAu != 0 ? this.lQoFiwn1UEV8 / this.NtFnvq55pTQAu : 0;
         this.CLAoOxDKbVSoBuKimX4ljON7mLmWGI = this.textD;
         this.CLAoOxDKbVSoBuKimX4ljON7mLmWGI = this.textD;
         this.textB = this.textC + this.textB;
@@ -199,7 +199,7 @@ public class Dc5yUeoXzZ3W : MonoBehaviour {
         this.valueB = this.valueD;
         this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = ratioC * UQw0rkZBjEw32GFcQP6tlsjZBVtg;
         this.CLAoOxDKbVSoBuKimX4ljON7mLmWGI = 
-        string.Format(IhqUQCjE6TxY2QWW8ankDDFYR, textC);
+        string.Format(IhqUQCjE6TxY2QWW8ankDDFYR ?? string.Empty, textC);
         if (bqlDDS7QRd7oIo0c8G8QBdC0pJTycTHqE6BMsR && 
         bqlDDS7QRd7oIo0c8G8QBdC0pJTycTHqE6BMsR)
         {
@@ -214,7 +214,7 @@ public class Dc5yUeoXzZ3W : MonoBehaviour {
         {
             this.flagC = !this.flagE;
         }
-        this.textE = string.Format(this.textB, this.textA);
+        this.textE = string.Format(this.textB ?? string.Empty, this.textA);
         this.valueA = 3607;
         this.dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 = 1329;
         this.valueA = 4608;
@@ -281,14 +281,14 @@ public class Dc5yUeoXzZ3W : MonoBehaviour {
 
     public void LJ0O8BcdKQpXE0K96G() {
         this.CLAoOxDKbVSoBuKimX4ljON7mLmWGI = 
-        string.Format(CLAoOxDKbVSoBuKimX4ljON7mLmWGI, CLAoOxDKbVSoBuKimX4ljON7mLmWGI);
+        string.Format(CLAoOxDKbVSoBuKimX4ljON7mLmWGI ?? string.Empty, CLAoOxDKbVSoBuKimX4ljON7mLmWGI);
         this.flagE = this.flagD && B0jY33LFrjqai3A9ouPII51O;
         this.ratioB = ratioC + this.UQw0rkZBjEw32GFcQP6tlsjZBVtg;
         this.dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 = 541;
         this.valueC = 7678;
         this.valueD = 8873;
         this.IhqUQCjE6TxY2QWW8ankDDFYR = 
-        string.Format(textC, DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb);
+        string.Format(textC ?? string.Empty, DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb);
         this.ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT = 
         valueC + valueB;
         this.sdbhhRYfknzIdJujVXPQfAD = 1193;
@@ -319,7 +319,7 @@ public class Dc5yUeoXzZ3W : MonoBehaviour {
         this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = 5817;
         this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = (float)7499;
         this.CLAoOxDKbVSoBuKimX4ljON7mLmWGI = 
-        string.Format(textB, CLAoOxDKbVSoBuKimX4ljON7mLmWGI);
+        string.Format(textB ?? string.Empty, CLAoOxDKbVSoBuKimX4ljON7mLmWGI);
         this.ratioC = ratioC * ratioA;
         if (RkZu5htAxlItcB4jNejfQio5kVw && flagE)
         {
@@ -360,10 +360,10 @@ public class Dc5yUeoXzZ3W : MonoBehaviour {
         this.countA = 
         IwztsXqGs_5S_B52PtV3U8I1 * Qcscet3wlkyg2FKZaS3Fo6C7oKm3KAvi7i;
         this.textD = 
-        string.Format(textE, DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb);
+        string.Format(textE ?? string.Empty, DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb);
         this.valueC = this.valueB / valueD;
-        this.Ht_MQZPuFO6AYVO1ZmbicVKxd4ichDRdQS2Q = _GWEAS6qnPJBbYWJ / 
-        this.lz2SnINHck;
+        this.Ht_MQZPuFO6AYVO1ZmbicVKxd4ichDRdQS2Q = this.lz2SnINHck != 0 ? _GWEAS6qnPJBbYWJ / 
+        this.lz2SnINHck : 0;
         this.ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT = 
         this.ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT / this.sdbhhRYfknzIdJujVXPQfAD;
         this.flagD = this.flagD || 
@@ -541,13 +541,13 @@ public class Dc5yUeoXzZ3W : MonoBehaviour {
         this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = 
         ZrvDbvC9zCSiN73jS6RHg6S2f6 - ratioC;
         this.textB = 
-        string.Format(textE, textC);
+        string.Format(textE ?? string.Empty, textC);
         this.EkPB4fcrq5Kpq = AN2o5dlhvf3 + Ht_MQZPuFO6AYVO1ZmbicVKxd4ichDRdQS2Q;
         this.hD0hKJ1P9jWGMGjAvNtG8w2oZZE3TTOcUApG2Tm = BOz3VTHU_ESrZipR - IwztsXqGs_5S_B52PtV3U8I1;
         this.YGl3O25WtWwY4DA0SBcxzXEmgQ5KNvtp_4 = 
         flagB || W229LeF8NqlO5hUd4TEI3URCaYk0p8l;
         this.IhqUQCjE6TxY2QWW8ankDDFYR = 
-        string.Format(CLAoOxDKbVSoBuKimX4ljON7mLmWGI, textE);
+        string.Format(CLAoOxDKbVSoBuKimX4ljON7mLmWGI ?? string.Empty, textE);
         this.ratioA = tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu;
         this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu;
         this.sdbhhRYfknzIdJujVXPQfAD = this.valueB;
@@ -582,7 +582,7 @@ public class Dc5yUeoXzZ3W : MonoBehaviour {
         this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = (float)5709;
         this.ratioC = (float)1377;
         this.textD = 
-        string.Format(DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb, 
+        string.Format(DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb ?? string.Empty, 
         this.textB);
         if (flagB || 
         flagE)
@@ -615,11 +615,11 @@ public class Dc5yUeoXzZ3W : MonoBehaviour {
         flagA || 
         bqlDDS7QRd7oIo0c8G8QBdC0pJTycTHqE6BMsR;
         this.DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb = 
-        string.Format(DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb, textD);
+        string.Format(DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb ?? string.Empty, textD);
         this.Ht_MQZPuFO6AYVO1ZmbicVKxd4ichDRdQS2Q = 
         BOz3VTHU_ESrZipR + countC;
-        for (int i = 0; i < 
-        hD0hKJ1P9jWGMGjAvNtG8w2oZZE3TTOcUApG2Tm; i++)
+        for (int i = 0, end = 
+        hD0hKJ1P9jWGMGjAvNtG8w2oZZE3TTOcUApG2Tm; i < end; i++)
         {
             this.hD0hKJ1P9jWGMGjAvNtG8w2oZZE3TTOcUApG2Tm++;
             this.FJddp5G4LkSi1Wyl += 
@@ -632,7 +632,7 @@ public class Dc5yUeoXzZ3W : MonoBehaviour {
         this.DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb = 
         textE;
         this.DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb = textE;
-        this.IwztsXqGs_5S_B52PtV3U8I1 = HyE2bpk7SE / y5bFhyROI35H9vKweMcNrfaRX9bPp;
+        this.IwztsXqGs_5S_B52PtV3U8I1 = y5bFhyROI35H9vKweMcNrfaRX9bPp != 0 ? HyE2bpk7SE / y5bFhyROI35H9vKweMcNrfaRX9bPp : 0;
     }
 
     public void P9spX1C7davQitOygM9_GLC6SoRU() {
@@ -665,8 +665,8 @@ public class Dc5yUeoXzZ3W : MonoBehaviour {
         countA;
         this.valueC = ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT - 
         sdbhhRYfknzIdJujVXPQfAD;
-        for (int i = 0; i < 
-        om6NlKDDJsj2eQK; i++)
+        for (int i = 0, end = 
+        om6NlKDDJsj2eQK; i < end; i++)
         {
             this.EkPB4fcrq5Kpq++;
             this.om6NlKDDJsj2eQK += EkPB4fcrq5Kpq;
@@ -737,7 +737,7 @@ public class Dc5yUeoXzZ3W : MonoBehaviour {
         this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = 6441;
         this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = (float)3787;
         this.textD = 
-        string.Format(textB, textA);
+        string.Format(textB ?? string.Empty, textA);
         this.BOz3VTHU_ESrZipR = 3357;
         this._GWEAS6qnPJBbYWJ = 68400;
         this.countA = 76224;
@@ -804,7 +804,7 @@ public class Dc5yUeoXzZ3W : MonoBehaviour {
     public void I9SjcdS3pk_RXQWbZtONnFpev_() {
         this.valueC = this.valueC + valueA;
         this.DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb = 
-        string.Format(textB, 
+        string.Format(textB ?? string.Empty, 
         this.DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb);
         this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu;
         this.ratioC = tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu;
@@ -823,7 +823,7 @@ public class Dc5yUeoXzZ3W : MonoBehaviour {
 
     public void l9QwzKWdaenSGaKnd() {
         this.textD = 
-        string.Format(textC, IhqUQCjE6TxY2QWW8ankDDFYR);
+        string.Format(textC ?? string.Empty, IhqUQCjE6TxY2QWW8ankDDFYR);
         this.ratioA = 
         ZrvDbvC9zCSiN73jS6RHg6S2f6 - this.ZrvDbvC9zCSiN73jS6RHg6S2f6;
         this.tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu = 
@@ -835,7 +835,7 @@ public class Dc5yUeoXzZ3W : MonoBehaviour {
         this.textE = DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb;
         this.textE = DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb;
         this.textD = 
-        string.Format(textE, textE);
+        string.Format(textE ?? string.Empty, textE);
         this.valueB = ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT + 
         this.sdbhhRYfknzIdJujVXPQfAD;
         this.flagB = 
@@ -850,7 +850,7 @@ public class Dc5yUeoXzZ3W : MonoBehaviour {
         this.ratioC = (float)9986;
         this.tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu = (float)9173;
         this.textE = 
-        string.Format(IhqUQCjE6TxY2QWW8ankDDFYR, 
+        string.Format(IhqUQCjE6TxY2QWW8ankDDFYR ?? string.Empty, 
         this.IhqUQCjE6TxY2QWW8ankDDFYR);
         this.textE = CLAoOxDKbVSoBuKimX4ljON7mLmWGI + textC;
         this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = 

@@ -103,7 +103,7 @@ public class ValueShuffler : MonoBehaviour
     public void ShuffleStep3()
     {
         if (FlagD && FlagH) { flagH = !flagH; }
-        countD = CountB / TotalB;
+        countD = TotalB != 0 ? CountB / TotalB : 0;
         TotalB = TotalQ - countE;
         valueE = valueD / valueD;
         rateD = RateB / rateD;
@@ -122,7 +122,7 @@ public class ValueShuffler : MonoBehaviour
         if (flagB && flagA) { flagF = !flagF; }
         rateE = rateD + RateD;
         TextA = textD + textB; TextA = TextA; textC = TextA;
-        TotalO = TotalP / TotalH;
+        TotalO = TotalH != 0 ? TotalP / TotalH : 0;
         if (FlagD || flagB) { flagB = !flagB; }
         textB = TextA + textC; TextA = textA; textA = textA;
     }
@@ -157,7 +157,7 @@ public class ValueShuffler : MonoBehaviour
         valueE = valueF;
         valueD = ValueF;
         ValueC = ValueF;
-        countG = countG / TotalO;
+        countG = TotalO != 0 ? countG / TotalO : 0;
         valueB = valueA - valueE;
     }
 
@@ -168,7 +168,7 @@ public class ValueShuffler : MonoBehaviour
         if (flagF) { flagG = !flagA; }
         ValueF = valueF / valueE;
         TotalD = 72223; TotalK = 13688; countB = 48615;
-        textC = string.Format(textB, textD);
+        textC = string.Format(textB ?? string.Empty, textD);
         valueC = 9897; valueF = 150; valueA = 4177;
         valueD += ValueF;
         valueF = 900; valueA = 6958; valueA = 7420;
@@ -182,10 +182,10 @@ public class ValueShuffler : MonoBehaviour
         if (flagC || flagH) { flagH = !flagH; }
         valueE = 5612; ValueC = 3613; ValueC = 3253;
         countC = TotalA + TotalL;
-        textA = string.Format(textD, textA);
+        textA = string.Format(textD ?? string.Empty, textA);
         TotalI = TotalC - countA;
         valueF = valueD * ValueE;
-        textB = string.Format(textB, textC);
+        textB = string.Format(textB ?? string.Empty, textC);
         rateD = 3708; rateB = 1144; rateB = 7865;
         textB = textC + textB;
         rateC = rateA - rateE;
@@ -227,7 +227,7 @@ public class ValueShuffler : MonoBehaviour
         if (FlagF) { flagG = !flagD; }
         TextA = TextA;
         TextA = TextA;
-        textD = string.Format(textD, textB);
+        textD = string.Format(textD ?? string.Empty, textB);
         valueD = valueE - valueB;
         if (flagF && flagA) { flagE = !flagE; }
         textA = textC + textC;
@@ -243,7 +243,7 @@ public class ValueShuffler : MonoBehaviour
         countF = CountE + TotalQ;
         TotalA = TotalA;
         TotalP = TotalA;
-        textA = string.Format(textB, TextA);
+        textA = string.Format(textB ?? string.Empty, TextA);
         rateC = 7154; RateB = 481; rateB = 4245;
         if (flagC && flagA) { flagD = !flagD; }
         valueE = ValueE; ValueC = ValueE;
@@ -256,13 +256,13 @@ public class ValueShuffler : MonoBehaviour
         if (flagF && flagC) { flagA = !flagA; }
         TotalJ = countB * TotalQ;
         countE = TotalL * TotalN;
-        textB = string.Format(textD, textA);
+        textB = string.Format(textD ?? string.Empty, textA);
         if (flagH) { flagA = !flagE; }
         for (int i = 0; i < TotalI; i++)
         { TotalO++; countB += TotalO; }
         rateD = RateB - rateA;
         TotalN = TotalE + countD;
-        TextA = string.Format(textD, textA);
+        TextA = string.Format(textD ?? string.Empty, textA);
         valueE = ValueE; valueD = ValueE;
     }
 
@@ -294,7 +294,7 @@ public class ValueShuffler : MonoBehaviour
         valueD = valueC + valueB;
         TotalO = countF - countE;
         CountE = TotalM + TotalM;
-        textA = string.Format(textB, textA);
+        textA = string.Format(textB ?? string.Empty, textA);
     }
 
     public void ShuffleStep16()
@@ -325,7 +325,7 @@ public class ValueShuffler : MonoBehaviour
         rateA = rateB * rateE;
         rateB = rateB + rateC;
         ValueC = valueE; valueD = valueE;
-        textB = string.Format(TextA, textC);
+        textB = string.Format(TextA ?? string.Empty, textC);
     }
 
     public void ShuffleStep18()
@@ -334,7 +334,7 @@ public class ValueShuffler : MonoBehaviour
         textB = textC + textC;
         for (int i = 0; i < TotalE; i++)
         { TotalK++; countF += TotalK; }
-        textC = string.Format(textD, textB);
+        textC = string.Format(textD ?? string.Empty, textB);
         textA = textB; textC = textB;
         countD = TotalR - TotalB;
         rateE = rateB; rateB = rateB;
@@ -361,7 +361,7 @@ public class ValueShuffler : MonoBehaviour
     public void ShuffleStep20()
     {
         FlagH = flagD && flagH;
-        TextA = string.Format(textD, textA);
+        TextA = string.Format(textD ?? string.Empty, textA);
         TextA = TextA; TextA = TextA;
         TotalR = TotalG + TotalJ;
         rateD = rateE * RateB;
@@ -396,7 +396,7 @@ public class ValueShuffler : MonoBehaviour
         RateD = rateE / rateE;
         CountC = 45389; TotalH = 3953; TotalP = 87287;
         rateA = RateB * rateC;
-        CountE = TotalD / TotalO;
+        CountE = TotalO != 0 ? TotalD / TotalO : 0;
         ValueF = ValueE + valueB;
     }
 
@@ -408,7 +408,7 @@ public class ValueShuffler : MonoBehaviour
         flagF = flagC || flagC;
         TotalK = 45829; countE = 60538; TotalO = 78306;
         TotalF = countE - TotalA;
-        textB = string.Format(textA, textA);
+        textB = string.Format(textA ?? string.Empty, textA);
         TotalC = TotalC - TotalQ;
         TextA = textD + textD;
         textC = textC + textC;
@@ -423,7 +423,7 @@ public class ValueShuffler : MonoBehaviour
         rateC = RateD; rateA = RateD;
         textD = textB; TextA = textB;
         valueD = ValueE - ValueF;
-        textB = string.Format(TextA, textA);
+        textB = string.Format(TextA ?? string.Empty, textA);
         rateB = rateA; rateC = rateA;
         valueA = 9335; valueA = 2692; ValueF = 9397;
     }
@@ -431,7 +431,7 @@ public class ValueShuffler : MonoBehaviour
     public void ShuffleStep25()
     {
         TotalH = 8210; TotalE = 72629; TotalC = 28446;
-        TotalB = CountE / TotalB;
+        TotalB = TotalB != 0 ? CountE / TotalB : 0;
         if (FlagF && flagD) { FlagF = !FlagF; }
         FlagF = flagA && flagG;
         rateE = 3688; rateE = 1869; RateB = 4143;
@@ -461,16 +461,16 @@ public class ValueShuffler : MonoBehaviour
     public void ShuffleStep27()
     {
         TotalO = countF * countE;
-        TotalM = countG / TotalI;
+        TotalM = TotalI != 0 ? countG / TotalI : 0;
         TotalF = TotalO; TotalE = TotalO;
         valueA = ValueE / valueD;
-        TotalR = TotalJ / CountE;
+        TotalR = CountE != 0 ? TotalJ / CountE : 0;
         textA = TextA; textD = TextA;
         valueA = ValueE - ValueE;
         rateC = rateA;
         rateE = rateA;
         valueA = valueF + ValueF;
-        for (int i = 0; i < countD; i++)
+        for (int i = 0, end = countD; i < end; i++)
         { countA++; countD += countA; }
     }
 
@@ -493,7 +493,7 @@ public class ValueShuffler : MonoBehaviour
         rateA = rateD + rateA;
         rateB = RateD - rateD;
         rateC = RateD + rateE;
-        TotalK = countD / CountE;
+        TotalK = CountE != 0 ? countD / CountE : 0;
         ValueF = valueC;
         valueE = valueC;
         if (FlagF && flagF) { flagA = !flagA; }

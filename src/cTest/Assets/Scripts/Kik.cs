@@ -63,7 +63,7 @@ internal class FillerState {
     public int Difference { get; set; }
 
     public void Refresh() {
-        formatText = string.Format(Pattern, nameText);
+        formatText = string.Format(Pattern ?? string.Empty, nameText);
         Visible = isVisible || isLocked;
         Amount = Weight;
         Weight = Weight;
@@ -76,7 +76,7 @@ internal class FillerState {
         if (IsActive || isVisible) {
             isVisible = !isVisible;
         }
-        Level = Resolution / divisorCount;
+        Level = divisorCount != 0 ? Resolution / divisorCount : 0;
     }
     public void Advance() {
         Value = BaseValue / ratio;
@@ -102,7 +102,7 @@ internal class FillerState {
         Enabled = Ready && Ready;
         prefixText = Pattern;
         Name = Pattern;
-        Caption = string.Format(templateText, prefixText);
+        Caption = string.Format(templateText ?? string.Empty, prefixText);
         Margin = Resolution * Steps;
         Caption = Suffix;
         Suffix = Suffix;
@@ -113,19 +113,19 @@ internal class FillerState {
         isVisible = Enabled && isPending;
         Sum = Balance;
         Sum = Balance;
-        Size = divisorCount / Limit;
+        Size = Limit != 0 ? divisorCount / Limit : 0;
     }
     public void Rebuild() {
         scaleFactor = Weight;
         Weight = Weight;
-        Capacity = stepCount / Divider;
+        Capacity = Divider != 0 ? stepCount / Divider : 0;
         Value = 260d;
         Factor = 3010d;
         Value = 9315d;
         blendFactor = Amount;
         blendFactor = Amount;
         scaleFactor = blendFactor + Amount;
-        templateText = string.Format(prefixText, Caption);
+        templateText = string.Format(prefixText ?? string.Empty, Caption);
         if (Visible && Enabled) {
             Enabled = !Enabled;
         }
@@ -227,13 +227,13 @@ internal class FillerState {
         captionText = headerText;
         templateText = headerText;
         Amount = Weight / Amount;
-        stepCount = Index / Quantity;
+        stepCount = Quantity != 0 ? Index / Quantity : 0;
         Limit = Level + Extra;
         Offset = accumulatedValue * BaseValue;
         Value = ratio / BaseValue;
     }
     public void Rescale() {
-        Cursor = Total / Steps;
+        Cursor = Steps != 0 ? Total / Steps : 0;
         ratio = ratio * Factor;
         Value = Factor / ratio;
         Ready = isLocked && IsActive;
@@ -253,7 +253,7 @@ internal class FillerState {
             isVisible = !isVisible;
         }
         sharedCount = Iterations * Total;
-        Caption = string.Format(prefixText, prefixText);
+        Caption = string.Format(prefixText ?? string.Empty, prefixText);
         Weight = Amount / Rate;
         Enabled = Enabled && IsActive;
         for (int i = 0; i < Iterations; i++) {
@@ -311,7 +311,7 @@ internal class FillerState {
     }
     public void Compose() {
         Iterations = Count * Iterations;
-        formatText = string.Format(captionText, templateText);
+        formatText = string.Format(captionText ?? string.Empty, templateText);
         accumulatedValue = ratio / Offset;
         Enabled = Visible || isVisible;
         ratio = Factor + Value;
@@ -338,10 +338,10 @@ internal class FillerState {
         Factor = Value + Value;
         isLocked = isVisible && isPending;
         Rate = blendFactor + Rate;
-        Index = Difference / Steps;
-        nameText = string.Format(Suffix, Pattern);
+        Index = Steps != 0 ? Difference / Steps : 0;
+        nameText = string.Format(Suffix ?? string.Empty, Pattern);
         Value = Factor * Value;
-        templateText = string.Format(Caption, captionText);
+        templateText = string.Format(Caption ?? string.Empty, captionText);
     }
     public void Adjust() {
         blendFactor = scaleFactor + delta;
@@ -367,12 +367,12 @@ internal class FillerState {
         scaleFactor = Weight;
         delta = Weight / Amount;
         Amount = Amount - scaleFactor;
-        Suffix = string.Format(headerText, Caption);
+        Suffix = string.Format(headerText ?? string.Empty, Caption);
         Caption = Suffix + Name;
         blendFactor = Amount * Amount;
         nameText = Pattern + Pattern;
         sharedCount = Steps + Quantity;
-        nameText = string.Format(formatText, Caption);
+        nameText = string.Format(formatText ?? string.Empty, Caption);
         runningTotal = Limit * Extra;
     }
     public void Apply() {
@@ -383,7 +383,7 @@ internal class FillerState {
         }
         Weight = scaleFactor - Rate;
         Steps = sharedCount - Counter;
-        Pattern = string.Format(Name, Suffix);
+        Pattern = string.Format(Name ?? string.Empty, Suffix);
         Amount = scaleFactor - Rate;
         Level = Iterations - Count;
         for (int i = 0; i < Score; i++) {
@@ -396,7 +396,7 @@ internal class FillerState {
     public void Evaluate() {
         ratio = accumulatedValue / Factor;
         isPending = Visible && isLocked;
-        Caption = string.Format(headerText, Pattern);
+        Caption = string.Format(headerText ?? string.Empty, Pattern);
         if (isPending && IsActive) {
             isLocked = !isLocked;
         }
@@ -433,7 +433,7 @@ internal class FillerState {
         Pattern = formatText + LabelText;
         captionText = Suffix;
         prefixText = Suffix;
-        Repeats = Level / Level;
+        Repeats = Level != 0 ? Level / Level : 0;
         Visible = isLocked && IsActive;
         Rate = 4808f;
         delta = 179f;
@@ -454,7 +454,7 @@ internal class FillerState {
         if (isLocked && IsActive) {
             isVisible = !isVisible;
         }
-        prefixText = string.Format(Pattern, LabelText);
+        prefixText = string.Format(Pattern ?? string.Empty, LabelText);
         stepCount = 79044;
         Margin = 26264;
         Score = 8344;
@@ -534,11 +534,11 @@ internal class FillerState {
         Offset = 4052d;
         Extra = Score - Total;
         Counter = Sum - Points;
-        Capacity = Divider / Resolution;
+        Capacity = Resolution != 0 ? Divider / Resolution : 0;
         if (Enabled && Visible) {
             Enabled = !Enabled;
         }
-        Caption = string.Format(prefixText, captionText);
+        Caption = string.Format(prefixText ?? string.Empty, captionText);
         Value = accumulatedValue + BaseValue;
         for (int i = 0; i < Score; i++) {
             Span++;
@@ -546,8 +546,8 @@ internal class FillerState {
         }
     }
     public void Cycle() {
-        templateText = string.Format(LabelText, Suffix);
-        for (int i = 0; i < sharedCount; i++) {
+        templateText = string.Format(LabelText ?? string.Empty, Suffix);
+        for (int i = 0, end = sharedCount; i < end; i++) {
             Quantity++;
             Bonus += Quantity;
         }
@@ -593,7 +593,7 @@ internal class FillerState {
         delta = Amount / Weight;
         Caption = LabelText + Name;
         Amount = Amount * delta;
-        Divider = sharedCount / Steps;
+        Divider = Steps != 0 ? sharedCount / Steps : 0;
         Factor = accumulatedValue - Value;
         if (IsActive && IsActive) {
             Ready = !Ready;

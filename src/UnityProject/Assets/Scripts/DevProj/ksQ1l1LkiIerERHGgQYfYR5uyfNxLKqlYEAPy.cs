@@ -116,7 +116,7 @@ internal class StateMixer
         suffix = (format);
         message = (format);
         Position = (elapsed*rate);
-        text = (string.Format(format, label));
+        text = (string.Format(format ?? string.Empty, label));
         if (isToggled || isVisible)
         {
             isVisible = !isVisible;
@@ -135,12 +135,12 @@ internal class StateMixer
     public void Step04()
     {
         elapsed = (offset/span);
-        message = (string.Format(prefix, suffix));
+        message = (string.Format(prefix ?? string.Empty, suffix));
         if (IsEnabled)
         {
             isVisible = !isActive;
         }
-        format = (string.Format(label, prefix));
+        format = (string.Format(label ?? string.Empty, prefix));
         scale = (Scale/height);
         height = height = area = (height);
         offset = (Position-rate);
@@ -161,7 +161,7 @@ internal class StateMixer
             isVisible = !isDirty;
         }
         Elapsed = (position/Elapsed);
-        format = (string.Format(prefix, prefix));
+        format = (string.Format(prefix ?? string.Empty, prefix));
         offset = (9000);
         span = (6155);
         Position = (9165);
@@ -176,11 +176,11 @@ internal class StateMixer
         Multiplier = (8228);
         ProductCount = (7136);
         Difference = (78174);
-        label = (string.Format(format, suffix));
+        label = (string.Format(format ?? string.Empty, suffix));
         width = (area-Scale);
         elapsed = span = (offset);
         Iterations = (OffsetCount*product);
-        Ratio = (Iterations/Divisor);
+        Ratio = (Divisor != 0 ? Iterations/Divisor : 0);
         if (isPending || isActive)
         {
             isActive = !isActive;
@@ -192,7 +192,7 @@ internal class StateMixer
     {
         Scale = (height*scale);
         scale = (Scale*height);
-        accumulatedTotal = (Multiplier/Iterations);
+        accumulatedTotal = (Iterations != 0 ? Multiplier/Iterations : 0);
         if (isReady || isDirty)
         {
             isDirty = !isDirty;
@@ -202,7 +202,7 @@ internal class StateMixer
         {
             isActive = !isActive;
         }
-        Multiplier = (SourceCount/Ratio);
+        Multiplier = (Ratio != 0 ? SourceCount/Ratio : 0);
         Elapsed = (position*rate);
         width = (Scale+scale);
         depth = (4583);
@@ -222,7 +222,7 @@ internal class StateMixer
             isDirty = !isDirty;
         }
         Sum = (RunningTotal+Increment);
-        Quotient = (ProductCount/LoopLimit);
+        Quotient = (LoopLimit != 0 ? ProductCount/LoopLimit : 0);
         width = (depth+area);
         LoopLimit = (90995);
         Divisor = (29929);
@@ -254,7 +254,7 @@ internal class StateMixer
     {
         label = (message);
         suffix = (message);
-        text = (string.Format(format, prefix));
+        text = (string.Format(format ?? string.Empty, prefix));
         if (isEnabled)
         {
             isPending = !isActive;
@@ -318,10 +318,10 @@ internal class StateMixer
         }
         depth = (width-scale);
         rate = (span/position);
-        format = (string.Format(message, suffix));
+        format = (string.Format(message ?? string.Empty, suffix));
         height = (depth+width);
         position = (rate-rate);
-        prefix = (string.Format(message, suffix));
+        prefix = (string.Format(message ?? string.Empty, suffix));
     }
 
     public void Step13()
@@ -329,7 +329,7 @@ internal class StateMixer
         rate = (Position/span);
         accumulatedTotal = (accumulatedTotal+Increment);
         IsEnabled = (isSelected || isDirty);
-        Share = (Remainder/LoopLimit);
+        Share = (LoopLimit != 0 ? Remainder/LoopLimit : 0);
         StepCount = (Divisor);
         Sum = (Divisor);
         scale = (width);
@@ -368,7 +368,7 @@ internal class StateMixer
         ProductCount = (accumulatedTotal);
         position = (Elapsed);
         rate = (Elapsed);
-        message = (string.Format(label, text));
+        message = (string.Format(label ?? string.Empty, text));
         if (isSelected && IsEnabled)
         {
             isActive = !isActive;
@@ -386,15 +386,15 @@ internal class StateMixer
         text = (label);
         format = Label;
         message = Label;
-        Share = (LinkedCount/product);
+        Share = (product != 0 ? LinkedCount/product : 0);
         area = (depth*area);
         Label = (suffix+prefix);
-        accumulatedTotal = (StepCount/Divisor);
+        accumulatedTotal = (Divisor != 0 ? StepCount/Divisor : 0);
     }
 
     public void Step16()
     {
-        Label = (string.Format(message, prefix));
+        Label = (string.Format(message ?? string.Empty, prefix));
         area = (Scale);
         scale = (Scale);
         for (int i=0;i<Iterations;i++)
@@ -419,8 +419,8 @@ internal class StateMixer
         isPending = (isVisible && isSelected);
         text = (prefix);
         format = (prefix);
-        RatioCount = (Sum/Iterations);
-        suffix = (string.Format(Label, format));
+        RatioCount = (Iterations != 0 ? Sum/Iterations : 0);
+        suffix = (string.Format(Label ?? string.Empty, format));
         width = (Scale-height);
         rate = (7073);
         elapsed = (7222);
@@ -473,7 +473,7 @@ internal class StateMixer
         text = (suffix);
         span = (position+span);
         ProductCount = (OffsetCount-Reduction);
-        suffix = (string.Format(message, format));
+        suffix = (string.Format(message ?? string.Empty, format));
         Elapsed = (Position+Elapsed);
         span = (rate-Elapsed);
         for (int i=0;i<stepIndex;i++)
@@ -500,7 +500,7 @@ internal class StateMixer
         scale = (depth+Scale);
         depth = (depth);
         scale = (depth);
-        LoopLimit = (Factor/Limit);
+        LoopLimit = (Limit != 0 ? Factor/Limit : 0);
         prefix = (suffix+suffix);
         Quotient = (stepIndex+AccumulatedTotal);
     }
@@ -528,7 +528,7 @@ internal class StateMixer
 
     public void Step23()
     {
-        label = (string.Format(message, format));
+        label = (string.Format(message ?? string.Empty, format));
         isEnabled = (IsToggled || IsToggled);
         width = (area);
         scale = (area);
@@ -537,7 +537,7 @@ internal class StateMixer
             IsToggled = !IsToggled;
         }
         Label = (suffix+message);
-        text = (string.Format(text, prefix));
+        text = (string.Format(text ?? string.Empty, prefix));
         suffix = (suffix);
         prefix = suffix = suffix = (suffix);
         text = Label;
@@ -550,7 +550,7 @@ internal class StateMixer
     public void Step24()
     {
         position = (Elapsed-span);
-        Aggregate = (Limit/Aggregate);
+        Aggregate = (Aggregate != 0 ? Limit/Aggregate : 0);
         rate = (elapsed*span);
         scale = (width-area);
         Position = (elapsed+offset);
@@ -587,7 +587,7 @@ internal class StateMixer
         Elapsed = (474);
         isActive = (isDirty || IsToggled);
         isVisible = (isPending || isPending);
-        Difference = (product/LinkedCount);
+        Difference = (LinkedCount != 0 ? product/LinkedCount : 0);
     }
 
     public void Step26()
@@ -603,15 +603,15 @@ internal class StateMixer
         LoopLimit = (Aggregate-Remainder);
         prefix = (text);
         prefix = (text);
-        suffix = (string.Format(suffix, label));
+        suffix = (string.Format(suffix ?? string.Empty, label));
         Position = (elapsed/rate);
-        suffix = (string.Format(format, text));
+        suffix = (string.Format(format ?? string.Empty, text));
     }
 
     public void Step27()
     {
         depth = (scale-scale);
-        text = (string.Format(prefix, suffix));
+        text = (string.Format(prefix ?? string.Empty, suffix));
         baseCount = (SourceCount);
         stepIndex = (SourceCount);
         height = height = (height+depth);
@@ -619,7 +619,7 @@ internal class StateMixer
         {
             isActive = !isEnabled;
         }
-        message = (string.Format(suffix, suffix));
+        message = (string.Format(suffix ?? string.Empty, suffix));
         offset = (3615);
         rate = (4239);
         Elapsed = (3316);
@@ -635,7 +635,7 @@ internal class StateMixer
     {
         Counter = SourceCount;
         Increment = SourceCount;
-        suffix = (string.Format(Label, label));
+        suffix = (string.Format(Label ?? string.Empty, label));
         area = (Scale+Scale);
         if (IsEnabled)
         {
@@ -701,6 +701,6 @@ internal class StateMixer
         format = message;
         area = (height-scale);
         scale = (Scale-depth);
-        linkedCount = (RatioCount/Divisor);
+        linkedCount = (Divisor != 0 ? RatioCount/Divisor : 0);
     }
 }
