@@ -36,15 +36,15 @@ namespace Game.Scene
 		protected override void OnSceneStart(SceneContextData data)
 		{
 			base.OnSceneStart(data);
-			if (data != null && data.data != null && (int)data.data == 1)
+			if (data != null && data.data != null && (ShowType)data.data == ShowType.LevelList)
 			{
 				MonoSingleton<UIManager>.Instance.ShowWindow<LevelListProp>(null);
 				MonoSingleton<UIManager>.Instance.ShowWindow<LevelListWindow>(null);
 				return;
 			}
 			MonoSingleton<UIManager>.Instance.ShowWindow<LobbyWindow>(null);
-			UnitySingleton<SoundManager>.Instance.CrossFadeBGM("GameMusic #2", 0.25f, 0.25f, 1f);
-			if (data != null && data.data != null && (int)data.data == 2)
+			UnitySingleton<SoundManager>.Instance.CrossFadeBGM(SoundDefine.BGM_Lobby, 0.25f, 0.25f, 1f);
+			if (data != null && data.data != null && (ShowType)data.data == ShowType.GameMatch)
 			{
 				UIWindowContextData uIWindowContextData = new UIWindowContextData();
 				uIWindowContextData["mode"] = GlobalData.PvPGuideMode;
@@ -71,7 +71,7 @@ namespace Game.Scene
 		{
 			if (window.GetType() == typeof(LevelListWindow))
 			{
-				UnitySingleton<SoundManager>.Instance.CrossFadeBGM("GameMusic #1", 0.25f, 0.25f, 1f);
+				UnitySingleton<SoundManager>.Instance.CrossFadeBGM(SoundDefine.BGM_LevelList, 0.25f, 0.25f, 1f);
 			}
 		}
 
@@ -79,7 +79,7 @@ namespace Game.Scene
 		{
 			if (window.GetType() == typeof(LevelListWindow))
 			{
-				UnitySingleton<SoundManager>.Instance.CrossFadeBGM("GameMusic #2", 0.25f, 0.25f, 1f);
+				UnitySingleton<SoundManager>.Instance.CrossFadeBGM(SoundDefine.BGM_Lobby, 0.25f, 0.25f, 1f);
 			}
 		}
 
@@ -87,7 +87,7 @@ namespace Game.Scene
 		{
 			if (window.GetType() == typeof(LevelListWindow))
 			{
-				UnitySingleton<SoundManager>.Instance.CrossFadeBGM("GameMusic #2", 0.25f, 0.25f, 1f);
+				UnitySingleton<SoundManager>.Instance.CrossFadeBGM(SoundDefine.BGM_Lobby, 0.25f, 0.25f, 1f);
 			}
 		}
 	}

@@ -42,7 +42,7 @@ public class GameMgr : UnitySingleton<GameMgr>
         else
         {
             UnitySingleton<DataMgr>.Instance.InitGameData();
-            UnitySingleton<DataMaster>.Instance.LoadFile(AppConst.DataPath + "plca.txt", LoadType.Custom, 5001);
+            UnitySingleton<DataMaster>.Instance.LoadFile(AppConst.DataPath + "plca.txt", LoadType.Custom, DataMaster.PlayerInfoId);
             IsFirstEnterGame = false;
         }
 

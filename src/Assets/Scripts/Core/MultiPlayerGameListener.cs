@@ -37,11 +37,11 @@ namespace Game
                 //播放胜负后的声音
                 if (m_CurrentGameState == GameState.Win)
                 {
-                    UnitySingleton<SoundManager>.Instance.PlaySound2D("7Combo #1", 1.0f);
+                    UnitySingleton<SoundManager>.Instance.PlaySound2D(SoundDefine.WinGame, 1.0f);
                 }
                 else
                 {
-                    UnitySingleton<SoundManager>.Instance.PlaySound2D("FoulCatcall", 1.0f);
+                    UnitySingleton<SoundManager>.Instance.PlaySound2D(SoundDefine.LoseGame, 1.0f);
                 }
             });
         }
@@ -103,7 +103,7 @@ namespace Game
             {
                 if ((passSeconds >= 1 && passSeconds <= 3) || (remainSeconds >= 1 && remainSeconds <= 10))
                 {
-                    UnitySingleton<SoundManager>.Instance.PlaySound2D("Countdown #1", 1.0f);
+                    UnitySingleton<SoundManager>.Instance.PlaySound2D(SoundDefine.Countdown, 1.0f);
                 }
             }            
         }
@@ -118,7 +118,7 @@ namespace Game
 
             m_CurrentPlayerIndex = -1;
 
-            UnitySingleton<SoundManager>.Instance.PlaySound2D("TimeEnd #1", 1.0f);
+            UnitySingleton<SoundManager>.Instance.PlaySound2D(SoundDefine.TurnEnd, 1.0f);
         }
 
         protected override void OnBallInHole(BallInHoleInfo info)

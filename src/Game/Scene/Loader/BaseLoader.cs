@@ -129,7 +129,7 @@ namespace Game.Scene.Loader
 				toProgress = operation.progress;
 				while (displayProgress < toProgress)
 				{
-					displayProgress += 0.016f * 10f;
+					displayProgress += 0.016f * smoothMultiplier;
 					progressNotify(displayProgress);
 					yield return new WaitForEndOfFrame();
 				}
@@ -138,7 +138,7 @@ namespace Game.Scene.Loader
 			toProgress = 1f;
 			while (displayProgress < toProgress)
 			{
-				displayProgress += 0.016f * 10f;
+				displayProgress += 0.016f * smoothMultiplier;
 				progressNotify(displayProgress);
 				yield return new WaitForEndOfFrame();
 			}

@@ -43,7 +43,7 @@ namespace Game.Scene.Loader
 		{
 			if (this.m_ProgressInfo != null && this.m_ProgressInfo.currentProgress < this.m_ProgressInfo.toProgress)
 			{
-				this.m_ProgressInfo.currentProgress += this.m_SmoothStep * 10f;
+				this.m_ProgressInfo.currentProgress += this.m_SmoothStep * BaseLoader.smoothMultiplier;
 				if (this.m_ProgressNotify != null)
 				{
 					this.m_ProgressNotify(this.m_ProgressInfo.currentProgress);

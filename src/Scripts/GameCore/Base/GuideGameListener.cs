@@ -28,7 +28,7 @@ public class GuideGameListener : GameListener
     protected override void OnGameRound(GameRoundInfo roundInfo)
     {
         Game.MsgEvent.MessageEvent.SendMsg("ResetBallHitPoint");
-        UnitySingleton<SoundManager>.Instance.PlaySound2D("TimeEnd #1");
+        UnitySingleton<SoundManager>.Instance.PlaySound2D(SoundDefine.TurnEnd);
     }
 
     protected override void OnShowAimLine(bool isShow)

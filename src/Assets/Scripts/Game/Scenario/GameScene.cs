@@ -39,7 +39,7 @@ namespace Game.Scene {
                 MonoSingleton<UIManager>.Instance.ShowWindow<GamePlayMultiWindow>();
             }
 
-            UnitySingleton<SoundManager>.Instance.CrossFadeBGM("GameMusic #2", 0.25f, 0.25f);
+            UnitySingleton<SoundManager>.Instance.CrossFadeBGM(SoundDefine.BGM_Game, 0.25f, 0.25f);
             
             m_GameListener.StartGame();
         }

@@ -223,7 +223,7 @@ namespace Game
         public static bool IsEnableAdvertisement() 
         {
             int playerMaxPassLevelId = UnitySingleton<DataMgr>.Instance.GamePlayerInfo.PlayerPassLvMax;
-            if ((playerMaxPassLevelId >= 10010) || (StatisticsListener.play_vs_ai + StatisticsListener.play_vs_player >= 10))
+            if ((playerMaxPassLevelId >= GlobalData.advertisement_enable_levelId) || (StatisticsListener.play_vs_ai + StatisticsListener.play_vs_player >= GlobalData.advertisement_enable_play_vs))
             {
                 return true;
             }
