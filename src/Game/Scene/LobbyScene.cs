@@ -46,9 +46,9 @@ namespace Game.Scene
 			UnitySingleton<SoundManager>.Instance.CrossFadeBGM(SoundDefine.BGM_Lobby, 0.25f, 0.25f, 1f);
 			if (data != null && data.data != null && (ShowType)data.data == ShowType.GameMatch)
 			{
-				UIWindowContextData uIWindowContextData = new UIWindowContextData();
-				uIWindowContextData["mode"] = GlobalData.PvPGuideMode;
-				MonoSingleton<UIManager>.Instance.ShowWindow<GameMatchWindow>(uIWindowContextData);
+				UIWindowContextData contextData = new UIWindowContextData();
+				contextData["mode"] = GlobalData.PvPGuideMode;
+				MonoSingleton<UIManager>.Instance.ShowWindow<GameMatchWindow>(contextData);
 			}
 		}
 

@@ -61,16 +61,16 @@ namespace Game.Scene.Loader
 			progress = Mathf.Clamp01(progress);
 			float progressWeight = this.GetProgressWeight(loadType);
 			this.m_ProgressDic[loadType] = Mathf.Lerp(0f, progressWeight, progress);
-			float num = 0f;
+			float total = 0f;
 			using (Dictionary<LoadType, float>.Enumerator enumerator = this.m_ProgressDic.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
 					KeyValuePair<LoadType, float> current = enumerator.Current;
-					num += current.Value;
+					total += current.Value;
 				}
 			}
-			this.OnProgressChanged(num);
+			this.OnProgressChanged(total);
 		}
 
 		private void OnProgressChanged(float progress)

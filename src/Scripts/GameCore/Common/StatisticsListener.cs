@@ -131,25 +131,25 @@ namespace Game
 
         private static void OnGameFinishedMsg(MessageEvent msg)
         {
-            EGameEndMsg _Msg = msg as EGameEndMsg;
-            switch (_Msg.gameMode)
+            EGameEndMsg endMsg = msg as EGameEndMsg;
+            switch (endMsg.gameMode)
             {
                 case GameMode.PlayAlone:
                     {
                         //失败并没有使用过复活功能
-                        if (!_Msg.isWin && !_Msg.hasRelived)
+                        if (!endMsg.isWin && !endMsg.hasRelived)
                         {
-                            int num = 0;
-                            foreach (int ballID in _Msg.remainBallsId)
+                            int remainBallCount = 0;
+                            foreach (int ballID in endMsg.remainBallsId)
                             {
                                 if (BallType.BallID_To_BallType(ballID) != -1 &&
                                     BallType.BallID_To_BallType(ballID) != 0)
                                 {
-                                    num++;
+                                    remainBallCount++;
                                 }
                             }
 
-                            StatisticsHelper.SendLevelLose(_Msg.levelId, num);
+                            StatisticsHelper.SendLevelLose(endMsg.levelId, remainBallCount);
                         }
                     }
                     break;

@@ -149,15 +149,15 @@ namespace Game
 
             if (this.touchRangeWidget != null)
             {
-                Vector2 vector3 = UIWorldToScreenPoint(this.touchRangeWidget.transform.position);
-                offset.x = (this.m_CurrentPos.x - vector3.x) / (this.touchRangeWidget.width * 0.5f);
-                offset.y = (this.m_CurrentPos.y - vector3.y) / (this.touchRangeWidget.height * 0.5f);
+                Vector2 center = UIWorldToScreenPoint(this.touchRangeWidget.transform.position);
+                offset.x = (this.m_CurrentPos.x - center.x) / (this.touchRangeWidget.width * 0.5f);
+                offset.y = (this.m_CurrentPos.y - center.y) / (this.touchRangeWidget.height * 0.5f);
             }
             else
             {
-                Vector2 vector3 = new Vector2(Screen.width * 0.5f, Screen.height * 0.5f);
-                offset.x = (this.m_CurrentPos.x - vector3.x) / vector3.x;
-                offset.y = (this.m_CurrentPos.y - vector3.y) / vector3.y;
+                Vector2 center = new Vector2(Screen.width * 0.5f, Screen.height * 0.5f);
+                offset.x = (this.m_CurrentPos.x - center.x) / center.x;
+                offset.y = (this.m_CurrentPos.y - center.y) / center.y;
             }
 
             //标准化
@@ -183,10 +183,10 @@ namespace Game
         {
             if (UICamera.currentCamera != null)
             {
-                Vector3 vector3 = UICamera.currentCamera.ScreenToWorldPoint(screenPos);
-                vector3.z = 0f;
+                Vector3 worldPos = UICamera.currentCamera.ScreenToWorldPoint(screenPos);
+                worldPos.z = 0f;
 
-                return vector3;
+                return worldPos;
             }
 
             return Vector3.zero;
@@ -272,8 +272,8 @@ namespace Game
             {
                 Vector3 worldPos = ScreenToUIWorldPoint(screenPos);
                 Vector3 localPos = this.touchRangeWidget.transform.parent.InverseTransformPoint(worldPos);
-                var w = this.touchRangeWidget.CalculateBounds(this.touchRangeWidget.transform.parent);
-                return w.Contains(localPos);
+                var bounds = this.touchRangeWidget.CalculateBounds(this.touchRangeWidget.transform.parent);
+                return bounds.Contains(localPos);
             }
 
             return true;

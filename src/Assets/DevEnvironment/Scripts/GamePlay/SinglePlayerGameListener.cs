@@ -17,8 +17,7 @@ namespace Game
         // 游戏关卡id
         public override int GetCurrentLevelId()
         {
-            int gameLevelInfoID = UnitySingleton<DataMgr>.Instance.GameLevelInfo.id;
-            return gameLevelInfoID;
+            return UnitySingleton<DataMgr>.Instance.GameLevelInfo.id;
         }
 
         protected override void OnGameInit()
@@ -50,17 +49,17 @@ namespace Game
                     GamePlaySingleWindow gamePlayWindow = UIManager.Instance.GetWindow<GamePlaySingleWindow>();
 
                     // 1.获取场景中，时间飞出去的位置
-                    Vector3 timeCueOutTrans = gamePlayWindow.transform.Find("Anchor_TopCenter/bg_center/bg_time_cue/label_time_cue").position;
+                    Vector3 timeCueOutPos = gamePlayWindow.transform.Find("Anchor_TopCenter/bg_center/bg_time_cue/label_time_cue").position;
 
 
                     // 2.获取场景中，进度条图片的位置
                     Transform thumbTrans = gamePlayWindow.ScorePanel.ScroeBarThumb;
 
                     // 3.显示时间剩余进度条飞向进度条特效
-                    LevelSetInfoDetail m_LevelSetInfo_Detail = UnitySingleton<DataMgr>.Instance.GameLevelSetInfo.GetLevelSetInfoDetail(UnitySingleton<DataMgr>.Instance.GameLevelInfo.id);
+                    LevelSetInfoDetail levelSetInfoDetail = UnitySingleton<DataMgr>.Instance.GameLevelSetInfo.GetLevelSetInfoDetail(UnitySingleton<DataMgr>.Instance.GameLevelInfo.id);
                     int timeCount;
                     // 计次模式
-                    if (m_LevelSetInfo_Detail.LevelType == 0)
+                    if (levelSetInfoDetail.LevelType == 0)
                     {
                         timeCount = info.Left_Cue * 2;
                     }
@@ -69,7 +68,7 @@ namespace Game
                         timeCount = Mathf.CeilToInt(info.Left_Time / 10f);
                     }
 
-                    UIManager.Instance.GetWindow<NumEffWindow>().ShowStarEff(timeCueOutTrans, thumbTrans, timeCount, StarEffType.Big, () =>
+                    UIManager.Instance.GetWindow<NumEffWindow>().ShowStarEff(timeCueOutPos, thumbTrans, timeCount, StarEffType.Big, () =>
                     {
                         // 4.更新右上进度条和分数
                         gamePlayWindow.UpdateScore(info.Score, info.Start, true);
@@ -238,9 +237,9 @@ namespace Game
         protected override void OnGameRound(GameRoundInfo roundInfo)
         {
             LevelInfo curLevelInfo = UnitySingleton<DataMgr>.Instance.GameLevelInfo;
-            LevelSetInfoDetail m_LevelSetInfo_Detail = UnitySingleton<DataMgr>.Instance.GameLevelSetInfo.GetLevelSetInfoDetail(curLevelInfo.id);
+            LevelSetInfoDetail levelSetInfoDetail = UnitySingleton<DataMgr>.Instance.GameLevelSetInfo.GetLevelSetInfoDetail(curLevelInfo.id);
 
-            if (m_LevelSetInfo_Detail.LevelType == 0)
+            if (levelSetInfoDetail.LevelType == 0)
             {
                 GamePlaySingleWindow window = UIManager.Instance.GetWindow<GamePlaySingleWindow>();
 
@@ -288,9 +287,9 @@ namespace Game
             GamePlaySingleWindow gamePlayWindow = UIManager.Instance.GetWindow<GamePlaySingleWindow>();
 
             LevelInfo gameLevelInfo = UnitySingleton<DataMgr>.Instance.GameLevelInfo;
-            LevelSetInfoDetail m_LevelSetInfo_Detail = UnitySingleton<DataMgr>.Instance.GameLevelSetInfo.GetLevelSetInfoDetail(gameLevelInfo.id);
+            LevelSetInfoDetail levelSetInfoDetail = UnitySingleton<DataMgr>.Instance.GameLevelSetInfo.GetLevelSetInfoDetail(gameLevelInfo.id);
             // 计次模式
-            if (m_LevelSetInfo_Detail.LevelType == 0)
+            if (levelSetInfoDetail.LevelType == 0)
             {
                 // 刷新剩余打击次数
                 gamePlayWindow.SetRemainCueCount(curLevelInfo.CueNumber);

@@ -81,10 +81,10 @@ namespace Game.Scene
 
         void SendProgressMessage(float progress)
         {
-            float _clampProgress = Mathf.Clamp01(progress);
-            MessageEvent movedMsg = new MessageEvent("SceneLoadingProgress", this);
-            movedMsg["progress"] = _clampProgress;
-            movedMsg.Send();
+            float clampProgress = Mathf.Clamp01(progress);
+            MessageEvent progressMsg = new MessageEvent("SceneLoadingProgress", this);
+            progressMsg["progress"] = clampProgress;
+            progressMsg.Send();
         }
 
         public static void SetNextScene(string sceneName)

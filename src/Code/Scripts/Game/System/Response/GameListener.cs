@@ -314,7 +314,7 @@ namespace Game
         }
 
         /// <summary>
-        /// 请求离開游戏
+        /// 请求离开游戏
         /// </summary>
         /// <param name="animate">窗口关闭动画</param>
         /// <param name="pauseGame">游戏是否先暂停</param>
