@@ -113,7 +113,7 @@ namespace Game.UI
             BallInfo[] balls = Singleton<DataInfoManager>.Instance.GetLevelData(levelId, false).balls;
             for(int i = 0; i < balls.Length; i++)
             {
-                if(balls[i].ballType != BallType.INDEX && balls[i].ballType != BallType.NORMAL_WALL)
+                if(balls[i].ballType != BallType.WHITE_BALL && balls[i].ballType != BallType.NORMAL_BALL)
                 {
                     list.Add(balls[i]);
                 }

@@ -7,17 +7,17 @@ namespace Game
     public static class BallType
     {
         /// <summary> 白球（母球） </summary>
-        public const int INDEX = 0;
+        public const int WHITE_BALL = 0;
         /// <summary> 纯白色球（引导线的起点） </summary>
         public const int BallType_Solid = 0;
         /// <summary> 普通球（不计分的花色球） </summary>
-        public const int NORMAL_WALL = -1;
+        public const int NORMAL_BALL = -1;
 
         public static int BallID_To_BallType(int id)
         {
             if (id == 0)
             {
-                return INDEX;
+                return WHITE_BALL;
             }
             if (id >= 1 && id <= 7)
             {
@@ -27,7 +27,7 @@ namespace Game
             {
                 return 2;
             }
-            return NORMAL_WALL;
+            return NORMAL_BALL;
         }
     }
 }

@@ -142,8 +142,8 @@ namespace Game
                             int remainBallCount = 0;
                             foreach (int ballID in endMsg.remainBallsId)
                             {
-                                if (BallType.BallID_To_BallType(ballID) != -1 &&
-                                    BallType.BallID_To_BallType(ballID) != 0)
+                                if (BallType.BallID_To_BallType(ballID) != BallType.NORMAL_BALL &&
+                                    BallType.BallID_To_BallType(ballID) != BallType.WHITE_BALL)
                                 {
                                     remainBallCount++;
                                 }
