@@ -22,9 +22,9 @@ namespace Game.Sound
 			}
 		}
 
-		private List<SoundSource.AudioSourceInfo> m_AudioSourceIdleList = new List<SoundSource.AudioSourceInfo>();
+		private List<AudioSourceInfo> m_AudioSourceIdleList = new List<AudioSourceInfo>();
 
-		private List<SoundSource.AudioSourceInfo> m_AudioSourceUsingList = new List<SoundSource.AudioSourceInfo>();
+		private List<AudioSourceInfo> m_AudioSourceUsingList = new List<AudioSourceInfo>();
 
 		private Transform m_Root;
 
@@ -44,7 +44,7 @@ namespace Game.Sound
 			this.m_MaxCount = maxCount;
 			for (int i = 0; i < preInitSourceCount; i++)
 			{
-				SoundSource.AudioSourceInfo audioSourceInfo = this.CreateAudioSource();
+				AudioSourceInfo audioSourceInfo = this.CreateAudioSource();
 				if (audioSourceInfo != null)
 				{
 					this.m_AudioSourceIdleList.Add(audioSourceInfo);
@@ -56,7 +56,7 @@ namespace Game.Sound
 		{
 			for (int i = this.m_AudioSourceUsingList.Count - 1; i >= 0; i--)
 			{
-				SoundSource.AudioSourceInfo audioSourceInfo = this.m_AudioSourceUsingList[i];
+				AudioSourceInfo audioSourceInfo = this.m_AudioSourceUsingList[i];
 				if (!audioSourceInfo.source.isPlaying)
 				{
 					audioSourceInfo.Reset();
@@ -66,7 +66,7 @@ namespace Game.Sound
 			}
 		}
 
-		private SoundSource.AudioSourceInfo CreateAudioSource()
+		private AudioSourceInfo CreateAudioSource()
 		{
 			if (this.m_MaxCount > 0 && this.SourceCount >= this.m_MaxCount)
 			{
@@ -77,7 +77,7 @@ namespace Game.Sound
 			AudioSource audioSource = gameObject.AddComponent<AudioSource>();
 			audioSource.playOnAwake = false;
 			audioSource.loop = false;
-			SoundSource.AudioSourceInfo audioSourceInfo = new SoundSource.AudioSourceInfo
+			AudioSourceInfo audioSourceInfo = new AudioSourceInfo
 			{
 				source = audioSource,
 				go = gameObject
@@ -86,11 +86,11 @@ namespace Game.Sound
 			return audioSourceInfo;
 		}
 
-		private SoundSource.AudioSourceInfo PopIdleSource()
+		private AudioSourceInfo PopIdleSource()
 		{
 			if (this.m_AudioSourceIdleList.Count == 0)
 			{
-				SoundSource.AudioSourceInfo audioSourceInfo = this.CreateAudioSource();
+				AudioSourceInfo audioSourceInfo = this.CreateAudioSource();
 				if (audioSourceInfo != null)
 				{
 					this.m_AudioSourceIdleList.Add(audioSourceInfo);
@@ -98,7 +98,7 @@ namespace Game.Sound
 			}
 			if (this.m_AudioSourceIdleList.Count > 0)
 			{
-				SoundSource.AudioSourceInfo audioSourceInfo = this.m_AudioSourceIdleList[0];
+				AudioSourceInfo audioSourceInfo = this.m_AudioSourceIdleList[0];
 				this.m_AudioSourceIdleList.RemoveAt(0);
 				this.m_AudioSourceUsingList.Add(audioSourceInfo);
 				audioSourceInfo.go.SetActive(true);
@@ -109,7 +109,7 @@ namespace Game.Sound
 
 		public bool PlayClip2D(AudioClip clip, float volume = 1f)
 		{
-			SoundSource.AudioSourceInfo audioSourceInfo = this.PopIdleSource();
+			AudioSourceInfo audioSourceInfo = this.PopIdleSource();
 			if (audioSourceInfo != null)
 			{
 				audioSourceInfo.clip = clip;
@@ -125,7 +125,7 @@ namespace Game.Sound
 
 		public bool PlayClip3D(AudioClip clip, Vector3 atPosition, float volume = 1f)
 		{
-			SoundSource.AudioSourceInfo audioSourceInfo = this.PopIdleSource();
+			AudioSourceInfo audioSourceInfo = this.PopIdleSource();
 			if (audioSourceInfo != null)
 			{
 				audioSourceInfo.go.transform.position = atPosition;
@@ -146,7 +146,7 @@ namespace Game.Sound
 			{
 				for (int i = this.m_AudioSourceUsingList.Count - 1; i >= 0; i--)
 				{
-					SoundSource.AudioSourceInfo audioSourceInfo = this.m_AudioSourceUsingList[i];
+					AudioSourceInfo audioSourceInfo = this.m_AudioSourceUsingList[i];
 					if (audioSourceInfo.clip == clip)
 					{
 						audioSourceInfo.source.Stop();
@@ -162,7 +162,7 @@ namespace Game.Sound
 		{
 			for (int i = this.m_AudioSourceUsingList.Count - 1; i >= 0; i--)
 			{
-				SoundSource.AudioSourceInfo audioSourceInfo = this.m_AudioSourceUsingList[i];
+				AudioSourceInfo audioSourceInfo = this.m_AudioSourceUsingList[i];
 				if (audioSourceInfo.clip != null && audioSourceInfo.clip.name == clipName)
 				{
 					audioSourceInfo.source.Stop();
@@ -179,7 +179,7 @@ namespace Game.Sound
 			{
 				for (int i = 0; i < this.m_AudioSourceUsingList.Count; i++)
 				{
-					SoundSource.AudioSourceInfo audioSourceInfo = this.m_AudioSourceUsingList[i];
+					AudioSourceInfo audioSourceInfo = this.m_AudioSourceUsingList[i];
 					audioSourceInfo.source.Stop();
 					audioSourceInfo.Reset();
 					this.m_AudioSourceIdleList.Add(audioSourceInfo);

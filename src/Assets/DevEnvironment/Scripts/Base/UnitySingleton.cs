@@ -13,37 +13,37 @@ namespace Game
         {
             get
             {
-                if (UnitySingleton<T>._instance == null)
+                if (_instance == null)
                 {
-                    UnitySingleton<T>._instance = FindObjectOfType(typeof(T)) as T;
+                    _instance = FindObjectOfType(typeof(T)) as T;
 
-                    if (UnitySingleton<T>._instance == null)
+                    if (_instance == null)
                     {
                         GameObject obj = new GameObject(string.Format("[{0}]", typeof(T).Name));
-                        UnitySingleton<T>._instance = obj.AddComponent<T>();
+                        _instance = obj.AddComponent<T>();
                     }
                     else
                     {
-                        UnitySingleton<T>._instance.Init();
+                        _instance.Init();
                     }
                 }
 
-                return UnitySingleton<T>._instance;
+                return _instance;
             }
         }
 
 
         public static T InstanceNotAutoCreate
         {
-            get { return UnitySingleton<T>._instance; }
+            get { return _instance; }
         }
 
 
         protected virtual void Awake()
         {
-            if (UnitySingleton<T>._instance == null)
+            if (_instance == null)
             {
-                UnitySingleton<T>._instance = this as T;
+                _instance = this as T;
                 Init();
             }
         }
@@ -51,9 +51,9 @@ namespace Game
         protected virtual void OnDestroy()
         {
             this._IsSingletonInit = false;
-            if (UnitySingleton<T>._instance == this)
+            if (_instance == this)
             {
-                UnitySingleton<T>._instance = (T)null;
+                _instance = null;
             }
         }
 
