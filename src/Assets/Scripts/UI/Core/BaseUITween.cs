@@ -54,9 +54,9 @@ namespace Game.UI.Core
         }
 
 
-        #region 基础обертка
+        #region 基础封装
         /// <summary>
-        /// 移动обертка
+        /// 移动封装
         /// </summary>
         protected void MoveTo(Transform target, Vector3 from, Vector3 to, float duration, Action onComplete = null, AnimationCurve curve = null)
         {
@@ -64,7 +64,7 @@ namespace Game.UI.Core
         }
 
         /// <summary>
-        /// 缩放обертка
+        /// 缩放封装
         /// </summary>
         protected void ScaleTo(Transform target, Vector3 from, Vector3 to, float duration, Action onComplete = null, AnimationCurve curve = null)
         {
