@@ -68,10 +68,10 @@ namespace Game.UI
 				this.m_Line_CollideBall.SetActive(data.HasLine_CollideBall);
 				this.m_CircleBg.gameObject.SetActive(data.HasCircle);
 				this.m_CircleFg.gameObject.SetActive(data.HasCircle);
-				Vector3 vector = GameUtil.TransformWorldPos_To_UIWorldPos(data.CirclePos);
-				float num = GameUtil.WorldLength_To_UILength(data.CircleRadius);
-				this.m_CircleBg.transform.position = vector;
-				this.m_CircleBg.width = Mathf.FloorToInt(2f * Mathf.Max(0f, num + 2f));
+				Vector3 circlePos = GameUtil.TransformWorldPos_To_UIWorldPos(data.CirclePos);
+				float circleRadius = GameUtil.WorldLength_To_UILength(data.CircleRadius);
+				this.m_CircleBg.transform.position = circlePos;
+				this.m_CircleBg.width = Mathf.FloorToInt(2f * Mathf.Max(0f, circleRadius + 2f));
 				this.m_CircleFg.UpdateAnchors();
 				switch (data.style)
 				{
@@ -82,7 +82,7 @@ namespace Game.UI
 					this.m_CircleFg.color = Color.red;
 					break;
 				}
-				Vector4 clipArgs = new Vector4((float)this.m_CircleBg.width, (float)this.m_CircleBg.height, (float)this.m_CircleBg.width * 0.5f, (float)this.m_CircleBg.height * 0.5f);
+				Vector4 clipArgs = new Vector4(this.m_CircleBg.width, this.m_CircleBg.height, this.m_CircleBg.width * 0.5f, this.m_CircleBg.height * 0.5f);
 				Matrix4x4 worldToLocalMatrix = this.m_CircleBg.transform.worldToLocalMatrix;
 				this.m_Line_SrcArm.Set(data.LineStart_SrcArm, data.LineEnd_SrcArm, clipArgs, worldToLocalMatrix);
 				this.m_Line_SrcBall.Set(data.LineStart_SrcBall, data.LineEnd_SrcBall, clipArgs, worldToLocalMatrix);
@@ -108,13 +108,11 @@ namespace Game.UI
 			{
 				if (this.bg != null)
 				{
-					UIWidget uIWidget = this.bg;
-					uIWidget.onRender = (UIDrawCall.OnRenderCallback)Delegate.Combine(uIWidget.onRender, new UIDrawCall.OnRenderCallback(this.OnRenderBg));
+					this.bg.onRender += this.OnRenderBg;
 				}
 				if (this.fg != null)
 				{
-					UIWidget uIWidget2 = this.fg;
-					uIWidget2.onRender = (UIDrawCall.OnRenderCallback)Delegate.Combine(uIWidget2.onRender, new UIDrawCall.OnRenderCallback(this.OnRenderFg));
+					this.fg.onRender += this.OnRenderFg;
 				}
 			}
 
@@ -134,13 +132,13 @@ namespace Game.UI
 			{
 				if (this.bg != null && this.fg != null)
 				{
-					Vector3 vector = GameUtil.TransformWorldPos_To_UIWorldPos(start_world);
-					Vector3 vector2 = GameUtil.TransformWorldPos_To_UIWorldPos(end_world);
-					Vector3 vector3 = this.bg.transform.parent.InverseTransformPoint(vector);
-					Vector3 vector4 = this.bg.transform.parent.InverseTransformPoint(vector2);
-					this.bg.transform.position = vector;
-					this.bg.transform.right = vector2 - vector;
-					this.bg.width = Mathf.FloorToInt(Vector3.Distance(vector3, vector4));
+					Vector3 start = GameUtil.TransformWorldPos_To_UIWorldPos(start_world);
+					Vector3 end = GameUtil.TransformWorldPos_To_UIWorldPos(end_world);
+					Vector3 localStart = this.bg.transform.parent.InverseTransformPoint(start);
+					Vector3 localEnd = this.bg.transform.parent.InverseTransformPoint(end);
+					this.bg.transform.position = start;
+					this.bg.transform.right = end - start;
+					this.bg.width = Mathf.FloorToInt(Vector3.Distance(localStart, localEnd));
 					this.fg.UpdateAnchors();
 				}
 				this.m_ClipArgs = clipArgs;

@@ -57,15 +57,13 @@ namespace Game.UI
             m_OffsetY = Mathf.Abs(m_ScaleWidgetList[0].transform.localPosition.y - m_ScaleWidgetList[1].transform.localPosition.y);
             m_MaxMoveStep = m_ScaleWidgetList[0].height * 0.9f;
 
-            var gr = GameResponse.Instance;
-            gr.OnStartRound = (Action<GameRoundInfo>)Delegate.Combine(gr.OnStartRound, new Action<GameRoundInfo>(OnStartRound));
+            GameResponse.Instance.OnStartRound += OnStartRound;
         }
         void OnDestroy()
         {
             if (GameResponse.Instance != null)
             {
-                var gr = GameResponse.Instance;
-                gr.OnStartRound = (Action<GameRoundInfo>)Delegate.Remove(gr.OnStartRound, new Action<GameRoundInfo>(OnStartRound));
+                GameResponse.Instance.OnStartRound -= OnStartRound;
             }
         }
 
