@@ -53,7 +53,7 @@ namespace Game.UI
         {
             if (showData != null)
             {
-                m_GameMode = (GameMode)(int)showData["mode"];
+                m_GameMode = (GameMode)showData["mode"];
             }
             RefreshAssetInfo();
             ShowMatchInfo();

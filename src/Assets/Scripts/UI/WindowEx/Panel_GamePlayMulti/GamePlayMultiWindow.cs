@@ -103,7 +103,7 @@ namespace Game.UI
         public void SetRemainTime(int remainSeconds, int playerIndex)
         {
             int maxSeconds = int.Parse(DataMgr.Instance.GameGlobalInfo.GetGlobalMsgByID(2));
-            float progress = ((float)remainSeconds / (float)maxSeconds);
+            float progress = ((float)remainSeconds / maxSeconds);
             GetRoleStatus(playerIndex).SetTimeProgress(progress);
         }
 

@@ -75,8 +75,7 @@ namespace Game.UI
                     data["coin"] = cost;
                     data.AddAction("ok", () =>
                     {
-                        bool b = GoBackToLastTurn();
-                        if (b)
+                        if (GoBackToLastTurn())
                         {
                             MonoSingleton<UIManager>.Instance.HideWindow<GoBackToLastRoundWindow>(true);
                             MessageTips.Show(LocalizationManager.GetWordMsgByID(10), MessageTipStyle.BottomRight, 1.5f, 1f, 1f);
@@ -151,12 +150,12 @@ namespace Game.UI
 			{
 				for (int i = 0; i < remainBallIds.Length; i++)
 				{
-					int ballType2 = BallType.BallID_To_BallType(remainBallIds[i]);
-					if (ballType2 == 1)
+					int ballType = BallType.BallID_To_BallType(remainBallIds[i]);
+					if (ballType == 1)
 					{
 						hasPureBallRemain = true;
 					}
-					if (ballType2 == 2)
+					if (ballType == 2)
 					{
 						hasBlackBallExist = true;
 					}
