@@ -502,7 +502,7 @@ namespace Game.UI.Core
             if (prefab != null)
             {
                 //为窗口克隆一个view对象
-                var viewInstance = GameObject.Instantiate(prefab) as GameObject;
+                var viewInstance = GameObject.Instantiate(prefab);
                 win.Bind(viewInstance);
 
                 //开始初始化窗口
@@ -622,7 +622,7 @@ namespace Game.UI.Core
                 if (m_MaskAtlas == null)
                 {
                     //优先从NGUI图集中取得一个可用的黑罩背景 UI/Arts/Atlas/mask.prefab
-                    var maskAtlasGo = LoadPrefab("UI/Arts/Atlas/mask");
+                    var maskAtlasGo = LoadPrefab(UIResourceDefine.bgMaskAtlasPath);
                     if (maskAtlasGo != null)
                     {
                         m_MaskAtlas = maskAtlasGo.GetComponent<UIAtlas>();
@@ -633,7 +633,7 @@ namespace Game.UI.Core
                     }
                 }
 
-                var bgUIMaskSpriteName = "黑罩";
+                var bgUIMaskSpriteName = UIResourceDefine.bgMaskSpriteName;
                 GameObject bgUIObj = null;
                 bool addSucc = false;
                 if (windowProperty.bgMaskMode == UIWindowBgMaskMode.Normal)

@@ -382,9 +382,9 @@ namespace Game.UI
         private void CheckCommontRemind()
         {
             int show_comment_remind_with_levelId = GlobalData.last_passed_levelId;
-            if (show_comment_remind_with_levelId >= 10008)
+            if (show_comment_remind_with_levelId >= GlobalData.comment_remaind_levelId)
             {
-                show_comment_remind_with_levelId = 10008;
+                show_comment_remind_with_levelId = GlobalData.comment_remaind_levelId;
                 string key = "comment_remind";
                 string json = PlayerPrefs.GetString(key, string.Empty);
                 List<int> levelIdList;

@@ -152,7 +152,7 @@ namespace Game.UI
 
         private void OnPlayerInfoChange(int updateMsgId, int newValue)
         {
-            if (updateMsgId == 5003)
+            if (updateMsgId == PlayerInfo.MsgIdEnergy)
             {
                 RefreshRedPoint();
             }
