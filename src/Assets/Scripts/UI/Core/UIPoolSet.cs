@@ -144,7 +144,7 @@ namespace Game.UI.Core
                 return null;
             }
 
-            var comp = prefab.GetComponent<IPoolObject>() as IPoolObject;
+            var comp = prefab.GetComponent<IPoolObject>();
             if (comp == null)
             {
                 Debug.Log(string.Format("UIPoolSet : CreateNewPool() : IPoolObject script is null! prefab = {0}", prefab));

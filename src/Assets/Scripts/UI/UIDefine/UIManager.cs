@@ -78,7 +78,7 @@ namespace Game.UI
                     GameObject prefab = LoadPrefab(UIResourceDefine.uiRootPrefabPath);
                     if (prefab != null)
                     {
-                        result = GameObject.Instantiate(prefab) as GameObject;
+                        result = GameObject.Instantiate(prefab);
                         result.name = "UI Root";
                     }
                 }
