@@ -10,11 +10,11 @@ namespace Game.UI
 
 		private UIWidget m_CircleFg;
 
-		private BallAimLineWindow.LineInfo m_Line_SrcArm;
+		private LineInfo m_Line_SrcArm;
 
-		private BallAimLineWindow.LineInfo m_Line_SrcBall;
+		private LineInfo m_Line_SrcBall;
 
-		private BallAimLineWindow.LineInfo m_Line_CollideBall;
+		private LineInfo m_Line_CollideBall;
 
 		protected override void OnInitProperty(ref UIWindowProperty property)
 		{
@@ -26,17 +26,17 @@ namespace Game.UI
 		{
 			this.m_CircleBg = base.transform.Find("circle").GetComponent<UIWidget>();
 			this.m_CircleFg = base.transform.Find("circle/fg").GetComponent<UIWidget>();
-			this.m_Line_SrcArm = new BallAimLineWindow.LineInfo
+			this.m_Line_SrcArm = new LineInfo
 			{
 				bg = base.transform.Find("line1").GetComponent<UIWidget>(),
 				fg = base.transform.Find("line1/fg").GetComponent<UIWidget>()
 			};
-			this.m_Line_SrcBall = new BallAimLineWindow.LineInfo
+			this.m_Line_SrcBall = new LineInfo
 			{
 				bg = base.transform.Find("line2").GetComponent<UIWidget>(),
 				fg = base.transform.Find("line2/fg").GetComponent<UIWidget>()
 			};
-			this.m_Line_CollideBall = new BallAimLineWindow.LineInfo
+			this.m_Line_CollideBall = new LineInfo
 			{
 				bg = base.transform.Find("line3").GetComponent<UIWidget>(),
 				fg = base.transform.Find("line3/fg").GetComponent<UIWidget>()
@@ -147,14 +147,14 @@ namespace Game.UI
 
 			private void OnRenderBg(Material mat)
 			{
-				mat.SetVector(BallAimLineWindow.LineInfo.m_PropertyID_ClipArgs, this.m_ClipArgs);
-				mat.SetMatrix(BallAimLineWindow.LineInfo.m_PropertyID_ClipMatrix, this.m_ClipMatrix);
+				mat.SetVector(m_PropertyID_ClipArgs, this.m_ClipArgs);
+				mat.SetMatrix(m_PropertyID_ClipMatrix, this.m_ClipMatrix);
 			}
 
 			private void OnRenderFg(Material mat)
 			{
-				mat.SetVector(BallAimLineWindow.LineInfo.m_PropertyID_ClipArgs, this.m_ClipArgs);
-				mat.SetMatrix(BallAimLineWindow.LineInfo.m_PropertyID_ClipMatrix, this.m_ClipMatrix);
+				mat.SetVector(m_PropertyID_ClipArgs, this.m_ClipArgs);
+				mat.SetMatrix(m_PropertyID_ClipMatrix, this.m_ClipMatrix);
 			}
 		}
 	}
