@@ -133,14 +133,14 @@ namespace Game.UI
             }
             else
             {
-                float num = Mathf.Abs(moveY);
+                float remainY = Mathf.Abs(moveY);
                 int sign = Math.Sign(moveY);
 
-                while (num > 0f)
+                while (remainY > 0f)
                 {
-                    float temp = num - m_MaxMoveStep <= 0f ? num : m_MaxMoveStep;
-                    _DoMoveRuler(temp * sign);
-                    num -= temp;
+                    float stepY = remainY - m_MaxMoveStep <= 0f ? remainY : m_MaxMoveStep;
+                    _DoMoveRuler(stepY * sign);
+                    remainY -= stepY;
                 }
             }
         }

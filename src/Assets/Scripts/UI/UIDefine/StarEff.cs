@@ -89,16 +89,16 @@ namespace Game.UI
             m_CRSpinePathTemp.AddRange(points);
             BuildCRSplinePath(ref m_CRSpinePathTemp);
 
-            List<Vector3> m_path = m_CRSpinePathTemp;
+            List<Vector3> path = m_CRSpinePathTemp;
 
-            var numSections = m_path.Count - 3;
+            var numSections = path.Count - 3;
             var currPt = Mathf.Min(Mathf.FloorToInt(t * numSections), numSections - 1);
             var u = t * numSections - currPt;
 
-            var a = m_path[currPt];
-            var b = m_path[currPt + 1];
-            var c = m_path[currPt + 2];
-            var d = m_path[currPt + 3];
+            var a = path[currPt];
+            var b = path[currPt + 1];
+            var c = path[currPt + 2];
+            var d = path[currPt + 3];
 
             return .5f * (
                            (-a + 3f * b - 3f * c + d) * (u * u * u)
