@@ -55,7 +55,7 @@ namespace Game.UI
         #region private
         private void ShowRule()
         {
-            m_LB_Rule.localizationAgent.SetText(80, new string[0]);
+            m_LB_Rule.localizationAgent.SetText(80);
         }
         #endregion
 

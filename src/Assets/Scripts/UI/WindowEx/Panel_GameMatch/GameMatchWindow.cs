@@ -93,15 +93,15 @@ namespace Game.UI
                 case GameMode.PlayWithAI:
                     m_LeftRole.SetInfo(LocalizationManager.GetWordMsgByID(75), "玩家头像1");
                     m_RightRole.SetInfo(LocalizationManager.GetWordMsgByID(77), "玩家头像2");
-                    m_LB_MatchBtn.localizationAgent.SetText(29, new string[0]);
+                    m_LB_MatchBtn.localizationAgent.SetText(29);
                     break;
                 case GameMode.PlayWithPlayer:
                     m_LeftRole.SetInfo(LocalizationManager.GetWordMsgByID(75), "玩家头像1");
                     m_RightRole.SetInfo(LocalizationManager.GetWordMsgByID(76), "玩家头像2");
-                    m_LB_MatchBtn.localizationAgent.SetText(29, new string[0]);
+                    m_LB_MatchBtn.localizationAgent.SetText(29);
                     break;
                 case GameMode.PlayWithNetPlayer:
-                    m_LB_MatchBtn.localizationAgent.SetText(73, new string[0]);
+                    m_LB_MatchBtn.localizationAgent.SetText(73);
                     break;
             }
         }
