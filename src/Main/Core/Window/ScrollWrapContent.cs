@@ -82,7 +82,7 @@ namespace Game.UI
             _DestoryAllItem(includeTemplate);
         }
 
-        public new void RemoveAllItem()
+        public void RemoveAllItem()
         {
             _RemoveAllItem();
         }
@@ -92,7 +92,7 @@ namespace Game.UI
             _RemoveItem(item);
         }
 
-        public new void RemoveItem(int index)
+        public void RemoveItem(int index)
         {
             _RemoveItem(index);
         }
@@ -112,7 +112,7 @@ namespace Game.UI
             _SpringList(index);
         }
 
-        public static new ScrollWrapContent Get(GameObject go)
+        public static ScrollWrapContent Get(GameObject go)
         {
             if (go != null)
             {
