@@ -57,15 +57,13 @@ namespace Game.UI
             m_OffsetY = Mathf.Abs(m_ScaleWidgetList[0].transform.localPosition.y - m_ScaleWidgetList[1].transform.localPosition.y);
             m_MaxMoveStep = m_ScaleWidgetList[0].height * 0.9f;
 
-            var gr = GameResponse.Instance;
-            gr.OnStartRound = (Action<GameRoundInfo>)Delegate.Combine(gr.OnStartRound, new Action<GameRoundInfo>(OnStartRound));
+            GameResponse.Instance.OnStartRound += OnStartRound;
         }
         void OnDestroy()
         {
             if (GameResponse.Instance != null)
             {
-                var gr = GameResponse.Instance;
-                gr.OnStartRound = (Action<GameRoundInfo>)Delegate.Remove(gr.OnStartRound, new Action<GameRoundInfo>(OnStartRound));
+                GameResponse.Instance.OnStartRound -= OnStartRound;
             }
         }
 
@@ -135,14 +133,14 @@ namespace Game.UI
             }
             else
             {
-                float num = Mathf.Abs(moveY);
+                float remainY = Mathf.Abs(moveY);
                 int sign = Math.Sign(moveY);
 
-                while (num > 0f)
+                while (remainY > 0f)
                 {
-                    float temp = num - m_MaxMoveStep <= 0f ? num : m_MaxMoveStep;
-                    _DoMoveRuler(temp * sign);
-                    num -= temp;
+                    float stepY = remainY - m_MaxMoveStep <= 0f ? remainY : m_MaxMoveStep;
+                    _DoMoveRuler(stepY * sign);
+                    remainY -= stepY;
                 }
             }
         }
