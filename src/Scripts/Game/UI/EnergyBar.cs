@@ -36,7 +36,7 @@ namespace Game.UI
 
         private void OnPlayerInfoChange(int updateMsgId, int newValue)
         {
-            if(updateMsgId == 5003) // 能量
+            if(updateMsgId == PlayerInfo.MsgIdEnergy) // 能量
             {
                 m_LB_Energy.text = string.Format("{0}/{1}", newValue, UnitySingleton<DataMgr>.Instance.GamePlayerInfo.PlayerEnergyMax);
             }

@@ -23,7 +23,7 @@ namespace Game.UI
 
         private void OnPlayerInfoChange(int updateMsgId, int newValue)
         {
-            if (updateMsgId == 5002)
+            if (updateMsgId == PlayerInfo.MsgIdCoin)
             {
                 m_LB_Coin.text = newValue.ToString();
             }
