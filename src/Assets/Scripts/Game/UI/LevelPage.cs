@@ -41,7 +41,7 @@ namespace Game.UI
         {
             for (int i = 0; i < count; i++)
             {
-                GameObject go = GameObject.Instantiate(m_ItemPF) as GameObject;
+                GameObject go = GameObject.Instantiate(m_ItemPF);
                 go.transform.SetParent(m_ItemHolder, false);
                 go.SetActive(false);
                 LevelItem item = go.AddComponent<LevelItem>();

@@ -73,9 +73,9 @@ namespace Game.UI
             {
                 float[] data = arr[i];
                 int initSrcCoinCount = (int)data[0];
-                float freePercent = (float)data[1];
+                float freePercent = data[1];
                 int destCoinCount = (int)data[2];
-                float price = (float)data[3];
+                float price = data[3];
                 CoinGoodsItem.FlagType flag = CoinGoodsItem.FlagType.None;
                 if (i == 0)
                 {
