@@ -139,15 +139,15 @@ namespace Game.UI
 
 			foreach (var playerData in m_LevelEndInfo.Players)
 			{
-				var playerPair = playerData.Value;
-				var index = playerPair.IsLocalPlayer ? 0 : 1;
+				var player = playerData.Value;
+				var index = player.IsLocalPlayer ? 0 : 1;
 				switch (index)
 				{
 					case 0:
-						m_LeftRole.isWin = playerPair.IsWin;
+						m_LeftRole.isWin = player.IsWin;
 						break;
 					case 1:
-						m_RightRole.isWin = playerPair.IsWin;
+						m_RightRole.isWin = player.IsWin;
 						break;
 				}
 			}
