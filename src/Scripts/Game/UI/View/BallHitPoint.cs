@@ -75,8 +75,8 @@ namespace Game.UI
         {
             m_NormalizeHitPoint.x = m_HitPoint.transform.localPosition.x / m_BallRadius;
             m_NormalizeHitPoint.y = m_HitPoint.transform.localPosition.y / m_BallRadius;
-            var width = m_Btn_Ball.width / 2.0f;
-            m_Btn_HitPoint.transform.localPosition = m_NormalizeHitPoint * width;
+            var halfWidth = m_Btn_Ball.width / 2.0f;
+            m_Btn_HitPoint.transform.localPosition = m_NormalizeHitPoint * halfWidth;
             Notify();
         }
 

@@ -136,7 +136,7 @@ namespace Game.UI
             }
         }
 
-        // 1 是否隐藏回收
+        // 是否隐藏回收
         protected virtual void CheckDisable(float deltaTime)
         {
             bool allAlive = true;
