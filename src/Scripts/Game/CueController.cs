@@ -43,11 +43,9 @@ public class CueController : MonoBehaviour
 			return;
 		}
 		cueControllerData.CueNumber = gpInfo.CueNumber;
-		float cuetime = gpInfo.Cuetime;
-		cueControllerData.CuePlayTime = cuetime;
-		int cuePlayTime = (int)cuetime;
-		cueControllerData._CuePlayTime = cuePlayTime;
-		cueControllerData.PlayTime = cuePlayTime;
+		cueControllerData.CuePlayTime = gpInfo.Cuetime;
+		cueControllerData._CuePlayTime = gpInfo.Cuetime;
+		cueControllerData.PlayTime = gpInfo.Cuetime;
 		cueControllerData.Score = gpInfo.CueScore;
 		cueControllerData.RoundNumber = ((gpInfo.CueRound > 0) ? gpInfo.CueRound : 1);
 	}
@@ -106,13 +104,10 @@ public class CueController : MonoBehaviour
 		}
 		cueControllerData.isBackRound = true;
 		float ballY = cueControllerData.ballRadius;
-		BallInfo[] balls = goBackInfo.balls;
 		cueControllerData.BallInHolleRecords.TryGetValue(round, out var balllistInHole);
 		cueControllerData.OtherBallInHolleRecords.TryGetValue(round, out var otherlistInHole);
-		BallInfo[] array = balls;
-		for (int i = 0; i < array.Length; i++)
+		foreach (BallInfo ball in goBackInfo.balls)
 		{
-			BallInfo ball = array[i];
 			bool found = false;
 			foreach (BallController item in cueControllerData.ballControllers)
 			{
@@ -200,7 +195,6 @@ public class CueController : MonoBehaviour
 		if (UnitySingleton<DataMgr>.Instance.GameLevelInfo != null)
 		{
 			levelInfo = UnitySingleton<DataMgr>.Instance.GameLevelInfo;
-			int id = levelInfo.id;
 			cueControllerData.CanSaveProgress = true;
 		}
 		if (levelInfo == null)
@@ -255,7 +249,7 @@ public class CueController : MonoBehaviour
 		foreach (BallController ballController in cueControllerData.ballControllers)
 		{
 			SphereCollider component = ballController.GetComponent<SphereCollider>();
-			if ((bool)component)
+			if (component)
 			{
 				component.enabled = true;
 			}
@@ -409,7 +403,6 @@ public class CueController : MonoBehaviour
 	public virtual BallController TouchBeginDispatcher(Vector3 curTouch)
 	{
 		cueControllerData.TouchIsMoving = false;
-		Vector3 pos = cueControllerData.currentCamera.WorldToScreenPoint(curTouch);
 		Ray ray = cueControllerData.currentCamera.ScreenPointToRay(curTouch);
 		BallController ret = null;
 		if (Physics.SphereCast(ray, 1f * cueControllerData.ballRadius, out var hitInfo, 1000f, cueControllerData.ballMask | cueControllerData.mainBallMask))
@@ -509,7 +502,7 @@ public class CueController : MonoBehaviour
 		bodyInitializer.InitializeBodies();
 		ballController.cueController = this;
 		ballController.GetComponent<Renderer>().material.mainTexture = cueControllerData.ballTextures[Id];
-		if ((bool)ballController.ballShadow)
+		if (ballController.ballShadow)
 		{
 			ballController.ballShadow.parent = cueControllerData.ballsShadowParent;
 			ballController.ballShadow.transform.localRotation = Quaternion.identity;
@@ -525,8 +518,8 @@ public class CueController : MonoBehaviour
 		int num = id % col;
 		int num2 = row - id / row - 1;
 		Vector2 offset = new Vector2(num * 1f / col, num2 * 1f / row);
-		Vector2 scale = new Vector2(1f / (float)col, 1f / (float)row);
-		if ((bool)m)
+		Vector2 scale = new Vector2(1f / col, 1f / row);
+		if (m)
 		{
 			m.SetTextureScale("_MainTex", scale);
 			m.SetTextureOffset("_MainTex", offset);
@@ -541,8 +534,7 @@ public class CueController : MonoBehaviour
 		}
 		BallController[] componentsInChildren = cueControllerData.ballsParent.GetComponentsInChildren<BallController>(includeInactive: true);
 		cueControllerData.startBallControllers = new List<BallController>(cueControllerData.ballsCount);
-		BallController[] array = componentsInChildren;
-		foreach (BallController ballController in array)
+		foreach (BallController ballController in componentsInChildren)
 		{
 			ballController.gameObject.SetActive(value: true);
 			cueControllerData.ballControllers.Add(ballController);
@@ -584,7 +576,7 @@ public class CueController : MonoBehaviour
 			ballController.id = i;
 			ballController.cueController = this;
 			ballController.GetComponent<Renderer>().material.mainTexture = cueControllerData.ballTextures[i];
-			if ((bool)ballController.ballShadow)
+			if (ballController.ballShadow)
 			{
 				ballController.ballShadow.parent = cueControllerData.ballsShadowParent;
 				ballController.ballShadow.transform.localRotation = Quaternion.identity;
@@ -701,7 +693,7 @@ public class CueController : MonoBehaviour
 		cueControllerData.LineOfSightLength = (collisionPos - cueControllerData.cuePivot.transform.position).magnitude;
 		if (!isPrecise)
 		{
-			num = CalculateCueMoveAngle(num, IsTargetBall((!(hitbc == null)) ? hitbc.id : 0));
+			num = CalculateCueMoveAngle(num, IsTargetBall((hitbc != null) ? hitbc.id : 0));
 		}
 		if (!flag2)
 		{
@@ -738,7 +730,7 @@ public class CueController : MonoBehaviour
 
 	public void ControleCueLookAtTargetBall(BallController target)
 	{
-		if (!(target == null) && !target.isMain)
+		if (target != null && !target.isMain)
 		{
 			cueControllerData.CuePivot.rotation = Quaternion.LookRotation(target.transform.position - cueControllerData.ballController.transform.position);
 			MyDrawLineAndSphere(Vector3.zero, Vector3.zero);
@@ -788,7 +780,7 @@ public class CueController : MonoBehaviour
 		}
 		Vector3 direction = VectorOperator.getProjectXZ(cueControllerData.CuePivot.forward, true);
 		Ray ray = new Ray(cueControllerData.CuePivot.position, direction);
-		if (Physics.SphereCast(ray, 0.99f * cueControllerData.ballRadius, out var hitInfo, 1000f, (int)cueControllerData.wallAndBallMask))
+		if (Physics.SphereCast(ray, 0.99f * cueControllerData.ballRadius, out var hitInfo, 1000f, cueControllerData.wallAndBallMask))
 		{
 			cueControllerData.collisionSphere.position = hitInfo.point + cueControllerData.ballRadius * hitInfo.normal;
 			cueControllerData.LineOfSightLength = (cueControllerData.collisionSphere.position - cueControllerData.ballController.transform.position).magnitude;
@@ -803,7 +795,7 @@ public class CueController : MonoBehaviour
 		Ray ray = new Ray(cueControllerData.CuePivot.position, direction);
 		hitbc = null;
 		collisionPos = Vector3.zero;
-		if (Physics.SphereCast(ray, ballRadius_factor * cueControllerData.ballRadius, out RaycastHit hitInfo, 1000f, (int)cueControllerData.wallAndBallMask))
+		if (Physics.SphereCast(ray, ballRadius_factor * cueControllerData.ballRadius, out RaycastHit hitInfo, 1000f, cueControllerData.wallAndBallMask))
 		{
 			collisionPos = hitInfo.point + cueControllerData.ballRadius * hitInfo.normal;
 			hitbc = hitInfo.collider.GetComponent<BallController>();
@@ -847,7 +839,7 @@ public class CueController : MonoBehaviour
 		}
 		cueControllerData.ballShotAngularVelocity = cueControllerData.ballAngularVelocityCurve.Evaluate(cueControllerData.cueForceValue) * Mathf.Pow(cueControllerData.cueForceValue, 2f) * 350f * (Mathf.Clamp(cueControllerData.rotationDisplacement.y, -1f, 1f) * cueControllerData.CuePivot.right - cueControllerData.rotationDisplacement.x * cueControllerData.CuePivot.up);
 		Ray ray = new Ray(cueControllerData.CuePivot.position, cueControllerData.ballVelocityOrient);
-		if (Physics.SphereCast(ray, cueControllerData.ballRadius, out var hitInfo, 1000f, (int)cueControllerData.wallAndBallMask))
+		if (Physics.SphereCast(ray, cueControllerData.ballRadius, out var hitInfo, 1000f, cueControllerData.wallAndBallMask))
 		{
 			cueControllerData.collisionSphere.position = hitInfo.point + cueControllerData.ballRadius * hitInfo.normal;
 			Vector3 projectXZ = VectorOperator.getProjectXZ(cueControllerData.ballShotVelocity, true);
@@ -862,7 +854,7 @@ public class CueController : MonoBehaviour
 	{
 		cueControllerData.ballVelocityOrient = VectorOperator.getProjectXZ(cueControllerData.CuePivot.forward, true).normalized;
 		firstRey = new Ray(cueControllerData.CuePivot.position, cueControllerData.ballVelocityOrient);
-		if (Physics.SphereCast(firstRey, ballRadius_factor * cueControllerData.ballRadius, out firstHit, 1000f, (int)cueControllerData.wallAndBallMask))
+		if (Physics.SphereCast(firstRey, ballRadius_factor * cueControllerData.ballRadius, out firstHit, 1000f, cueControllerData.wallAndBallMask))
 		{
 			cueControllerData.collisionSphere.position = firstHit.point + cueControllerData.ballRadius * firstHit.normal;
 			cueControllerData.currentHitBallController = firstHit.collider.GetComponent<BallController>();
@@ -890,7 +882,7 @@ public class CueController : MonoBehaviour
 		float num = cueControllerData.ballAngularVelocityCurve.Evaluate(cueControllerData.cueForceValue);
 		cueControllerData.ballShotAngularVelocity = num * Mathf.Pow(cueControllerData.cueForceValue, 2f) * 350f * (Mathf.Clamp(cueControllerData.rotationDisplacement.y, -1f, 1f) * cueControllerData.CuePivot.right - cueControllerData.rotationDisplacement.x * cueControllerData.CuePivot.up);
 		Vector3 vector = Vector3.zero;
-		if ((bool)cueControllerData.currentHitBallController)
+		if (cueControllerData.currentHitBallController)
 		{
 			Vector3 perpendicularToVector = VectorOperator.getPerpendicularToVector(firstHit.normal, projectXZ);
 			perpendicularToVector = VectorOperator.ApproxiateZero(perpendicularToVector);
@@ -927,7 +919,7 @@ public class CueController : MonoBehaviour
 		data.LineEnd_SrcArm = cueControllerData.collisionSphere.position;
 		data.HasCircle = true;
 		data.CirclePos = cueControllerData.collisionSphere.position;
-		data.HasLine_CollideBall = (bool)cueControllerData.currentHitBallController && cueControllerData.allIsSleeping;
+		data.HasLine_CollideBall = cueControllerData.currentHitBallController && cueControllerData.allIsSleeping;
 		if (!data.HasLine_CollideBall)
 		{
 			data.style = BallAimStyle.Normal;
@@ -1148,8 +1140,7 @@ public class CueController : MonoBehaviour
 		string text = string.Empty;
 		foreach (BallController ballController in cueControllerData.ballControllers)
 		{
-			object obj = text;
-			text = string.Concat(obj, ballController.id, "(", ballController.transform.position.x, ",", ballController.transform.position.y, ",", ballController.transform.position.z, ")");
+			text = string.Concat(text, ballController.id, "(", ballController.transform.position.x, ",", ballController.transform.position.y, ",", ballController.transform.position.z, ")");
 		}
 		return text;
 	}
@@ -1178,7 +1169,7 @@ public class CueController : MonoBehaviour
 					break;
 				}
 			}
-			if (!flag && !(ballController.body != null))
+			if (!flag && ballController.body == null)
 			{
 				ballController.bodyInitializer.Activate(ballController.transform.position);
 			}
@@ -1557,7 +1548,7 @@ public class CueController : MonoBehaviour
 
 	public virtual void showTargetBallEff(BallController hitBall)
 	{
-		if ((bool)hitBall)
+		if (hitBall)
 		{
 			if (!hitBall.isMain && hitBall.id <= 7 || (hitBall.id == 8 && cueControllerData.BlackIsTarget))
 			{
@@ -1578,15 +1569,14 @@ public class CueController : MonoBehaviour
 			{
 				if ((!ballController.isMain && ballController.id <= 7) || (ballController.isBlack && cueControllerData.BlackIsTarget))
 				{
-					GameObject gameObject = ballController.gameObject;
 					if (CheckComboBall(ballController))
 					{
 						ballController.ClearTargetEff();
-						ballController.PlayEff(cueControllerData.dbBallEff, gameObject.transform.position);
+						ballController.PlayEff(cueControllerData.dbBallEff, ballController.transform.position);
 					}
 					else
 					{
-						ballController.PlayTargetEff(cueControllerData.targetBallEff, gameObject.transform.position);
+						ballController.PlayTargetEff(cueControllerData.targetBallEff, ballController.transform.position);
 					}
 				}
 			}
@@ -1612,8 +1602,7 @@ public class CueController : MonoBehaviour
 				{
 					if (!ballController.isMain && ballController.id <= 7 && ballController.id == item.id + 1)
 					{
-						GameObject gameObject = ballController.gameObject;
-						ballController.PlayEff(cueControllerData.dbBallEff, gameObject.transform.position);
+							ballController.PlayEff(cueControllerData.dbBallEff, ballController.transform.position);
 					}
 				}
 			}
@@ -1636,8 +1625,7 @@ public class CueController : MonoBehaviour
 		{
 			if (num == holleController.id)
 			{
-				GameObject gameObject2 = holleController.gameObject;
-				holleController.PlayEff(cueControllerData.dbHoleEff, gameObject2.transform.position);
+				holleController.PlayEff(cueControllerData.dbHoleEff, holleController.transform.position);
 			}
 		}
 	}
@@ -1834,8 +1822,7 @@ public class CueController : MonoBehaviour
 			if (targetID == ballController.id)
 			{
 				Vector3 normalized = (vector - ballController.transform.position).normalized;
-				Vector3 vector2 = ballController.transform.position - 1.99f * cueControllerData.ballRadius * normalized;
-				result = vector2;
+				result = ballController.transform.position - 1.99f * cueControllerData.ballRadius * normalized;
 				break;
 			}
 		}
