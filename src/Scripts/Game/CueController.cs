@@ -458,15 +458,15 @@ public class CueController : MonoBehaviour
 
 	private void CheckWhiteBall()
 	{
-		bool flag = false;
+		bool hasMainBall = false;
 		foreach (BallController ballController in cueControllerData.ballControllers)
 		{
 			if (ballController.ballType == 0)
 			{
-				flag = true;
+				hasMainBall = true;
 			}
 		}
-		if (!flag)
+		if (!hasMainBall)
 		{
 			cueControllerData.ballsCount++;
 			BallController item = GetBall(0, cueControllerData.mainBallPoint.position, 0);
@@ -507,17 +507,17 @@ public class CueController : MonoBehaviour
 			ballController.ballShadow.parent = cueControllerData.ballsShadowParent;
 			ballController.ballShadow.transform.localRotation = Quaternion.identity;
 			ballController.ballShadow.transform.eulerAngles = new Vector3(90f, 0f, 0f);
-			float num = 2.4f;
-			ballController.ballShadow.transform.localScale = new Vector3(num, num, num);
+			float shadowScale = 2.4f;
+			ballController.ballShadow.transform.localScale = new Vector3(shadowScale, shadowScale, shadowScale);
 		}
 		return ballController;
 	}
 
 	private void SetBallTexture(Material m, int id)
 	{
-		int num = id % col;
-		int num2 = row - id / row - 1;
-		Vector2 offset = new Vector2(num * 1f / col, num2 * 1f / row);
+		int columnIndex = id % col;
+		int rowIndex = row - id / row - 1;
+		Vector2 offset = new Vector2(columnIndex * 1f / col, rowIndex * 1f / row);
 		Vector2 scale = new Vector2(1f / col, 1f / row);
 		if (m)
 		{
@@ -581,8 +581,8 @@ public class CueController : MonoBehaviour
 				ballController.ballShadow.parent = cueControllerData.ballsShadowParent;
 				ballController.ballShadow.transform.localRotation = Quaternion.identity;
 				ballController.ballShadow.transform.eulerAngles = new Vector3(90f, 0f, 0f);
-				float num = 2.4f;
-				ballController.ballShadow.transform.localScale = new Vector3(num, num, num);
+				float shadowScale = 2.4f;
+				ballController.ballShadow.transform.localScale = new Vector3(shadowScale, shadowScale, shadowScale);
 			}
 		}
 	}
@@ -631,14 +631,14 @@ public class CueController : MonoBehaviour
 
 	private int GetFingerClockWise(Vector3 lastPos, Vector3 curPos)
 	{
-		Vector3 vector = curPos - base.transform.position;
-		Vector3 vector2 = lastPos - base.transform.position;
-		Vector3 vector3 = Vector3.Cross(vector2, vector);
-		if (vector3.y > 0f)
+		Vector3 curDir = curPos - base.transform.position;
+		Vector3 lastDir = lastPos - base.transform.position;
+		Vector3 cross = Vector3.Cross(lastDir, curDir);
+		if (cross.y > 0f)
 		{
 			return 1;
 		}
-		if (vector3.y == 0f)
+		if (cross.y == 0f)
 		{
 			return 0;
 		}
@@ -647,57 +647,57 @@ public class CueController : MonoBehaviour
 
 	public void CalculateCuePivotLookAt(Vector3 lastTouchPos, Vector3 curTouchPos, bool isPrecise = false)
 	{
-		bool flag = false;
-		bool flag2 = false;
-		Vector3 vector = cueControllerData.currentCamera.ScreenToWorldPoint(lastTouchPos);
-		Vector3 vector2 = cueControllerData.currentCamera.ScreenToWorldPoint(curTouchPos);
-		int fingerClockWise = GetFingerClockWise(vector, vector2);
+		bool isClockWise = false;
+		bool noTurn = false;
+		Vector3 lastWorldPos = cueControllerData.currentCamera.ScreenToWorldPoint(lastTouchPos);
+		Vector3 curWorldPos = cueControllerData.currentCamera.ScreenToWorldPoint(curTouchPos);
+		int fingerClockWise = GetFingerClockWise(lastWorldPos, curWorldPos);
 		if (fingerClockWise == 1)
 		{
-			flag = true;
+			isClockWise = true;
 		}
 		else if (fingerClockWise == -1)
 		{
-			flag = false;
+			isClockWise = false;
 		}
 		else
 		{
-			flag2 = true;
+			noTurn = true;
 		}
-		float num;
+		float angle;
 		if (!isPrecise)
 		{
-			Vector3 vector3 = cueControllerData.currentCamera.WorldToScreenPoint(base.transform.position);
-			Vector3 from = lastTouchPos - vector3;
-			Vector3 to = curTouchPos - vector3;
-			if (Vector3.Distance(new Vector3(vector.x, cueControllerData.ballRadius, vector.z), base.transform.position) <= cueControllerData.手指触摸离主球的最小距离 && Vector3.Distance(new Vector3(vector2.x, cueControllerData.ballRadius, vector2.z), base.transform.position) <= cueControllerData.手指触摸离主球的最小距离)
+			Vector3 centerScreenPos = cueControllerData.currentCamera.WorldToScreenPoint(base.transform.position);
+			Vector3 from = lastTouchPos - centerScreenPos;
+			Vector3 to = curTouchPos - centerScreenPos;
+			if (Vector3.Distance(new Vector3(lastWorldPos.x, cueControllerData.ballRadius, lastWorldPos.z), base.transform.position) <= cueControllerData.手指触摸离主球的最小距离 && Vector3.Distance(new Vector3(curWorldPos.x, cueControllerData.ballRadius, curWorldPos.z), base.transform.position) <= cueControllerData.手指触摸离主球的最小距离)
 			{
-				Vector3 position = new Vector3(vector.x - cueControllerData.手指触摸离主球的最小距离, cueControllerData.ballRadius, vector.z);
-				vector3 = cueControllerData.currentCamera.WorldToScreenPoint(position);
-				from = lastTouchPos - vector3;
-				to = curTouchPos - vector3;
+				Vector3 position = new Vector3(lastWorldPos.x - cueControllerData.手指触摸离主球的最小距离, cueControllerData.ballRadius, lastWorldPos.z);
+				centerScreenPos = cueControllerData.currentCamera.WorldToScreenPoint(position);
+				from = lastTouchPos - centerScreenPos;
+				to = curTouchPos - centerScreenPos;
 			}
-			num = Vector3.Angle(from, to);
+			angle = Vector3.Angle(from, to);
 		}
 		else
 		{
-			Vector3 position2 = new Vector3(vector.x - cueControllerData.瞄准线微调固定离白球的距离, vector.y, vector.z);
-			Vector3 vector4 = cueControllerData.currentCamera.WorldToScreenPoint(position2);
-			Vector3 from2 = lastTouchPos - vector4;
-			Vector3 to2 = curTouchPos - vector4;
-			num = Vector3.Angle(from2, to2) * cueControllerData.瞄准线微调衰减系数;
+			Vector3 position = new Vector3(lastWorldPos.x - cueControllerData.瞄准线微调固定离白球的距离, lastWorldPos.y, lastWorldPos.z);
+			Vector3 centerScreenPos = cueControllerData.currentCamera.WorldToScreenPoint(position);
+			Vector3 from = lastTouchPos - centerScreenPos;
+			Vector3 to = curTouchPos - centerScreenPos;
+			angle = Vector3.Angle(from, to) * cueControllerData.瞄准线微调衰减系数;
 		}
-		num = ((!flag) ? (0f - num) : num);
+		angle = ((!isClockWise) ? (0f - angle) : angle);
 		CalculateHitBall(out var hitbc, out var collisionPos);
 		showTargetBallEff(hitbc);
 		cueControllerData.LineOfSightLength = (collisionPos - cueControllerData.cuePivot.transform.position).magnitude;
 		if (!isPrecise)
 		{
-			num = CalculateCueMoveAngle(num, IsTargetBall((hitbc != null) ? hitbc.id : 0));
+			angle = CalculateCueMoveAngle(angle, IsTargetBall((hitbc != null) ? hitbc.id : 0));
 		}
-		if (!flag2)
+		if (!noTurn)
 		{
-			cueControllerData.CuePivot.Rotate(0f, num, 0f);
+			cueControllerData.CuePivot.Rotate(0f, angle, 0f);
 		}
 	}
 
@@ -712,19 +712,19 @@ public class CueController : MonoBehaviour
 		{
 			return;
 		}
-		int num = 10000;
-		BallController ballController = null;
-		foreach (BallController ballController2 in cueControllerData.ballControllers)
+		int minId = 10000;
+		BallController minBall = null;
+		foreach (BallController ballController in cueControllerData.ballControllers)
 		{
-			if (!ballController2.isMain && ballController2.id <= 8 && ballController2.id < num)
+			if (!ballController.isMain && ballController.id <= 8 && ballController.id < minId)
 			{
-				ballController = ballController2;
-				num = ballController2.id;
+				minBall = ballController;
+				minId = ballController.id;
 			}
 		}
-		if (ballController != null)
+		if (minBall != null)
 		{
-			cueControllerData.CuePivot.rotation = Quaternion.LookRotation(ballController.transform.position - cueControllerData.ballController.transform.position);
+			cueControllerData.CuePivot.rotation = Quaternion.LookRotation(minBall.transform.position - cueControllerData.ballController.transform.position);
 		}
 	}
 
@@ -879,9 +879,9 @@ public class CueController : MonoBehaviour
 		{
 			cueControllerData.rotationDisplacement.x = 0f;
 		}
-		float num = cueControllerData.ballAngularVelocityCurve.Evaluate(cueControllerData.cueForceValue);
-		cueControllerData.ballShotAngularVelocity = num * Mathf.Pow(cueControllerData.cueForceValue, 2f) * 350f * (Mathf.Clamp(cueControllerData.rotationDisplacement.y, -1f, 1f) * cueControllerData.CuePivot.right - cueControllerData.rotationDisplacement.x * cueControllerData.CuePivot.up);
-		Vector3 vector = Vector3.zero;
+		float curveValue = cueControllerData.ballAngularVelocityCurve.Evaluate(cueControllerData.cueForceValue);
+		cueControllerData.ballShotAngularVelocity = curveValue * Mathf.Pow(cueControllerData.cueForceValue, 2f) * 350f * (Mathf.Clamp(cueControllerData.rotationDisplacement.y, -1f, 1f) * cueControllerData.CuePivot.right - cueControllerData.rotationDisplacement.x * cueControllerData.CuePivot.up);
+		Vector3 secondVelocity = Vector3.zero;
 		if (cueControllerData.currentHitBallController)
 		{
 			Vector3 perpendicularToVector = VectorOperator.getPerpendicularToVector(firstHit.normal, projectXZ);
@@ -889,26 +889,26 @@ public class CueController : MonoBehaviour
 			if (perpendicularToVector == Vector3.zero)
 			{
 				perpendicularToVector = projectXZ.normalized;
-				vector = Vector3.Project(projectXZ, perpendicularToVector).normalized;
+				secondVelocity = Vector3.Project(projectXZ, perpendicularToVector).normalized;
 			}
 			else
 			{
-				vector = Vector3.Project(projectXZ, perpendicularToVector);
+				secondVelocity = Vector3.Project(projectXZ, perpendicularToVector);
 			}
-			cueControllerData.hitBallVelocity = (0f - (vector - projectXZ).magnitude) * firstHit.normal;
+			cueControllerData.hitBallVelocity = (0f - (secondVelocity - projectXZ).magnitude) * firstHit.normal;
 			cueControllerData.hitBallVelocity = VectorOperator.getProjectXZ(cueControllerData.hitBallVelocity, true);
 		}
 		else
 		{
-			vector = projectXZ - 2f * Vector3.Project(projectXZ, -firstHit.normal);
+			secondVelocity = projectXZ - 2f * Vector3.Project(projectXZ, -firstHit.normal);
 			cueControllerData.hitBallVelocity = Vector3.zero;
 		}
-		string text = (firstHit.collider ? LayerMask.LayerToName(firstHit.collider.gameObject.layer) : "Wall");
-		if (text == "Wall")
+		string layerName = (firstHit.collider ? LayerMask.LayerToName(firstHit.collider.gameObject.layer) : "Wall");
+		if (layerName == "Wall")
 		{
-			vector = VectorOperator.getProjectXZ(vector, true);
+			secondVelocity = VectorOperator.getProjectXZ(secondVelocity, true);
 		}
-		cueControllerData.secondVelocity = vector;
+		cueControllerData.secondVelocity = secondVelocity;
 	}
 
 	protected virtual void DrawAmiLine()
@@ -924,20 +924,20 @@ public class CueController : MonoBehaviour
 		{
 			data.style = BallAimStyle.Normal;
 			data.HasLine_SrcBall = true;
-			float num = cueControllerData.secondVelocity.magnitude / cueControllerData.ballMaxVelocity;
+			float speedRatio = cueControllerData.secondVelocity.magnitude / cueControllerData.ballMaxVelocity;
 			data.LineStart_SrcBall = cueControllerData.collisionSphere.position;
-			data.LineEnd_SrcBall = data.LineStart_SrcBall + (num * cueControllerData.ballLineLength + 0.99f * cueControllerData.ballRadius) * cueControllerData.secondVelocity.normalized;
+			data.LineEnd_SrcBall = data.LineStart_SrcBall + (speedRatio * cueControllerData.ballLineLength + 0.99f * cueControllerData.ballRadius) * cueControllerData.secondVelocity.normalized;
 		}
 		else if (IsTargetBall(cueControllerData.currentHitBallController.id))
 		{
 			data.HasLine_SrcBall = true;
-			float num2 = cueControllerData.secondVelocity.magnitude / cueControllerData.ballMaxVelocity;
+			float speedRatio = cueControllerData.secondVelocity.magnitude / cueControllerData.ballMaxVelocity;
 			data.LineStart_SrcBall = cueControllerData.collisionSphere.position;
-			data.LineEnd_SrcBall = data.LineStart_SrcBall + (num2 * cueControllerData.ballLineLength + 0.99f * cueControllerData.ballRadius) * cueControllerData.secondVelocity.normalized;
+			data.LineEnd_SrcBall = data.LineStart_SrcBall + (speedRatio * cueControllerData.ballLineLength + 0.99f * cueControllerData.ballRadius) * cueControllerData.secondVelocity.normalized;
 			Vector3 normalized = (cueControllerData.currentHitBallController.transform.position - cueControllerData.collisionSphere.position).normalized;
 			data.LineStart_CollideBall = cueControllerData.currentHitBallController.transform.position + normalized * cueControllerData.ballRadius;
-			float num3 = Mathf.Abs(Vector3.Dot(normalized, cueControllerData.CuePivot.forward));
-			data.LineEnd_CollideBall = data.LineStart_CollideBall + (num3 * cueControllerData.ballLineLength + 0.99f * cueControllerData.ballRadius) * normalized;
+			float hitRatio = Mathf.Abs(Vector3.Dot(normalized, cueControllerData.CuePivot.forward));
+			data.LineEnd_CollideBall = data.LineStart_CollideBall + (hitRatio * cueControllerData.ballLineLength + 0.99f * cueControllerData.ballRadius) * normalized;
 			data.style = BallAimStyle.Normal;
 		}
 		else
@@ -952,13 +952,13 @@ public class CueController : MonoBehaviour
 		}
 	}
 
-	public void MyDrawLineAndSphere(Vector3 LastTouchPos, Vector3 curTouchPos, bool isPrice = false)
+	public void MyDrawLineAndSphere(Vector3 LastTouchPos, Vector3 curTouchPos, bool isPrecise = false)
 	{
 		if (!base.transform)
 		{
 			return;
 		}
-		CalculateCuePivotLookAt(LastTouchPos, curTouchPos, isPrice);
+		CalculateCuePivotLookAt(LastTouchPos, curTouchPos, isPrecise);
 		cueControllerData.currentHitBallController = null;
 		CalculateSphereCast();
 		CalculateBallVelocity();
@@ -1027,23 +1027,23 @@ public class CueController : MonoBehaviour
 			return;
 		}
 		cueControllerData.verticalControl.localRotation = Quaternion.Euler(cueControllerData.cueVerticalControll.cueForceValue, 0f, 0f);
-		float num = cueControllerData.ballRadius * cueControllerData.cueBallPivotX;
-		float num2 = cueControllerData.ballRadius * cueControllerData.cueBallPivotY;
-		if (Mathf.Abs(num) < 0.15f)
+		float offsetX = cueControllerData.ballRadius * cueControllerData.cueBallPivotX;
+		float offsetY = cueControllerData.ballRadius * cueControllerData.cueBallPivotY;
+		if (Mathf.Abs(offsetX) < 0.15f)
 		{
-			num = 0f;
+			offsetX = 0f;
 		}
-		if (Mathf.Abs(num2) < 0.15f)
+		if (Mathf.Abs(offsetY) < 0.15f)
 		{
-			num2 = 0f;
+			offsetY = 0f;
 		}
-		cueControllerData.rotationDisplacement = 1f / cueControllerData.ballRadius * new Vector2(num, num2);
-		num = 0f;
-		num2 = 0f;
-		float num3 = 0f - Mathf.Sqrt(Mathf.Clamp(Mathf.Pow(cueControllerData.ballRadius, 2f) - (Mathf.Pow(num, 2f) + Mathf.Pow(num2, 2f)), 0f, Mathf.Pow(cueControllerData.ballRadius, 2f)));
+		cueControllerData.rotationDisplacement = 1f / cueControllerData.ballRadius * new Vector2(offsetX, offsetY);
+		offsetX = 0f;
+		offsetY = 0f;
+		float offsetZ = 0f - Mathf.Sqrt(Mathf.Clamp(Mathf.Pow(cueControllerData.ballRadius, 2f) - (Mathf.Pow(offsetX, 2f) + Mathf.Pow(offsetY, 2f)), 0f, Mathf.Pow(cueControllerData.ballRadius, 2f)));
 		if (!cueControllerData.shotingInProgress)
 		{
-			cueControllerData.checkCuePosition = new Vector3(num, num2, num3);
+			cueControllerData.checkCuePosition = new Vector3(offsetX, offsetY, offsetZ);
 		}
 		cueControllerData.cueRotation.localPosition = cueControllerData.checkCuePosition - cueControllerData.cueDisplacement * Vector3.forward;
 	}
@@ -1102,16 +1102,16 @@ public class CueController : MonoBehaviour
 
 	public void OnPlayCueSound(float volume)
 	{
-		int num = (int)(volume * 6f);
-		if (num < 1)
+		int level = (int)(volume * 6f);
+		if (level < 1)
 		{
-			num = 1;
+			level = 1;
 		}
-		if (num > 6)
+		if (level > 6)
 		{
-			num = 6;
+			level = 6;
 		}
-		string ac = cueControllerData.adClips[num - 1];
+		string ac = cueControllerData.adClips[level - 1];
 		PlaySound(ac, 1f);
 	}
 
@@ -1160,16 +1160,16 @@ public class CueController : MonoBehaviour
 	{
 		foreach (BallController ballController in cueControllerData.ballControllers)
 		{
-			bool flag = false;
+			bool found = false;
 			foreach (int item in IDs)
 			{
 				if (ballController.id == item)
 				{
-					flag = true;
+					found = true;
 					break;
 				}
 			}
-			if (!flag && ballController.body == null)
+			if (!found && ballController.body == null)
 			{
 				ballController.bodyInitializer.Activate(ballController.transform.position);
 			}
@@ -1284,11 +1284,11 @@ public class CueController : MonoBehaviour
 		}
 		else if (cueControllerData.LevelSetInfo != null && cueControllerData.LevelSetInfo.LevelType == 1)
 		{
-			bool flag = false;
+			bool isTimeUp = false;
 			if (cueControllerData.CuePlayTime - Time.deltaTime < 0f)
 			{
 				cueControllerData.IsEnd = true;
-				flag = true;
+				isTimeUp = true;
 				cueControllerData.CuePlayTime = 0f;
 				cueControllerData._CuePlayTime = 0;
 				cueControllerData.CountcuePlayTime = false;
@@ -1299,7 +1299,7 @@ public class CueController : MonoBehaviour
 			{
 				cueControllerData.CuePlayTime -= Time.deltaTime;
 			}
-			if (UnitySingleton<GameResponse>.Instance.OnTimeUpdate != null && !flag)
+			if (UnitySingleton<GameResponse>.Instance.OnTimeUpdate != null && !isTimeUp)
 			{
 				cueControllerData.TimeSecond += Time.deltaTime;
 				if (cueControllerData.TimeSecond > 1f)
@@ -1388,60 +1388,60 @@ public class CueController : MonoBehaviour
 		ArrayList mLevelAddHole = cueControllerData.LevelSetInfo.mLevelAddHole;
 		ArrayList mLevelDeathHole = cueControllerData.LevelSetInfo.mLevelDeathHole;
 		ArrayList mLevelFrozenHole = cueControllerData.LevelSetInfo.mLevelFrozenHole;
-		int num = -1;
+		int addHoleId = -1;
 		if (mLevelAddHole != null && mLevelAddHole.Count > 0 && cueControllerData.RoundNumber <= mLevelAddHole.Count)
 		{
-			num = int.Parse(mLevelAddHole[cueControllerData.RoundNumber - 1].ToString());
+			addHoleId = int.Parse(mLevelAddHole[cueControllerData.RoundNumber - 1].ToString());
 		}
-		return num != -1 && num == holeId;
+		return addHoleId != -1 && addHoleId == holeId;
 	}
 
 	protected virtual bool CheckFoul(int round)
 	{
-		cueControllerData.BallInHolleRecords.TryGetValue(round, out var value);
-		cueControllerData.OtherBallInHolleRecords.TryGetValue(round, out var value2);
-		bool result = false;
-		if (value2 != null)
+		cueControllerData.BallInHolleRecords.TryGetValue(round, out var ballsInHole);
+		cueControllerData.OtherBallInHolleRecords.TryGetValue(round, out var otherBallsInHole);
+		bool isFoul = false;
+		if (otherBallsInHole != null)
 		{
-			foreach (BallController item in value2)
+			foreach (BallController item in otherBallsInHole)
 			{
 				if (item.isMain)
 				{
-					result = true;
+					isFoul = true;
 					FoulContent = UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(41);
 					break;
 				}
 			}
 		}
-		if (!result && value != null)
+		if (!isFoul && ballsInHole != null)
 		{
-			foreach (BallController item2 in value)
+			foreach (BallController item2 in ballsInHole)
 			{
-				if (item2.isBlack && value != null && value.Count > 1)
+				if (item2.isBlack && ballsInHole != null && ballsInHole.Count > 1)
 				{
 					FoulContent = UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(43);
-					result = true;
+					isFoul = true;
 					break;
 				}
 				if (item2.isBlack && !cueControllerData.BlackIsTarget)
 				{
 					FoulContent = UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(43);
-					result = true;
+					isFoul = true;
 					break;
 				}
 			}
 		}
-		if (!result && ((value != null && value.Count > 0) || (value2 != null && value2.Count > 0)) && cueControllerData.FirstHitBall != null && cueControllerData.FirstHitBall.id > 8)
+		if (!isFoul && ((ballsInHole != null && ballsInHole.Count > 0) || (otherBallsInHole != null && otherBallsInHole.Count > 0)) && cueControllerData.FirstHitBall != null && cueControllerData.FirstHitBall.id > 8)
 		{
 			FoulContent = UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(42);
-			result = true;
+			isFoul = true;
 		}
-		return result;
+		return isFoul;
 	}
 
 	public virtual void BallInHoleCallBack(BallController ballController, int holeid)
 	{
-		int num = 0;
+		int score = 0;
 		if (!ballController.isMain && ballController.id <= 8)
 		{
 			if (!cueControllerData.BallInHolleRecords.ContainsKey(cueControllerData.RoundNumber))
@@ -1453,21 +1453,21 @@ public class CueController : MonoBehaviour
 			{
 				cueControllerData.BlackIsTarget = true;
 			}
-			bool flag = true;
+			bool canScore = true;
 			if (ballController.isBlack && !cueControllerData.BlackIsTarget)
 			{
-				flag = false;
+				canScore = false;
 			}
-			bool flag2 = false;
-			bool flag3 = false;
-			if (flag)
+			bool isComboCue = false;
+			bool isComboBall = false;
+			if (canScore)
 			{
-				num = 100;
+				score = 100;
 				if (!cueControllerData.isFoulRound && CheckComboCue(cueControllerData.RoundNumber - 1))
 				{
 					cueControllerData.CueCombo++;
-					num *= 2;
-					flag2 = true;
+					score *= 2;
+					isComboCue = true;
 				}
 				else
 				{
@@ -1475,24 +1475,24 @@ public class CueController : MonoBehaviour
 				}
 				if (!cueControllerData.isFoulRound && CheckComboBall(ballController))
 				{
-					num *= 2;
-					if (flag2)
+					score *= 2;
+					if (isComboCue)
 					{
-						flag3 = true;
+						isComboBall = true;
 					}
 				}
 				if (!cueControllerData.isFoulRound && CheckDoubleGoldHole(holeid))
 				{
-					num *= 2;
+					score *= 2;
 				}
-				if (flag2 && flag3)
+				if (isComboCue && isComboBall)
 				{
 					if (UnitySingleton<GameResponse>.Instance.OnCueCombo != null)
 					{
 						UnitySingleton<GameResponse>.Instance.OnCueCombo(ComboEffType.SequenceCombo, cueControllerData.CueCombo, 400);
 					}
 				}
-				else if (flag2 && UnitySingleton<GameResponse>.Instance.OnCueCombo != null)
+				else if (isComboCue && UnitySingleton<GameResponse>.Instance.OnCueCombo != null)
 				{
 					UnitySingleton<GameResponse>.Instance.OnCueCombo(ComboEffType.Combo, cueControllerData.CueCombo, 200);
 				}
@@ -1510,7 +1510,7 @@ public class CueController : MonoBehaviour
 			}
 			cueControllerData.OtherBallInHolleRecords[cueControllerData.RoundNumber].Add(ballController);
 		}
-		cueControllerData.Score += num;
+		cueControllerData.Score += score;
 		CalculateStart();
 		BallInHoleInfo obj = new BallInHoleInfo
 		{
@@ -1520,7 +1520,7 @@ public class CueController : MonoBehaviour
 			Round = cueControllerData.RoundNumber,
 			levelSetInfoDetail = cueControllerData.LevelSetInfo,
 			Score = cueControllerData.Score,
-			Cur_Score = num,
+			Cur_Score = score,
 			Start = cueControllerData.CueStart,
 			holleWorldPos = GetHoleById(holeid).transform.position
 		};
@@ -1582,12 +1582,12 @@ public class CueController : MonoBehaviour
 			}
 			return;
 		}
-		foreach (BallController ballController2 in cueControllerData.ballControllers)
+		foreach (BallController ballController in cueControllerData.ballControllers)
 		{
-			if (!ballController2.isMain && ballController2.id <= 8)
+			if (!ballController.isMain && ballController.id <= 8)
 			{
-				ballController2.ClearTargetEff();
-				ballController2.ClearEff();
+				ballController.ClearTargetEff();
+				ballController.ClearEff();
 			}
 		}
 	}
@@ -1612,18 +1612,18 @@ public class CueController : MonoBehaviour
 		{
 			return;
 		}
-		int num = -1;
+		int addHoleId = -1;
 		if (cueControllerData.RoundNumber <= mLevelAddHole.Count)
 		{
-			num = int.Parse(mLevelAddHole[cueControllerData.RoundNumber - 1].ToString());
+			addHoleId = int.Parse(mLevelAddHole[cueControllerData.RoundNumber - 1].ToString());
 		}
-		if (num == -1)
+		if (addHoleId == -1)
 		{
 			return;
 		}
 		foreach (HolleController holleController in cueControllerData.HolleControllers)
 		{
-			if (num == holleController.id)
+			if (addHoleId == holleController.id)
 			{
 				holleController.PlayEff(cueControllerData.dbHoleEff, holleController.transform.position);
 			}
@@ -1637,18 +1637,18 @@ public class CueController : MonoBehaviour
 		{
 			return null;
 		}
-		int num = -1;
+		int addHoleId = -1;
 		if (cueControllerData.RoundNumber <= mLevelAddHole.Count)
 		{
-			num = int.Parse(mLevelAddHole[cueControllerData.RoundNumber - 1].ToString());
+			addHoleId = int.Parse(mLevelAddHole[cueControllerData.RoundNumber - 1].ToString());
 		}
-		if (num == -1)
+		if (addHoleId == -1)
 		{
 			return null;
 		}
 		foreach (HolleController holleController in cueControllerData.HolleControllers)
 		{
-			if (num == holleController.id)
+			if (addHoleId == holleController.id)
 			{
 				return holleController.transform;
 			}
@@ -1675,20 +1675,20 @@ public class CueController : MonoBehaviour
 
 	public int CalculateEndScore()
 	{
-		int num = 0;
+		int score = 0;
 		if (cueControllerData.LevelSetInfo == null)
 		{
 			return 0;
 		}
 		if (cueControllerData.LevelSetInfo.LevelType == 0)
 		{
-			num += 1000 * cueControllerData.CueNumber;
+			score += 1000 * cueControllerData.CueNumber;
 		}
 		else if (cueControllerData.LevelSetInfo.LevelType == 1)
 		{
-			num += 50 * cueControllerData._CuePlayTime;
+			score += 50 * cueControllerData._CuePlayTime;
 		}
-		return num;
+		return score;
 	}
 
 	public int CalculateStart()
@@ -1816,12 +1816,12 @@ public class CueController : MonoBehaviour
 		{
 			return result;
 		}
-		Vector3 vector = new Vector3(targetById.transform.position.x, cueControllerData.ballRadius, targetById.transform.position.z);
+		Vector3 targetPos = new Vector3(targetById.transform.position.x, cueControllerData.ballRadius, targetById.transform.position.z);
 		foreach (BallController ballController in cueControllerData.ballControllers)
 		{
 			if (targetID == ballController.id)
 			{
-				Vector3 normalized = (vector - ballController.transform.position).normalized;
+				Vector3 normalized = (targetPos - ballController.transform.position).normalized;
 				result = ballController.transform.position - 1.99f * cueControllerData.ballRadius * normalized;
 				break;
 			}
