@@ -26,7 +26,7 @@ namespace Game.UI.Guide {
         }
 
         private void ShowBubble() {
-            Transform hole = (((SceneMgr.Instance.currentScene as GameScene).gameListener)as GameListener).GetCurrentAwardHole();
+            Transform hole = (SceneMgr.Instance.currentScene as GameScene).gameListener.GetCurrentAwardHole();
             if(hole != null) {
                 Vector3 pos = GameUtil.TransformWorldPos_To_UIWorldPos(hole.position);
                 m_Bubble.gameObject.SetActive(true);

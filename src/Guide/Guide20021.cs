@@ -34,7 +34,7 @@ namespace Game.UI.Guide {
             base.OnUpdate();
             if(!m_IsMatched && m_StarCheckMatch) {
                 if(CheckMatch()) {
-                    (((SceneMgr.Instance.currentScene as GameScene).gameListener)as GameListener).SetAutoLookAtBall(true);
+                    (SceneMgr.Instance.currentScene as GameScene).gameListener.SetAutoLookAtBall(true);
                     m_IsMatched = true;
                     onFinish(this);
                 }
@@ -43,7 +43,7 @@ namespace Game.UI.Guide {
 
         public override void StartGuide () {
             base.StartGuide();
-            (((SceneMgr.Instance.currentScene as GameScene).gameListener)as GameListener).SetAutoLookAtBall(false);
+            (SceneMgr.Instance.currentScene as GameScene).gameListener.SetAutoLookAtBall(false);
             InitIndicateLine();
             StartCoroutine(_DelayShow());
         }
@@ -55,7 +55,7 @@ namespace Game.UI.Guide {
         }
 
         private void InitIndicateLine() {
-            GameRuntimeInfo info = (((SceneMgr.Instance.currentScene as GameScene).gameListener)as GameListener).GetGameRuntimeInfo();
+            GameRuntimeInfo info = (SceneMgr.Instance.currentScene as GameScene).gameListener.GetGameRuntimeInfo();
             Vector3 worldPos0 = Vector3.zero;
             Vector3 worldPos8 = Vector3.zero;
             foreach(BallController bc in info.bc) {
@@ -82,7 +82,7 @@ namespace Game.UI.Guide {
         }
 
         private bool CheckMatch() {
-            GameRuntimeInfo info = (((SceneMgr.Instance.currentScene as GameScene).gameListener)as GameListener).GetGameRuntimeInfo();
+            GameRuntimeInfo info = (SceneMgr.Instance.currentScene as GameScene).gameListener.GetGameRuntimeInfo();
             Vector3 cueBegin = info.CueTransform.position;
             Vector3 cueEnd = info.CueTransform.position + info.CueTransform.forward*1f;
             Vector3 uiCueBegin = GameUtil.TransformWorldPos_To_UIWorldPos(cueBegin);
@@ -93,7 +93,7 @@ namespace Game.UI.Guide {
             float dot = Vector3.Dot(cueDirUI.normalized , destDirUI.normalized);
             if(Mathf.Abs(dot - 1.0f) < 0.0001f) {
                 GameResponse.Instance.SetCueForward(m_DestWorldDir);
-                (((SceneMgr.Instance.currentScene as GameScene).gameListener)as GameListener).SetCueControlEnabel(false);
+                (SceneMgr.Instance.currentScene as GameScene).gameListener.SetCueControlEnabel(false);
                 return true;
             }
             return false;

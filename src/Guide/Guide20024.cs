@@ -16,7 +16,7 @@ namespace Game.UI.Guide {
 
         public override void StartGuide () {
             base.StartGuide();
-            (((SceneMgr.Instance.currentScene as GameScene).gameListener)as GameListener).SetAutoLookAtBall(false);
+            (SceneMgr.Instance.currentScene as GameScene).gameListener.SetAutoLookAtBall(false);
             StartCoroutine(_DelayShow());
             FixedShotParam();
         }
@@ -41,8 +41,8 @@ namespace Game.UI.Guide {
                 GamePlayWindowBase window = GetGamePlayWindow();
                 BallArm ba = window.transform.GetComponentInChildren<BallArm>(true);
                 ba.forceFullShot = false;
-                (((SceneMgr.Instance.currentScene as GameScene).gameListener)as GameListener).SetAutoLookAtBall(true);
-                (((SceneMgr.Instance.currentScene as GameScene).gameListener)as GameListener).SetCueControlEnabel(false);
+                (SceneMgr.Instance.currentScene as GameScene).gameListener.SetAutoLookAtBall(true);
+                (SceneMgr.Instance.currentScene as GameScene).gameListener.SetCueControlEnabel(false);
             }
         }
 
