@@ -272,31 +272,27 @@ public class CueControlPVP:CueController
         //母球进洞算犯规
         if (cueControllerData.IsMainInHole)
         {
-            CuePVPData data = PVPData;
-            data.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(41);
+            PVPData.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(41);
             return true;
         }
 
         //本次未碰到任何球犯规
         if (!pvpData.IsballHitBall)
         {
-            CuePVPData data = PVPData;
-            data.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(94);
+            PVPData.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(94);
             return true;
         }
 
         //玩家碰到对方球
         if (!pvpData.CurrentPlayer.IsTargetBall(cueControllerData.FirstHitBall != null ? cueControllerData.FirstHitBall.id : 0))
         {
-            CuePVPData data = PVPData;
-            data.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(42);
+            PVPData.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(42);
             return true;
         }
         //玩家打白没有球进洞也没有碰墙算犯规
         if (CheckNoTargetInHoleAndNoTouchWall(target_bcs, notarget_bcs))
         {
-            CuePVPData data = PVPData;
-            data.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(95);
+            PVPData.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(95);
             return true;
         }
 
@@ -332,8 +328,7 @@ public class CueControlPVP:CueController
                 if (item.isMain)
                 {
                     fouled = true;
-                    CuePVPData data = PVPData;
-                    data.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(41);
+                    PVPData.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(41);
                     break;
                 }
             }
@@ -341,8 +336,7 @@ public class CueControlPVP:CueController
 
         if (pvpData.BallHitWallCount < 4)
         {
-            CuePVPData data = PVPData;
-            data.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(92);
+            PVPData.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(92);
 
             fouled = true;
         }
@@ -606,8 +600,7 @@ public class CueControlPVP:CueController
                         GoBackLastCueState(cueControllerData.RoundNumber, true);
                         cueControllerData.isFirsTime = true;
 
-                        CuePVPData data = PVPData;
-                        data.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(93);
+                        PVPData.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(93);
 
                         cueControllerData.IsBlackInHole = false;
                     }
@@ -1117,8 +1110,7 @@ public class CueControlPVP:CueController
                 {
                     UnitySingleton<GameResponse>.Instance.OnTimeUpdate(0, pvpData.TimeOwner);
                 }
-                CuePVPData data = PVPData;
-                data.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(96);
+                PVPData.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(96);
 
 
                 OnRoundMoment();
