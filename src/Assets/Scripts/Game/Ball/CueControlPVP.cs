@@ -1049,7 +1049,7 @@ public class CueControlPVP:CueController
     }
 
     /// <summary>
-    /// 显示小手oui效果
+    /// 显示小手UI效果
     /// </summary>
     /// <param name="isShow"></param>
     public override void ShowHandEff(bool isShow)
