@@ -63,7 +63,7 @@ public class CueController : MonoBehaviour
 				posZ = item.transform.localPosition.z
 			});
 		}
-		LevelInfo value = new LevelInfo
+		LevelInfo levelInfo = new LevelInfo
 		{
 			balls = infos.ToArray(),
 			CueScore = cueControllerData.Score,
@@ -74,11 +74,11 @@ public class CueController : MonoBehaviour
 		};
 		if (!cueControllerData.CueRoundStates.ContainsKey(round))
 		{
-			cueControllerData.CueRoundStates.Add(round, value);
+			cueControllerData.CueRoundStates.Add(round, levelInfo);
 		}
 		else
 		{
-			cueControllerData.CueRoundStates[round] = value;
+			cueControllerData.CueRoundStates[round] = levelInfo;
 		}
 	}
 
@@ -124,12 +124,12 @@ public class CueController : MonoBehaviour
 			}
 			if (!found && balllistInHole != null)
 			{
-				foreach (BallController item2 in balllistInHole)
+				foreach (BallController item in balllistInHole)
 				{
-					if (ball.ballId == item2.id)
+					if (ball.ballId == item.id)
 					{
-						item2.transform.localPosition = new Vector3(ball.posX, ballY, ball.posZ);
-						item2.AwakeBall();
+						item.transform.localPosition = new Vector3(ball.posX, ballY, ball.posZ);
+						item.AwakeBall();
 						found = true;
 						break;
 					}
@@ -137,12 +137,12 @@ public class CueController : MonoBehaviour
 			}
 			if (!found && otherlistInHole != null)
 			{
-				foreach (BallController item3 in otherlistInHole)
+				foreach (BallController item in otherlistInHole)
 				{
-					if (ball.ballId == item3.id)
+					if (ball.ballId == item.id)
 					{
-						item3.transform.localPosition = new Vector3(ball.posX, ballY, ball.posZ);
-						item3.AwakeBall();
+						item.transform.localPosition = new Vector3(ball.posX, ballY, ball.posZ);
+						item.AwakeBall();
 						break;
 					}
 				}
@@ -248,10 +248,10 @@ public class CueController : MonoBehaviour
 		yield return null;
 		foreach (BallController ballController in cueControllerData.ballControllers)
 		{
-			SphereCollider component = ballController.GetComponent<SphereCollider>();
-			if (component)
+			SphereCollider sphereCollider = ballController.GetComponent<SphereCollider>();
+			if (sphereCollider)
 			{
-				component.enabled = true;
+				sphereCollider.enabled = true;
 			}
 		}
 	}
@@ -329,10 +329,10 @@ public class CueController : MonoBehaviour
 		{
 			return;
 		}
-		cueControllerData.CueRoundStates.TryGetValue(cueControllerData.RoundNumber, out var value);
-		if (value != null)
+		cueControllerData.CueRoundStates.TryGetValue(cueControllerData.RoundNumber, out var roundInfo);
+		if (roundInfo != null)
 		{
-			cueControllerData.Score = value.CueScore;
+			cueControllerData.Score = roundInfo.CueScore;
 		}
 	}
 
@@ -532,9 +532,9 @@ public class CueController : MonoBehaviour
 		{
 			Debug.LogError("BallsParent is null");
 		}
-		BallController[] componentsInChildren = cueControllerData.ballsParent.GetComponentsInChildren<BallController>(includeInactive: true);
+		BallController[] balls = cueControllerData.ballsParent.GetComponentsInChildren<BallController>(includeInactive: true);
 		cueControllerData.startBallControllers = new List<BallController>(cueControllerData.ballsCount);
-		foreach (BallController ballController in componentsInChildren)
+		foreach (BallController ballController in balls)
 		{
 			ballController.gameObject.SetActive(value: true);
 			cueControllerData.ballControllers.Add(ballController);
@@ -826,9 +826,9 @@ public class CueController : MonoBehaviour
 	public bool CalculateBallShot()
 	{
 		cueControllerData.ballVelocityOrient = VectorOperator.getProjectXZ(cueControllerData.CuePivot.forward, true).normalized;
-		float value = 1f - Mathf.Sqrt(Mathf.Pow(cueControllerData.rotationDisplacement.y, 2f) + Mathf.Pow(cueControllerData.rotationDisplacement.x, 2f));
-		value = Mathf.Clamp(value, 0.75f, 1f);
-		cueControllerData.ballShotVelocity = cueControllerData.ballMaxVelocity * cueControllerData.cueForceValue * value * cueControllerData.ballVelocityOrient;
+		float forceFactor = 1f - Mathf.Sqrt(Mathf.Pow(cueControllerData.rotationDisplacement.y, 2f) + Mathf.Pow(cueControllerData.rotationDisplacement.x, 2f));
+		forceFactor = Mathf.Clamp(forceFactor, 0.75f, 1f);
+		cueControllerData.ballShotVelocity = cueControllerData.ballMaxVelocity * cueControllerData.cueForceValue * forceFactor * cueControllerData.ballVelocityOrient;
 		if (Mathf.Abs(cueControllerData.rotationDisplacement.x) > Mathf.Abs(cueControllerData.rotationDisplacement.y))
 		{
 			cueControllerData.rotationDisplacement.y = 0f;
@@ -934,10 +934,10 @@ public class CueController : MonoBehaviour
 			float speedRatio = cueControllerData.secondVelocity.magnitude / cueControllerData.ballMaxVelocity;
 			data.LineStart_SrcBall = cueControllerData.collisionSphere.position;
 			data.LineEnd_SrcBall = data.LineStart_SrcBall + (speedRatio * cueControllerData.ballLineLength + 0.99f * cueControllerData.ballRadius) * cueControllerData.secondVelocity.normalized;
-			Vector3 normalized = (cueControllerData.currentHitBallController.transform.position - cueControllerData.collisionSphere.position).normalized;
-			data.LineStart_CollideBall = cueControllerData.currentHitBallController.transform.position + normalized * cueControllerData.ballRadius;
-			float hitRatio = Mathf.Abs(Vector3.Dot(normalized, cueControllerData.CuePivot.forward));
-			data.LineEnd_CollideBall = data.LineStart_CollideBall + (hitRatio * cueControllerData.ballLineLength + 0.99f * cueControllerData.ballRadius) * normalized;
+			Vector3 hitDir = (cueControllerData.currentHitBallController.transform.position - cueControllerData.collisionSphere.position).normalized;
+			data.LineStart_CollideBall = cueControllerData.currentHitBallController.transform.position + hitDir * cueControllerData.ballRadius;
+			float hitRatio = Mathf.Abs(Vector3.Dot(hitDir, cueControllerData.CuePivot.forward));
+			data.LineEnd_CollideBall = data.LineStart_CollideBall + (hitRatio * cueControllerData.ballLineLength + 0.99f * cueControllerData.ballRadius) * hitDir;
 			data.style = BallAimStyle.Normal;
 		}
 		else
@@ -1190,12 +1190,12 @@ public class CueController : MonoBehaviour
 		cueControllerData.IsMainInHole = false;
 		if (UnitySingleton<GameResponse>.Instance.OnStartRound != null)
 		{
-			GameRoundInfo obj = new GameRoundInfo
+			GameRoundInfo roundInfo = new GameRoundInfo
 			{
 				CueNumber = cueControllerData.CueNumber,
 				Round = cueControllerData.RoundNumber
 			};
-			UnitySingleton<GameResponse>.Instance.OnStartRound(obj);
+			UnitySingleton<GameResponse>.Instance.OnStartRound(roundInfo);
 		}
 		if (!cueControllerData.BlackIsTarget && IsAllPureBallInHole())
 		{
@@ -1229,12 +1229,12 @@ public class CueController : MonoBehaviour
 			GoBackLastCueState(cueControllerData.RoundNumber, isFoul: true);
 			if (!CheckGameEnd() && UnitySingleton<GameResponse>.Instance.OnGameRound != null)
 			{
-				GameRoundInfo obj = new GameRoundInfo
+				GameRoundInfo roundInfo = new GameRoundInfo
 				{
 					CueNumber = cueControllerData.CueNumber,
 					Round = cueControllerData.RoundNumber - 1
 				};
-				UnitySingleton<GameResponse>.Instance.OnGameRound(obj);
+				UnitySingleton<GameResponse>.Instance.OnGameRound(roundInfo);
 			}
 			return;
 		}
@@ -1254,12 +1254,12 @@ public class CueController : MonoBehaviour
 		SaveRound(cueControllerData.RoundNumber + 1);
 		if (UnitySingleton<GameResponse>.Instance.OnGameRound != null)
 		{
-			GameRoundInfo obj = new GameRoundInfo
+			GameRoundInfo roundInfo = new GameRoundInfo
 			{
 				CueNumber = ((cueControllerData.CueNumber >= 0) ? cueControllerData.CueNumber : 0),
 				Round = cueControllerData.RoundNumber
 			};
-			UnitySingleton<GameResponse>.Instance.OnGameRound(obj);
+			UnitySingleton<GameResponse>.Instance.OnGameRound(roundInfo);
 		}
 		cueControllerData.RoundNumber++;
 		cueControllerData.CanGoBackLstCueState = true;
@@ -1415,15 +1415,15 @@ public class CueController : MonoBehaviour
 		}
 		if (!isFoul && ballsInHole != null)
 		{
-			foreach (BallController item2 in ballsInHole)
+			foreach (BallController item in ballsInHole)
 			{
-				if (item2.isBlack && ballsInHole != null && ballsInHole.Count > 1)
+				if (item.isBlack && ballsInHole != null && ballsInHole.Count > 1)
 				{
 					FoulContent = UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(43);
 					isFoul = true;
 					break;
 				}
-				if (item2.isBlack && !cueControllerData.BlackIsTarget)
+				if (item.isBlack && !cueControllerData.BlackIsTarget)
 				{
 					FoulContent = UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(43);
 					isFoul = true;
@@ -1512,7 +1512,7 @@ public class CueController : MonoBehaviour
 		}
 		cueControllerData.Score += score;
 		CalculateStart();
-		BallInHoleInfo obj = new BallInHoleInfo
+		BallInHoleInfo info = new BallInHoleInfo
 		{
 			ballControllers = cueControllerData.ballControllers,
 			BallId = ballController.id,
@@ -1526,7 +1526,7 @@ public class CueController : MonoBehaviour
 		};
 		if (UnitySingleton<GameResponse>.Instance.OnBallInHole != null)
 		{
-			UnitySingleton<GameResponse>.Instance.OnBallInHole(obj);
+			UnitySingleton<GameResponse>.Instance.OnBallInHole(info);
 		}
 	}
 
@@ -1821,8 +1821,8 @@ public class CueController : MonoBehaviour
 		{
 			if (targetID == ballController.id)
 			{
-				Vector3 normalized = (targetPos - ballController.transform.position).normalized;
-				result = ballController.transform.position - 1.99f * cueControllerData.ballRadius * normalized;
+				Vector3 dir = (targetPos - ballController.transform.position).normalized;
+				result = ballController.transform.position - 1.99f * cueControllerData.ballRadius * dir;
 				break;
 			}
 		}

@@ -663,7 +663,7 @@ public class CueControlPVP:CueController
             return;
         }
         cueControllerData.isBackRound = true;
-        float temp = cueControllerData.ballRadius;
+        float ballY = cueControllerData.ballRadius;
         List<BallController> records;
         cueControllerData.BallInHolleRecords.TryGetValue(round, out records);
         List<BallController> otherRecords;
@@ -675,7 +675,7 @@ public class CueControlPVP:CueController
             {
                 if (item.ballId == go.id)
                 {
-                    go.transform.localPosition = new Vector3(item.posX, temp, item.posZ);
+                    go.transform.localPosition = new Vector3(item.posX, ballY, item.posZ);
 
                     if (go.isMain)
                     {
@@ -696,7 +696,7 @@ public class CueControlPVP:CueController
                 {
                     if (item.ballId == record.id)
                     {
-                        record.transform.localPosition = new Vector3(item.posX, temp, item.posZ);
+                        record.transform.localPosition = new Vector3(item.posX, ballY, item.posZ);
                         record.AwakeBall();
                         found = true;
                         break;
@@ -713,7 +713,7 @@ public class CueControlPVP:CueController
                 {
                     if (item.ballId == record.id)
                     {
-                        record.transform.localPosition = new Vector3(item.posX, temp, item.posZ);
+                        record.transform.localPosition = new Vector3(item.posX, ballY, item.posZ);
                         record.AwakeBall();
                         break;
                     }
@@ -1121,11 +1121,11 @@ public class CueControlPVP:CueController
                 pvpData.CountTimeOwner = pvpData.CountTimeOwner - 1;
                 pvpData.CountTimeSecond = pvpData.CountTimeSecond + 1;
 
-                int a = pvpData.TimeOwner - pvpData.CountTimeSecond;
+                int leftTime = pvpData.TimeOwner - pvpData.CountTimeSecond;
 
                 if (UnitySingleton<GameResponse>.Instance.OnTimeUpdate != null)
                 {
-                    UnitySingleton<GameResponse>.Instance.OnTimeUpdate(a, pvpData.TimeOwner - a);
+                    UnitySingleton<GameResponse>.Instance.OnTimeUpdate(leftTime, pvpData.TimeOwner - leftTime);
                 }
             }
         }
