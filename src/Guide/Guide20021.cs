@@ -57,21 +57,21 @@ namespace Game.UI.Guide {
         private void InitIndicateLine() {
             GameRuntimeInfo info = (SceneMgr.Instance.currentScene as GameScene).gameListener.GetGameRuntimeInfo();
             Vector3 worldPos0 = Vector3.zero;
-            Vector3 worldPos8 = Vector3.zero;
+            Vector3 worldPos1 = Vector3.zero;
             foreach(BallController bc in info.bc) {
                 if(BallType.BallID_To_BallType(bc.id) == 0) {
                     worldPos0 = bc.transform.position;
                 }else if(bc.id == 1) {
-                    worldPos8 = bc.transform.position;
+                    worldPos1 = bc.transform.position;
                 }
             }
 
             m_DestWorldDir = GameResponse.Instance.GetTargetBallDir(1 , 1);
             m_DestUIDir = GameUtil.TransformWorldVector_To_UIWorldVector(m_DestWorldDir);
             Vector3 uiPos0 = GameUtil.TransformWorldPos_To_UIWorldPos(worldPos0);
-            Vector3 uiPos8 = GameUtil.TransformWorldPos_To_UIWorldPos(worldPos8);
+            Vector3 uiPos1 = GameUtil.TransformWorldPos_To_UIWorldPos(worldPos1);
 
-            Vector3 lp0 = this.transform.InverseTransformPoint(uiPos8) - this.transform.InverseTransformPoint(uiPos0);
+            Vector3 lp0 = this.transform.InverseTransformPoint(uiPos1) - this.transform.InverseTransformPoint(uiPos0);
             m_IndicateLine.gameObject.SetActive(true);
             m_IndicateLine.transform.position = uiPos0;
             m_IndicateLine.transform.right = m_DestUIDir;
