@@ -43,11 +43,9 @@ public class CueController : MonoBehaviour
 			return;
 		}
 		cueControllerData.CueNumber = gpInfo.CueNumber;
-		float cuetime = gpInfo.Cuetime;
-		cueControllerData.CuePlayTime = cuetime;
-		int cuePlayTime = (int)cuetime;
-		cueControllerData._CuePlayTime = cuePlayTime;
-		cueControllerData.PlayTime = cuePlayTime;
+		cueControllerData.CuePlayTime = gpInfo.Cuetime;
+		cueControllerData._CuePlayTime = gpInfo.Cuetime;
+		cueControllerData.PlayTime = gpInfo.Cuetime;
 		cueControllerData.Score = gpInfo.CueScore;
 		cueControllerData.RoundNumber = ((gpInfo.CueRound > 0) ? gpInfo.CueRound : 1);
 	}
@@ -65,7 +63,7 @@ public class CueController : MonoBehaviour
 				posZ = item.transform.localPosition.z
 			});
 		}
-		LevelInfo value = new LevelInfo
+		LevelInfo levelInfo = new LevelInfo
 		{
 			balls = infos.ToArray(),
 			CueScore = cueControllerData.Score,
@@ -76,11 +74,11 @@ public class CueController : MonoBehaviour
 		};
 		if (!cueControllerData.CueRoundStates.ContainsKey(round))
 		{
-			cueControllerData.CueRoundStates.Add(round, value);
+			cueControllerData.CueRoundStates.Add(round, levelInfo);
 		}
 		else
 		{
-			cueControllerData.CueRoundStates[round] = value;
+			cueControllerData.CueRoundStates[round] = levelInfo;
 		}
 	}
 
@@ -106,13 +104,10 @@ public class CueController : MonoBehaviour
 		}
 		cueControllerData.isBackRound = true;
 		float ballY = cueControllerData.ballRadius;
-		BallInfo[] balls = goBackInfo.balls;
 		cueControllerData.BallInHolleRecords.TryGetValue(round, out var balllistInHole);
 		cueControllerData.OtherBallInHolleRecords.TryGetValue(round, out var otherlistInHole);
-		BallInfo[] array = balls;
-		for (int i = 0; i < array.Length; i++)
+		foreach (BallInfo ball in goBackInfo.balls)
 		{
-			BallInfo ball = array[i];
 			bool found = false;
 			foreach (BallController item in cueControllerData.ballControllers)
 			{
@@ -129,12 +124,12 @@ public class CueController : MonoBehaviour
 			}
 			if (!found && balllistInHole != null)
 			{
-				foreach (BallController item2 in balllistInHole)
+				foreach (BallController item in balllistInHole)
 				{
-					if (ball.ballId == item2.id)
+					if (ball.ballId == item.id)
 					{
-						item2.transform.localPosition = new Vector3(ball.posX, ballY, ball.posZ);
-						item2.AwakeBall();
+						item.transform.localPosition = new Vector3(ball.posX, ballY, ball.posZ);
+						item.AwakeBall();
 						found = true;
 						break;
 					}
@@ -142,12 +137,12 @@ public class CueController : MonoBehaviour
 			}
 			if (!found && otherlistInHole != null)
 			{
-				foreach (BallController item3 in otherlistInHole)
+				foreach (BallController item in otherlistInHole)
 				{
-					if (ball.ballId == item3.id)
+					if (ball.ballId == item.id)
 					{
-						item3.transform.localPosition = new Vector3(ball.posX, ballY, ball.posZ);
-						item3.AwakeBall();
+						item.transform.localPosition = new Vector3(ball.posX, ballY, ball.posZ);
+						item.AwakeBall();
 						break;
 					}
 				}
@@ -200,7 +195,6 @@ public class CueController : MonoBehaviour
 		if (UnitySingleton<DataMgr>.Instance.GameLevelInfo != null)
 		{
 			levelInfo = UnitySingleton<DataMgr>.Instance.GameLevelInfo;
-			int id = levelInfo.id;
 			cueControllerData.CanSaveProgress = true;
 		}
 		if (levelInfo == null)
@@ -254,10 +248,10 @@ public class CueController : MonoBehaviour
 		yield return null;
 		foreach (BallController ballController in cueControllerData.ballControllers)
 		{
-			SphereCollider component = ballController.GetComponent<SphereCollider>();
-			if ((bool)component)
+			SphereCollider sphereCollider = ballController.GetComponent<SphereCollider>();
+			if (sphereCollider)
 			{
-				component.enabled = true;
+				sphereCollider.enabled = true;
 			}
 		}
 	}
@@ -335,10 +329,10 @@ public class CueController : MonoBehaviour
 		{
 			return;
 		}
-		cueControllerData.CueRoundStates.TryGetValue(cueControllerData.RoundNumber, out var value);
-		if (value != null)
+		cueControllerData.CueRoundStates.TryGetValue(cueControllerData.RoundNumber, out var roundInfo);
+		if (roundInfo != null)
 		{
-			cueControllerData.Score = value.CueScore;
+			cueControllerData.Score = roundInfo.CueScore;
 		}
 	}
 
@@ -409,7 +403,6 @@ public class CueController : MonoBehaviour
 	public virtual BallController TouchBeginDispatcher(Vector3 curTouch)
 	{
 		cueControllerData.TouchIsMoving = false;
-		Vector3 pos = cueControllerData.currentCamera.WorldToScreenPoint(curTouch);
 		Ray ray = cueControllerData.currentCamera.ScreenPointToRay(curTouch);
 		BallController ret = null;
 		if (Physics.SphereCast(ray, 1f * cueControllerData.ballRadius, out var hitInfo, 1000f, cueControllerData.ballMask | cueControllerData.mainBallMask))
@@ -465,15 +458,15 @@ public class CueController : MonoBehaviour
 
 	private void CheckWhiteBall()
 	{
-		bool flag = false;
+		bool hasMainBall = false;
 		foreach (BallController ballController in cueControllerData.ballControllers)
 		{
 			if (ballController.ballType == 0)
 			{
-				flag = true;
+				hasMainBall = true;
 			}
 		}
-		if (!flag)
+		if (!hasMainBall)
 		{
 			cueControllerData.ballsCount++;
 			BallController item = GetBall(0, cueControllerData.mainBallPoint.position, 0);
@@ -509,24 +502,24 @@ public class CueController : MonoBehaviour
 		bodyInitializer.InitializeBodies();
 		ballController.cueController = this;
 		ballController.GetComponent<Renderer>().material.mainTexture = cueControllerData.ballTextures[Id];
-		if ((bool)ballController.ballShadow)
+		if (ballController.ballShadow)
 		{
 			ballController.ballShadow.parent = cueControllerData.ballsShadowParent;
 			ballController.ballShadow.transform.localRotation = Quaternion.identity;
 			ballController.ballShadow.transform.eulerAngles = new Vector3(90f, 0f, 0f);
-			float num = 2.4f;
-			ballController.ballShadow.transform.localScale = new Vector3(num, num, num);
+			float shadowScale = 2.4f;
+			ballController.ballShadow.transform.localScale = new Vector3(shadowScale, shadowScale, shadowScale);
 		}
 		return ballController;
 	}
 
 	private void SetBallTexture(Material m, int id)
 	{
-		int num = id % col;
-		int num2 = row - id / row - 1;
-		Vector2 offset = new Vector2(num * 1f / col, num2 * 1f / row);
-		Vector2 scale = new Vector2(1f / (float)col, 1f / (float)row);
-		if ((bool)m)
+		int columnIndex = id % col;
+		int rowIndex = row - id / row - 1;
+		Vector2 offset = new Vector2(columnIndex * 1f / col, rowIndex * 1f / row);
+		Vector2 scale = new Vector2(1f / col, 1f / row);
+		if (m)
 		{
 			m.SetTextureScale("_MainTex", scale);
 			m.SetTextureOffset("_MainTex", offset);
@@ -539,10 +532,9 @@ public class CueController : MonoBehaviour
 		{
 			Debug.LogError("BallsParent is null");
 		}
-		BallController[] componentsInChildren = cueControllerData.ballsParent.GetComponentsInChildren<BallController>(includeInactive: true);
+		BallController[] balls = cueControllerData.ballsParent.GetComponentsInChildren<BallController>(includeInactive: true);
 		cueControllerData.startBallControllers = new List<BallController>(cueControllerData.ballsCount);
-		BallController[] array = componentsInChildren;
-		foreach (BallController ballController in array)
+		foreach (BallController ballController in balls)
 		{
 			ballController.gameObject.SetActive(value: true);
 			cueControllerData.ballControllers.Add(ballController);
@@ -584,13 +576,13 @@ public class CueController : MonoBehaviour
 			ballController.id = i;
 			ballController.cueController = this;
 			ballController.GetComponent<Renderer>().material.mainTexture = cueControllerData.ballTextures[i];
-			if ((bool)ballController.ballShadow)
+			if (ballController.ballShadow)
 			{
 				ballController.ballShadow.parent = cueControllerData.ballsShadowParent;
 				ballController.ballShadow.transform.localRotation = Quaternion.identity;
 				ballController.ballShadow.transform.eulerAngles = new Vector3(90f, 0f, 0f);
-				float num = 2.4f;
-				ballController.ballShadow.transform.localScale = new Vector3(num, num, num);
+				float shadowScale = 2.4f;
+				ballController.ballShadow.transform.localScale = new Vector3(shadowScale, shadowScale, shadowScale);
 			}
 		}
 	}
@@ -639,14 +631,14 @@ public class CueController : MonoBehaviour
 
 	private int GetFingerClockWise(Vector3 lastPos, Vector3 curPos)
 	{
-		Vector3 vector = curPos - base.transform.position;
-		Vector3 vector2 = lastPos - base.transform.position;
-		Vector3 vector3 = Vector3.Cross(vector2, vector);
-		if (vector3.y > 0f)
+		Vector3 curDir = curPos - base.transform.position;
+		Vector3 lastDir = lastPos - base.transform.position;
+		Vector3 cross = Vector3.Cross(lastDir, curDir);
+		if (cross.y > 0f)
 		{
 			return 1;
 		}
-		if (vector3.y == 0f)
+		if (cross.y == 0f)
 		{
 			return 0;
 		}
@@ -655,57 +647,57 @@ public class CueController : MonoBehaviour
 
 	public void CalculateCuePivotLookAt(Vector3 lastTouchPos, Vector3 curTouchPos, bool isPrecise = false)
 	{
-		bool flag = false;
-		bool flag2 = false;
-		Vector3 vector = cueControllerData.currentCamera.ScreenToWorldPoint(lastTouchPos);
-		Vector3 vector2 = cueControllerData.currentCamera.ScreenToWorldPoint(curTouchPos);
-		int fingerClockWise = GetFingerClockWise(vector, vector2);
+		bool isClockWise = false;
+		bool noTurn = false;
+		Vector3 lastWorldPos = cueControllerData.currentCamera.ScreenToWorldPoint(lastTouchPos);
+		Vector3 curWorldPos = cueControllerData.currentCamera.ScreenToWorldPoint(curTouchPos);
+		int fingerClockWise = GetFingerClockWise(lastWorldPos, curWorldPos);
 		if (fingerClockWise == 1)
 		{
-			flag = true;
+			isClockWise = true;
 		}
 		else if (fingerClockWise == -1)
 		{
-			flag = false;
+			isClockWise = false;
 		}
 		else
 		{
-			flag2 = true;
+			noTurn = true;
 		}
-		float num;
+		float angle;
 		if (!isPrecise)
 		{
-			Vector3 vector3 = cueControllerData.currentCamera.WorldToScreenPoint(base.transform.position);
-			Vector3 from = lastTouchPos - vector3;
-			Vector3 to = curTouchPos - vector3;
-			if (Vector3.Distance(new Vector3(vector.x, cueControllerData.ballRadius, vector.z), base.transform.position) <= cueControllerData.手指触摸离主球的最小距离 && Vector3.Distance(new Vector3(vector2.x, cueControllerData.ballRadius, vector2.z), base.transform.position) <= cueControllerData.手指触摸离主球的最小距离)
+			Vector3 centerScreenPos = cueControllerData.currentCamera.WorldToScreenPoint(base.transform.position);
+			Vector3 from = lastTouchPos - centerScreenPos;
+			Vector3 to = curTouchPos - centerScreenPos;
+			if (Vector3.Distance(new Vector3(lastWorldPos.x, cueControllerData.ballRadius, lastWorldPos.z), base.transform.position) <= cueControllerData.手指触摸离主球的最小距离 && Vector3.Distance(new Vector3(curWorldPos.x, cueControllerData.ballRadius, curWorldPos.z), base.transform.position) <= cueControllerData.手指触摸离主球的最小距离)
 			{
-				Vector3 position = new Vector3(vector.x - cueControllerData.手指触摸离主球的最小距离, cueControllerData.ballRadius, vector.z);
-				vector3 = cueControllerData.currentCamera.WorldToScreenPoint(position);
-				from = lastTouchPos - vector3;
-				to = curTouchPos - vector3;
+				Vector3 position = new Vector3(lastWorldPos.x - cueControllerData.手指触摸离主球的最小距离, cueControllerData.ballRadius, lastWorldPos.z);
+				centerScreenPos = cueControllerData.currentCamera.WorldToScreenPoint(position);
+				from = lastTouchPos - centerScreenPos;
+				to = curTouchPos - centerScreenPos;
 			}
-			num = Vector3.Angle(from, to);
+			angle = Vector3.Angle(from, to);
 		}
 		else
 		{
-			Vector3 position2 = new Vector3(vector.x - cueControllerData.瞄准线微调固定离白球的距离, vector.y, vector.z);
-			Vector3 vector4 = cueControllerData.currentCamera.WorldToScreenPoint(position2);
-			Vector3 from2 = lastTouchPos - vector4;
-			Vector3 to2 = curTouchPos - vector4;
-			num = Vector3.Angle(from2, to2) * cueControllerData.瞄准线微调衰减系数;
+			Vector3 position = new Vector3(lastWorldPos.x - cueControllerData.瞄准线微调固定离白球的距离, lastWorldPos.y, lastWorldPos.z);
+			Vector3 centerScreenPos = cueControllerData.currentCamera.WorldToScreenPoint(position);
+			Vector3 from = lastTouchPos - centerScreenPos;
+			Vector3 to = curTouchPos - centerScreenPos;
+			angle = Vector3.Angle(from, to) * cueControllerData.瞄准线微调衰减系数;
 		}
-		num = ((!flag) ? (0f - num) : num);
+		angle = ((!isClockWise) ? (0f - angle) : angle);
 		CalculateHitBall(out var hitbc, out var collisionPos);
 		showTargetBallEff(hitbc);
 		cueControllerData.LineOfSightLength = (collisionPos - cueControllerData.cuePivot.transform.position).magnitude;
 		if (!isPrecise)
 		{
-			num = CalculateCueMoveAngle(num, IsTargetBall((!(hitbc == null)) ? hitbc.id : 0));
+			angle = CalculateCueMoveAngle(angle, IsTargetBall((hitbc != null) ? hitbc.id : 0));
 		}
-		if (!flag2)
+		if (!noTurn)
 		{
-			cueControllerData.CuePivot.Rotate(0f, num, 0f);
+			cueControllerData.CuePivot.Rotate(0f, angle, 0f);
 		}
 	}
 
@@ -720,25 +712,25 @@ public class CueController : MonoBehaviour
 		{
 			return;
 		}
-		int num = 10000;
-		BallController ballController = null;
-		foreach (BallController ballController2 in cueControllerData.ballControllers)
+		int minId = 10000;
+		BallController minBall = null;
+		foreach (BallController ballController in cueControllerData.ballControllers)
 		{
-			if (!ballController2.isMain && ballController2.id <= 8 && ballController2.id < num)
+			if (!ballController.isMain && ballController.id <= 8 && ballController.id < minId)
 			{
-				ballController = ballController2;
-				num = ballController2.id;
+				minBall = ballController;
+				minId = ballController.id;
 			}
 		}
-		if (ballController != null)
+		if (minBall != null)
 		{
-			cueControllerData.CuePivot.rotation = Quaternion.LookRotation(ballController.transform.position - cueControllerData.ballController.transform.position);
+			cueControllerData.CuePivot.rotation = Quaternion.LookRotation(minBall.transform.position - cueControllerData.ballController.transform.position);
 		}
 	}
 
 	public void ControleCueLookAtTargetBall(BallController target)
 	{
-		if (!(target == null) && !target.isMain)
+		if (target != null && !target.isMain)
 		{
 			cueControllerData.CuePivot.rotation = Quaternion.LookRotation(target.transform.position - cueControllerData.ballController.transform.position);
 			MyDrawLineAndSphere(Vector3.zero, Vector3.zero);
@@ -788,7 +780,7 @@ public class CueController : MonoBehaviour
 		}
 		Vector3 direction = VectorOperator.getProjectXZ(cueControllerData.CuePivot.forward, true);
 		Ray ray = new Ray(cueControllerData.CuePivot.position, direction);
-		if (Physics.SphereCast(ray, 0.99f * cueControllerData.ballRadius, out var hitInfo, 1000f, (int)cueControllerData.wallAndBallMask))
+		if (Physics.SphereCast(ray, 0.99f * cueControllerData.ballRadius, out var hitInfo, 1000f, cueControllerData.wallAndBallMask))
 		{
 			cueControllerData.collisionSphere.position = hitInfo.point + cueControllerData.ballRadius * hitInfo.normal;
 			cueControllerData.LineOfSightLength = (cueControllerData.collisionSphere.position - cueControllerData.ballController.transform.position).magnitude;
@@ -803,7 +795,7 @@ public class CueController : MonoBehaviour
 		Ray ray = new Ray(cueControllerData.CuePivot.position, direction);
 		hitbc = null;
 		collisionPos = Vector3.zero;
-		if (Physics.SphereCast(ray, ballRadius_factor * cueControllerData.ballRadius, out RaycastHit hitInfo, 1000f, (int)cueControllerData.wallAndBallMask))
+		if (Physics.SphereCast(ray, ballRadius_factor * cueControllerData.ballRadius, out RaycastHit hitInfo, 1000f, cueControllerData.wallAndBallMask))
 		{
 			collisionPos = hitInfo.point + cueControllerData.ballRadius * hitInfo.normal;
 			hitbc = hitInfo.collider.GetComponent<BallController>();
@@ -834,9 +826,9 @@ public class CueController : MonoBehaviour
 	public bool CalculateBallShot()
 	{
 		cueControllerData.ballVelocityOrient = VectorOperator.getProjectXZ(cueControllerData.CuePivot.forward, true).normalized;
-		float value = 1f - Mathf.Sqrt(Mathf.Pow(cueControllerData.rotationDisplacement.y, 2f) + Mathf.Pow(cueControllerData.rotationDisplacement.x, 2f));
-		value = Mathf.Clamp(value, 0.75f, 1f);
-		cueControllerData.ballShotVelocity = cueControllerData.ballMaxVelocity * cueControllerData.cueForceValue * value * cueControllerData.ballVelocityOrient;
+		float forceFactor = 1f - Mathf.Sqrt(Mathf.Pow(cueControllerData.rotationDisplacement.y, 2f) + Mathf.Pow(cueControllerData.rotationDisplacement.x, 2f));
+		forceFactor = Mathf.Clamp(forceFactor, 0.75f, 1f);
+		cueControllerData.ballShotVelocity = cueControllerData.ballMaxVelocity * cueControllerData.cueForceValue * forceFactor * cueControllerData.ballVelocityOrient;
 		if (Mathf.Abs(cueControllerData.rotationDisplacement.x) > Mathf.Abs(cueControllerData.rotationDisplacement.y))
 		{
 			cueControllerData.rotationDisplacement.y = 0f;
@@ -847,7 +839,7 @@ public class CueController : MonoBehaviour
 		}
 		cueControllerData.ballShotAngularVelocity = cueControllerData.ballAngularVelocityCurve.Evaluate(cueControllerData.cueForceValue) * Mathf.Pow(cueControllerData.cueForceValue, 2f) * 350f * (Mathf.Clamp(cueControllerData.rotationDisplacement.y, -1f, 1f) * cueControllerData.CuePivot.right - cueControllerData.rotationDisplacement.x * cueControllerData.CuePivot.up);
 		Ray ray = new Ray(cueControllerData.CuePivot.position, cueControllerData.ballVelocityOrient);
-		if (Physics.SphereCast(ray, cueControllerData.ballRadius, out var hitInfo, 1000f, (int)cueControllerData.wallAndBallMask))
+		if (Physics.SphereCast(ray, cueControllerData.ballRadius, out var hitInfo, 1000f, cueControllerData.wallAndBallMask))
 		{
 			cueControllerData.collisionSphere.position = hitInfo.point + cueControllerData.ballRadius * hitInfo.normal;
 			Vector3 projectXZ = VectorOperator.getProjectXZ(cueControllerData.ballShotVelocity, true);
@@ -862,7 +854,7 @@ public class CueController : MonoBehaviour
 	{
 		cueControllerData.ballVelocityOrient = VectorOperator.getProjectXZ(cueControllerData.CuePivot.forward, true).normalized;
 		firstRey = new Ray(cueControllerData.CuePivot.position, cueControllerData.ballVelocityOrient);
-		if (Physics.SphereCast(firstRey, ballRadius_factor * cueControllerData.ballRadius, out firstHit, 1000f, (int)cueControllerData.wallAndBallMask))
+		if (Physics.SphereCast(firstRey, ballRadius_factor * cueControllerData.ballRadius, out firstHit, 1000f, cueControllerData.wallAndBallMask))
 		{
 			cueControllerData.collisionSphere.position = firstHit.point + cueControllerData.ballRadius * firstHit.normal;
 			cueControllerData.currentHitBallController = firstHit.collider.GetComponent<BallController>();
@@ -887,36 +879,36 @@ public class CueController : MonoBehaviour
 		{
 			cueControllerData.rotationDisplacement.x = 0f;
 		}
-		float num = cueControllerData.ballAngularVelocityCurve.Evaluate(cueControllerData.cueForceValue);
-		cueControllerData.ballShotAngularVelocity = num * Mathf.Pow(cueControllerData.cueForceValue, 2f) * 350f * (Mathf.Clamp(cueControllerData.rotationDisplacement.y, -1f, 1f) * cueControllerData.CuePivot.right - cueControllerData.rotationDisplacement.x * cueControllerData.CuePivot.up);
-		Vector3 vector = Vector3.zero;
-		if ((bool)cueControllerData.currentHitBallController)
+		float curveValue = cueControllerData.ballAngularVelocityCurve.Evaluate(cueControllerData.cueForceValue);
+		cueControllerData.ballShotAngularVelocity = curveValue * Mathf.Pow(cueControllerData.cueForceValue, 2f) * 350f * (Mathf.Clamp(cueControllerData.rotationDisplacement.y, -1f, 1f) * cueControllerData.CuePivot.right - cueControllerData.rotationDisplacement.x * cueControllerData.CuePivot.up);
+		Vector3 secondVelocity = Vector3.zero;
+		if (cueControllerData.currentHitBallController)
 		{
 			Vector3 perpendicularToVector = VectorOperator.getPerpendicularToVector(firstHit.normal, projectXZ);
 			perpendicularToVector = VectorOperator.ApproxiateZero(perpendicularToVector);
 			if (perpendicularToVector == Vector3.zero)
 			{
 				perpendicularToVector = projectXZ.normalized;
-				vector = Vector3.Project(projectXZ, perpendicularToVector).normalized;
+				secondVelocity = Vector3.Project(projectXZ, perpendicularToVector).normalized;
 			}
 			else
 			{
-				vector = Vector3.Project(projectXZ, perpendicularToVector);
+				secondVelocity = Vector3.Project(projectXZ, perpendicularToVector);
 			}
-			cueControllerData.hitBallVelocity = (0f - (vector - projectXZ).magnitude) * firstHit.normal;
+			cueControllerData.hitBallVelocity = (0f - (secondVelocity - projectXZ).magnitude) * firstHit.normal;
 			cueControllerData.hitBallVelocity = VectorOperator.getProjectXZ(cueControllerData.hitBallVelocity, true);
 		}
 		else
 		{
-			vector = projectXZ - 2f * Vector3.Project(projectXZ, -firstHit.normal);
+			secondVelocity = projectXZ - 2f * Vector3.Project(projectXZ, -firstHit.normal);
 			cueControllerData.hitBallVelocity = Vector3.zero;
 		}
-		string text = (firstHit.collider ? LayerMask.LayerToName(firstHit.collider.gameObject.layer) : "Wall");
-		if (text == "Wall")
+		string layerName = (firstHit.collider ? LayerMask.LayerToName(firstHit.collider.gameObject.layer) : "Wall");
+		if (layerName == "Wall")
 		{
-			vector = VectorOperator.getProjectXZ(vector, true);
+			secondVelocity = VectorOperator.getProjectXZ(secondVelocity, true);
 		}
-		cueControllerData.secondVelocity = vector;
+		cueControllerData.secondVelocity = secondVelocity;
 	}
 
 	protected virtual void DrawAmiLine()
@@ -927,25 +919,25 @@ public class CueController : MonoBehaviour
 		data.LineEnd_SrcArm = cueControllerData.collisionSphere.position;
 		data.HasCircle = true;
 		data.CirclePos = cueControllerData.collisionSphere.position;
-		data.HasLine_CollideBall = (bool)cueControllerData.currentHitBallController && cueControllerData.allIsSleeping;
+		data.HasLine_CollideBall = cueControllerData.currentHitBallController && cueControllerData.allIsSleeping;
 		if (!data.HasLine_CollideBall)
 		{
 			data.style = BallAimStyle.Normal;
 			data.HasLine_SrcBall = true;
-			float num = cueControllerData.secondVelocity.magnitude / cueControllerData.ballMaxVelocity;
+			float speedRatio = cueControllerData.secondVelocity.magnitude / cueControllerData.ballMaxVelocity;
 			data.LineStart_SrcBall = cueControllerData.collisionSphere.position;
-			data.LineEnd_SrcBall = data.LineStart_SrcBall + (num * cueControllerData.ballLineLength + 0.99f * cueControllerData.ballRadius) * cueControllerData.secondVelocity.normalized;
+			data.LineEnd_SrcBall = data.LineStart_SrcBall + (speedRatio * cueControllerData.ballLineLength + 0.99f * cueControllerData.ballRadius) * cueControllerData.secondVelocity.normalized;
 		}
 		else if (IsTargetBall(cueControllerData.currentHitBallController.id))
 		{
 			data.HasLine_SrcBall = true;
-			float num2 = cueControllerData.secondVelocity.magnitude / cueControllerData.ballMaxVelocity;
+			float speedRatio = cueControllerData.secondVelocity.magnitude / cueControllerData.ballMaxVelocity;
 			data.LineStart_SrcBall = cueControllerData.collisionSphere.position;
-			data.LineEnd_SrcBall = data.LineStart_SrcBall + (num2 * cueControllerData.ballLineLength + 0.99f * cueControllerData.ballRadius) * cueControllerData.secondVelocity.normalized;
-			Vector3 normalized = (cueControllerData.currentHitBallController.transform.position - cueControllerData.collisionSphere.position).normalized;
-			data.LineStart_CollideBall = cueControllerData.currentHitBallController.transform.position + normalized * cueControllerData.ballRadius;
-			float num3 = Mathf.Abs(Vector3.Dot(normalized, cueControllerData.CuePivot.forward));
-			data.LineEnd_CollideBall = data.LineStart_CollideBall + (num3 * cueControllerData.ballLineLength + 0.99f * cueControllerData.ballRadius) * normalized;
+			data.LineEnd_SrcBall = data.LineStart_SrcBall + (speedRatio * cueControllerData.ballLineLength + 0.99f * cueControllerData.ballRadius) * cueControllerData.secondVelocity.normalized;
+			Vector3 hitDir = (cueControllerData.currentHitBallController.transform.position - cueControllerData.collisionSphere.position).normalized;
+			data.LineStart_CollideBall = cueControllerData.currentHitBallController.transform.position + hitDir * cueControllerData.ballRadius;
+			float hitRatio = Mathf.Abs(Vector3.Dot(hitDir, cueControllerData.CuePivot.forward));
+			data.LineEnd_CollideBall = data.LineStart_CollideBall + (hitRatio * cueControllerData.ballLineLength + 0.99f * cueControllerData.ballRadius) * hitDir;
 			data.style = BallAimStyle.Normal;
 		}
 		else
@@ -960,13 +952,13 @@ public class CueController : MonoBehaviour
 		}
 	}
 
-	public void MyDrawLineAndSphere(Vector3 LastTouchPos, Vector3 curTouchPos, bool isPrice = false)
+	public void MyDrawLineAndSphere(Vector3 LastTouchPos, Vector3 curTouchPos, bool isPrecise = false)
 	{
 		if (!base.transform)
 		{
 			return;
 		}
-		CalculateCuePivotLookAt(LastTouchPos, curTouchPos, isPrice);
+		CalculateCuePivotLookAt(LastTouchPos, curTouchPos, isPrecise);
 		cueControllerData.currentHitBallController = null;
 		CalculateSphereCast();
 		CalculateBallVelocity();
@@ -1035,23 +1027,23 @@ public class CueController : MonoBehaviour
 			return;
 		}
 		cueControllerData.verticalControl.localRotation = Quaternion.Euler(cueControllerData.cueVerticalControll.cueForceValue, 0f, 0f);
-		float num = cueControllerData.ballRadius * cueControllerData.cueBallPivotX;
-		float num2 = cueControllerData.ballRadius * cueControllerData.cueBallPivotY;
-		if (Mathf.Abs(num) < 0.15f)
+		float offsetX = cueControllerData.ballRadius * cueControllerData.cueBallPivotX;
+		float offsetY = cueControllerData.ballRadius * cueControllerData.cueBallPivotY;
+		if (Mathf.Abs(offsetX) < 0.15f)
 		{
-			num = 0f;
+			offsetX = 0f;
 		}
-		if (Mathf.Abs(num2) < 0.15f)
+		if (Mathf.Abs(offsetY) < 0.15f)
 		{
-			num2 = 0f;
+			offsetY = 0f;
 		}
-		cueControllerData.rotationDisplacement = 1f / cueControllerData.ballRadius * new Vector2(num, num2);
-		num = 0f;
-		num2 = 0f;
-		float num3 = 0f - Mathf.Sqrt(Mathf.Clamp(Mathf.Pow(cueControllerData.ballRadius, 2f) - (Mathf.Pow(num, 2f) + Mathf.Pow(num2, 2f)), 0f, Mathf.Pow(cueControllerData.ballRadius, 2f)));
+		cueControllerData.rotationDisplacement = 1f / cueControllerData.ballRadius * new Vector2(offsetX, offsetY);
+		offsetX = 0f;
+		offsetY = 0f;
+		float offsetZ = 0f - Mathf.Sqrt(Mathf.Clamp(Mathf.Pow(cueControllerData.ballRadius, 2f) - (Mathf.Pow(offsetX, 2f) + Mathf.Pow(offsetY, 2f)), 0f, Mathf.Pow(cueControllerData.ballRadius, 2f)));
 		if (!cueControllerData.shotingInProgress)
 		{
-			cueControllerData.checkCuePosition = new Vector3(num, num2, num3);
+			cueControllerData.checkCuePosition = new Vector3(offsetX, offsetY, offsetZ);
 		}
 		cueControllerData.cueRotation.localPosition = cueControllerData.checkCuePosition - cueControllerData.cueDisplacement * Vector3.forward;
 	}
@@ -1110,16 +1102,16 @@ public class CueController : MonoBehaviour
 
 	public void OnPlayCueSound(float volume)
 	{
-		int num = (int)(volume * 6f);
-		if (num < 1)
+		int level = (int)(volume * 6f);
+		if (level < 1)
 		{
-			num = 1;
+			level = 1;
 		}
-		if (num > 6)
+		if (level > 6)
 		{
-			num = 6;
+			level = 6;
 		}
-		string ac = cueControllerData.adClips[num - 1];
+		string ac = cueControllerData.adClips[level - 1];
 		PlaySound(ac, 1f);
 	}
 
@@ -1148,8 +1140,7 @@ public class CueController : MonoBehaviour
 		string text = string.Empty;
 		foreach (BallController ballController in cueControllerData.ballControllers)
 		{
-			object obj = text;
-			text = string.Concat(obj, ballController.id, "(", ballController.transform.position.x, ",", ballController.transform.position.y, ",", ballController.transform.position.z, ")");
+			text = string.Concat(text, ballController.id, "(", ballController.transform.position.x, ",", ballController.transform.position.y, ",", ballController.transform.position.z, ")");
 		}
 		return text;
 	}
@@ -1169,16 +1160,16 @@ public class CueController : MonoBehaviour
 	{
 		foreach (BallController ballController in cueControllerData.ballControllers)
 		{
-			bool flag = false;
+			bool found = false;
 			foreach (int item in IDs)
 			{
 				if (ballController.id == item)
 				{
-					flag = true;
+					found = true;
 					break;
 				}
 			}
-			if (!flag && !(ballController.body != null))
+			if (!found && ballController.body == null)
 			{
 				ballController.bodyInitializer.Activate(ballController.transform.position);
 			}
@@ -1199,12 +1190,12 @@ public class CueController : MonoBehaviour
 		cueControllerData.IsMainInHole = false;
 		if (UnitySingleton<GameResponse>.Instance.OnStartRound != null)
 		{
-			GameRoundInfo obj = new GameRoundInfo
+			GameRoundInfo roundInfo = new GameRoundInfo
 			{
 				CueNumber = cueControllerData.CueNumber,
 				Round = cueControllerData.RoundNumber
 			};
-			UnitySingleton<GameResponse>.Instance.OnStartRound(obj);
+			UnitySingleton<GameResponse>.Instance.OnStartRound(roundInfo);
 		}
 		if (!cueControllerData.BlackIsTarget && IsAllPureBallInHole())
 		{
@@ -1238,12 +1229,12 @@ public class CueController : MonoBehaviour
 			GoBackLastCueState(cueControllerData.RoundNumber, isFoul: true);
 			if (!CheckGameEnd() && UnitySingleton<GameResponse>.Instance.OnGameRound != null)
 			{
-				GameRoundInfo obj = new GameRoundInfo
+				GameRoundInfo roundInfo = new GameRoundInfo
 				{
 					CueNumber = cueControllerData.CueNumber,
 					Round = cueControllerData.RoundNumber - 1
 				};
-				UnitySingleton<GameResponse>.Instance.OnGameRound(obj);
+				UnitySingleton<GameResponse>.Instance.OnGameRound(roundInfo);
 			}
 			return;
 		}
@@ -1263,12 +1254,12 @@ public class CueController : MonoBehaviour
 		SaveRound(cueControllerData.RoundNumber + 1);
 		if (UnitySingleton<GameResponse>.Instance.OnGameRound != null)
 		{
-			GameRoundInfo obj = new GameRoundInfo
+			GameRoundInfo roundInfo = new GameRoundInfo
 			{
 				CueNumber = ((cueControllerData.CueNumber >= 0) ? cueControllerData.CueNumber : 0),
 				Round = cueControllerData.RoundNumber
 			};
-			UnitySingleton<GameResponse>.Instance.OnGameRound(obj);
+			UnitySingleton<GameResponse>.Instance.OnGameRound(roundInfo);
 		}
 		cueControllerData.RoundNumber++;
 		cueControllerData.CanGoBackLstCueState = true;
@@ -1293,11 +1284,11 @@ public class CueController : MonoBehaviour
 		}
 		else if (cueControllerData.LevelSetInfo != null && cueControllerData.LevelSetInfo.LevelType == 1)
 		{
-			bool flag = false;
+			bool isTimeUp = false;
 			if (cueControllerData.CuePlayTime - Time.deltaTime < 0f)
 			{
 				cueControllerData.IsEnd = true;
-				flag = true;
+				isTimeUp = true;
 				cueControllerData.CuePlayTime = 0f;
 				cueControllerData._CuePlayTime = 0;
 				cueControllerData.CountcuePlayTime = false;
@@ -1308,7 +1299,7 @@ public class CueController : MonoBehaviour
 			{
 				cueControllerData.CuePlayTime -= Time.deltaTime;
 			}
-			if (UnitySingleton<GameResponse>.Instance.OnTimeUpdate != null && !flag)
+			if (UnitySingleton<GameResponse>.Instance.OnTimeUpdate != null && !isTimeUp)
 			{
 				cueControllerData.TimeSecond += Time.deltaTime;
 				if (cueControllerData.TimeSecond > 1f)
@@ -1397,60 +1388,60 @@ public class CueController : MonoBehaviour
 		ArrayList mLevelAddHole = cueControllerData.LevelSetInfo.mLevelAddHole;
 		ArrayList mLevelDeathHole = cueControllerData.LevelSetInfo.mLevelDeathHole;
 		ArrayList mLevelFrozenHole = cueControllerData.LevelSetInfo.mLevelFrozenHole;
-		int num = -1;
+		int addHoleId = -1;
 		if (mLevelAddHole != null && mLevelAddHole.Count > 0 && cueControllerData.RoundNumber <= mLevelAddHole.Count)
 		{
-			num = int.Parse(mLevelAddHole[cueControllerData.RoundNumber - 1].ToString());
+			addHoleId = int.Parse(mLevelAddHole[cueControllerData.RoundNumber - 1].ToString());
 		}
-		return num != -1 && num == holeId;
+		return addHoleId != -1 && addHoleId == holeId;
 	}
 
 	protected virtual bool CheckFoul(int round)
 	{
-		cueControllerData.BallInHolleRecords.TryGetValue(round, out var value);
-		cueControllerData.OtherBallInHolleRecords.TryGetValue(round, out var value2);
-		bool result = false;
-		if (value2 != null)
+		cueControllerData.BallInHolleRecords.TryGetValue(round, out var ballsInHole);
+		cueControllerData.OtherBallInHolleRecords.TryGetValue(round, out var otherBallsInHole);
+		bool isFoul = false;
+		if (otherBallsInHole != null)
 		{
-			foreach (BallController item in value2)
+			foreach (BallController item in otherBallsInHole)
 			{
 				if (item.isMain)
 				{
-					result = true;
+					isFoul = true;
 					FoulContent = UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(41);
 					break;
 				}
 			}
 		}
-		if (!result && value != null)
+		if (!isFoul && ballsInHole != null)
 		{
-			foreach (BallController item2 in value)
+			foreach (BallController item in ballsInHole)
 			{
-				if (item2.isBlack && value != null && value.Count > 1)
+				if (item.isBlack && ballsInHole != null && ballsInHole.Count > 1)
 				{
 					FoulContent = UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(43);
-					result = true;
+					isFoul = true;
 					break;
 				}
-				if (item2.isBlack && !cueControllerData.BlackIsTarget)
+				if (item.isBlack && !cueControllerData.BlackIsTarget)
 				{
 					FoulContent = UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(43);
-					result = true;
+					isFoul = true;
 					break;
 				}
 			}
 		}
-		if (!result && ((value != null && value.Count > 0) || (value2 != null && value2.Count > 0)) && cueControllerData.FirstHitBall != null && cueControllerData.FirstHitBall.id > 8)
+		if (!isFoul && ((ballsInHole != null && ballsInHole.Count > 0) || (otherBallsInHole != null && otherBallsInHole.Count > 0)) && cueControllerData.FirstHitBall != null && cueControllerData.FirstHitBall.id > 8)
 		{
 			FoulContent = UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(42);
-			result = true;
+			isFoul = true;
 		}
-		return result;
+		return isFoul;
 	}
 
 	public virtual void BallInHoleCallBack(BallController ballController, int holeid)
 	{
-		int num = 0;
+		int score = 0;
 		if (!ballController.isMain && ballController.id <= 8)
 		{
 			if (!cueControllerData.BallInHolleRecords.ContainsKey(cueControllerData.RoundNumber))
@@ -1462,21 +1453,21 @@ public class CueController : MonoBehaviour
 			{
 				cueControllerData.BlackIsTarget = true;
 			}
-			bool flag = true;
+			bool canScore = true;
 			if (ballController.isBlack && !cueControllerData.BlackIsTarget)
 			{
-				flag = false;
+				canScore = false;
 			}
-			bool flag2 = false;
-			bool flag3 = false;
-			if (flag)
+			bool isComboCue = false;
+			bool isComboBall = false;
+			if (canScore)
 			{
-				num = 100;
+				score = 100;
 				if (!cueControllerData.isFoulRound && CheckComboCue(cueControllerData.RoundNumber - 1))
 				{
 					cueControllerData.CueCombo++;
-					num *= 2;
-					flag2 = true;
+					score *= 2;
+					isComboCue = true;
 				}
 				else
 				{
@@ -1484,24 +1475,24 @@ public class CueController : MonoBehaviour
 				}
 				if (!cueControllerData.isFoulRound && CheckComboBall(ballController))
 				{
-					num *= 2;
-					if (flag2)
+					score *= 2;
+					if (isComboCue)
 					{
-						flag3 = true;
+						isComboBall = true;
 					}
 				}
 				if (!cueControllerData.isFoulRound && CheckDoubleGoldHole(holeid))
 				{
-					num *= 2;
+					score *= 2;
 				}
-				if (flag2 && flag3)
+				if (isComboCue && isComboBall)
 				{
 					if (UnitySingleton<GameResponse>.Instance.OnCueCombo != null)
 					{
 						UnitySingleton<GameResponse>.Instance.OnCueCombo(ComboEffType.SequenceCombo, cueControllerData.CueCombo, 400);
 					}
 				}
-				else if (flag2 && UnitySingleton<GameResponse>.Instance.OnCueCombo != null)
+				else if (isComboCue && UnitySingleton<GameResponse>.Instance.OnCueCombo != null)
 				{
 					UnitySingleton<GameResponse>.Instance.OnCueCombo(ComboEffType.Combo, cueControllerData.CueCombo, 200);
 				}
@@ -1519,9 +1510,9 @@ public class CueController : MonoBehaviour
 			}
 			cueControllerData.OtherBallInHolleRecords[cueControllerData.RoundNumber].Add(ballController);
 		}
-		cueControllerData.Score += num;
+		cueControllerData.Score += score;
 		CalculateStart();
-		BallInHoleInfo obj = new BallInHoleInfo
+		BallInHoleInfo info = new BallInHoleInfo
 		{
 			ballControllers = cueControllerData.ballControllers,
 			BallId = ballController.id,
@@ -1529,13 +1520,13 @@ public class CueController : MonoBehaviour
 			Round = cueControllerData.RoundNumber,
 			levelSetInfoDetail = cueControllerData.LevelSetInfo,
 			Score = cueControllerData.Score,
-			Cur_Score = num,
+			Cur_Score = score,
 			Start = cueControllerData.CueStart,
 			holleWorldPos = GetHoleById(holeid).transform.position
 		};
 		if (UnitySingleton<GameResponse>.Instance.OnBallInHole != null)
 		{
-			UnitySingleton<GameResponse>.Instance.OnBallInHole(obj);
+			UnitySingleton<GameResponse>.Instance.OnBallInHole(info);
 		}
 	}
 
@@ -1557,7 +1548,7 @@ public class CueController : MonoBehaviour
 
 	public virtual void showTargetBallEff(BallController hitBall)
 	{
-		if ((bool)hitBall)
+		if (hitBall)
 		{
 			if (!hitBall.isMain && hitBall.id <= 7 || (hitBall.id == 8 && cueControllerData.BlackIsTarget))
 			{
@@ -1578,26 +1569,25 @@ public class CueController : MonoBehaviour
 			{
 				if ((!ballController.isMain && ballController.id <= 7) || (ballController.isBlack && cueControllerData.BlackIsTarget))
 				{
-					GameObject gameObject = ballController.gameObject;
 					if (CheckComboBall(ballController))
 					{
 						ballController.ClearTargetEff();
-						ballController.PlayEff(cueControllerData.dbBallEff, gameObject.transform.position);
+						ballController.PlayEff(cueControllerData.dbBallEff, ballController.transform.position);
 					}
 					else
 					{
-						ballController.PlayTargetEff(cueControllerData.targetBallEff, gameObject.transform.position);
+						ballController.PlayTargetEff(cueControllerData.targetBallEff, ballController.transform.position);
 					}
 				}
 			}
 			return;
 		}
-		foreach (BallController ballController2 in cueControllerData.ballControllers)
+		foreach (BallController ballController in cueControllerData.ballControllers)
 		{
-			if (!ballController2.isMain && ballController2.id <= 8)
+			if (!ballController.isMain && ballController.id <= 8)
 			{
-				ballController2.ClearTargetEff();
-				ballController2.ClearEff();
+				ballController.ClearTargetEff();
+				ballController.ClearEff();
 			}
 		}
 	}
@@ -1612,8 +1602,7 @@ public class CueController : MonoBehaviour
 				{
 					if (!ballController.isMain && ballController.id <= 7 && ballController.id == item.id + 1)
 					{
-						GameObject gameObject = ballController.gameObject;
-						ballController.PlayEff(cueControllerData.dbBallEff, gameObject.transform.position);
+							ballController.PlayEff(cueControllerData.dbBallEff, ballController.transform.position);
 					}
 				}
 			}
@@ -1623,21 +1612,20 @@ public class CueController : MonoBehaviour
 		{
 			return;
 		}
-		int num = -1;
+		int addHoleId = -1;
 		if (cueControllerData.RoundNumber <= mLevelAddHole.Count)
 		{
-			num = int.Parse(mLevelAddHole[cueControllerData.RoundNumber - 1].ToString());
+			addHoleId = int.Parse(mLevelAddHole[cueControllerData.RoundNumber - 1].ToString());
 		}
-		if (num == -1)
+		if (addHoleId == -1)
 		{
 			return;
 		}
 		foreach (HolleController holleController in cueControllerData.HolleControllers)
 		{
-			if (num == holleController.id)
+			if (addHoleId == holleController.id)
 			{
-				GameObject gameObject2 = holleController.gameObject;
-				holleController.PlayEff(cueControllerData.dbHoleEff, gameObject2.transform.position);
+				holleController.PlayEff(cueControllerData.dbHoleEff, holleController.transform.position);
 			}
 		}
 	}
@@ -1649,18 +1637,18 @@ public class CueController : MonoBehaviour
 		{
 			return null;
 		}
-		int num = -1;
+		int addHoleId = -1;
 		if (cueControllerData.RoundNumber <= mLevelAddHole.Count)
 		{
-			num = int.Parse(mLevelAddHole[cueControllerData.RoundNumber - 1].ToString());
+			addHoleId = int.Parse(mLevelAddHole[cueControllerData.RoundNumber - 1].ToString());
 		}
-		if (num == -1)
+		if (addHoleId == -1)
 		{
 			return null;
 		}
 		foreach (HolleController holleController in cueControllerData.HolleControllers)
 		{
-			if (num == holleController.id)
+			if (addHoleId == holleController.id)
 			{
 				return holleController.transform;
 			}
@@ -1687,20 +1675,20 @@ public class CueController : MonoBehaviour
 
 	public int CalculateEndScore()
 	{
-		int num = 0;
+		int score = 0;
 		if (cueControllerData.LevelSetInfo == null)
 		{
 			return 0;
 		}
 		if (cueControllerData.LevelSetInfo.LevelType == 0)
 		{
-			num += 1000 * cueControllerData.CueNumber;
+			score += 1000 * cueControllerData.CueNumber;
 		}
 		else if (cueControllerData.LevelSetInfo.LevelType == 1)
 		{
-			num += 50 * cueControllerData._CuePlayTime;
+			score += 50 * cueControllerData._CuePlayTime;
 		}
-		return num;
+		return score;
 	}
 
 	public int CalculateStart()
@@ -1828,14 +1816,13 @@ public class CueController : MonoBehaviour
 		{
 			return result;
 		}
-		Vector3 vector = new Vector3(targetById.transform.position.x, cueControllerData.ballRadius, targetById.transform.position.z);
+		Vector3 targetPos = new Vector3(targetById.transform.position.x, cueControllerData.ballRadius, targetById.transform.position.z);
 		foreach (BallController ballController in cueControllerData.ballControllers)
 		{
 			if (targetID == ballController.id)
 			{
-				Vector3 normalized = (vector - ballController.transform.position).normalized;
-				Vector3 vector2 = ballController.transform.position - 1.99f * cueControllerData.ballRadius * normalized;
-				result = vector2;
+				Vector3 dir = (targetPos - ballController.transform.position).normalized;
+				result = ballController.transform.position - 1.99f * cueControllerData.ballRadius * dir;
 				break;
 			}
 		}

@@ -272,31 +272,27 @@ public class CueControlPVP:CueController
         //母球进洞算犯规
         if (cueControllerData.IsMainInHole)
         {
-            CuePVPData data = PVPData;
-            data.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(41);
+            PVPData.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(41);
             return true;
         }
 
         //本次未碰到任何球犯规
         if (!pvpData.IsballHitBall)
         {
-            CuePVPData data = PVPData;
-            data.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(94);
+            PVPData.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(94);
             return true;
         }
 
         //玩家碰到对方球
         if (!pvpData.CurrentPlayer.IsTargetBall(cueControllerData.FirstHitBall != null ? cueControllerData.FirstHitBall.id : 0))
         {
-            CuePVPData data = PVPData;
-            data.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(42);
+            PVPData.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(42);
             return true;
         }
         //玩家打白没有球进洞也没有碰墙算犯规
         if (CheckNoTargetInHoleAndNoTouchWall(target_bcs, notarget_bcs))
         {
-            CuePVPData data = PVPData;
-            data.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(95);
+            PVPData.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(95);
             return true;
         }
 
@@ -332,8 +328,7 @@ public class CueControlPVP:CueController
                 if (item.isMain)
                 {
                     fouled = true;
-                    CuePVPData data = PVPData;
-                    data.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(41);
+                    PVPData.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(41);
                     break;
                 }
             }
@@ -341,8 +336,7 @@ public class CueControlPVP:CueController
 
         if (pvpData.BallHitWallCount < 4)
         {
-            CuePVPData data = PVPData;
-            data.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(92);
+            PVPData.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(92);
 
             fouled = true;
         }
@@ -606,8 +600,7 @@ public class CueControlPVP:CueController
                         GoBackLastCueState(cueControllerData.RoundNumber, true);
                         cueControllerData.isFirsTime = true;
 
-                        CuePVPData data = PVPData;
-                        data.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(93);
+                        PVPData.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(93);
 
                         cueControllerData.IsBlackInHole = false;
                     }
@@ -670,7 +663,7 @@ public class CueControlPVP:CueController
             return;
         }
         cueControllerData.isBackRound = true;
-        float temp = cueControllerData.ballRadius;
+        float ballY = cueControllerData.ballRadius;
         List<BallController> records;
         cueControllerData.BallInHolleRecords.TryGetValue(round, out records);
         List<BallController> otherRecords;
@@ -682,7 +675,7 @@ public class CueControlPVP:CueController
             {
                 if (item.ballId == go.id)
                 {
-                    go.transform.localPosition = new Vector3(item.posX, temp, item.posZ);
+                    go.transform.localPosition = new Vector3(item.posX, ballY, item.posZ);
 
                     if (go.isMain)
                     {
@@ -703,7 +696,7 @@ public class CueControlPVP:CueController
                 {
                     if (item.ballId == record.id)
                     {
-                        record.transform.localPosition = new Vector3(item.posX, temp, item.posZ);
+                        record.transform.localPosition = new Vector3(item.posX, ballY, item.posZ);
                         record.AwakeBall();
                         found = true;
                         break;
@@ -720,7 +713,7 @@ public class CueControlPVP:CueController
                 {
                     if (item.ballId == record.id)
                     {
-                        record.transform.localPosition = new Vector3(item.posX, temp, item.posZ);
+                        record.transform.localPosition = new Vector3(item.posX, ballY, item.posZ);
                         record.AwakeBall();
                         break;
                     }
@@ -1056,7 +1049,7 @@ public class CueControlPVP:CueController
     }
 
     /// <summary>
-    /// 显示小手oui效果
+    /// 显示小手UI效果
     /// </summary>
     /// <param name="isShow"></param>
     public override void ShowHandEff(bool isShow)
@@ -1117,8 +1110,7 @@ public class CueControlPVP:CueController
                 {
                     UnitySingleton<GameResponse>.Instance.OnTimeUpdate(0, pvpData.TimeOwner);
                 }
-                CuePVPData data = PVPData;
-                data.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(96);
+                PVPData.Tip += UnitySingleton<DataMgr>.Instance.GameWordInfo.GetWordMsgByID(96);
 
 
                 OnRoundMoment();
@@ -1129,11 +1121,11 @@ public class CueControlPVP:CueController
                 pvpData.CountTimeOwner = pvpData.CountTimeOwner - 1;
                 pvpData.CountTimeSecond = pvpData.CountTimeSecond + 1;
 
-                int a = pvpData.TimeOwner - pvpData.CountTimeSecond;
+                int leftTime = pvpData.TimeOwner - pvpData.CountTimeSecond;
 
                 if (UnitySingleton<GameResponse>.Instance.OnTimeUpdate != null)
                 {
-                    UnitySingleton<GameResponse>.Instance.OnTimeUpdate(a, pvpData.TimeOwner - a);
+                    UnitySingleton<GameResponse>.Instance.OnTimeUpdate(leftTime, pvpData.TimeOwner - leftTime);
                 }
             }
         }
