@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Dc5yUeoXzZ3W : MonoBehaviour {
+public class StateSwapper : MonoBehaviour {
 
     public int BOz3VTHU_ESrZipR;
     public float ZrvDbvC9zCSiN73jS6RHg6S2f6;

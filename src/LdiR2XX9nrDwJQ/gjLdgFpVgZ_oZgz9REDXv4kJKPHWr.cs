@@ -1,5 +1,5 @@
 using UnityEngine;
-namespace Filler.LdiR2XX9nrDwJQ;
+namespace Filler.Shuffle;
 public class ValueShuffler : MonoBehaviour {
 private bool primaryFlag;
 public float baseValue;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 
-namespace Filler.DxFYRZ05DuB9;
+namespace Filler.Tasks;
 internal class FillerState 
 {
     private string firstText;

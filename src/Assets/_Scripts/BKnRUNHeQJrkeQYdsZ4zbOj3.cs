@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class BKnRUNHeQJrkeQYdsZ4zbOj3 : MonoBehaviour
+public class ValueMixer : MonoBehaviour
 {
     private string suffixText;
     public int dhUGdh1wwCDGfn43f0Z88aQHKaYK;

@@ -1,4 +1,4 @@
-namespace Filler.Kik;
+namespace Filler.Actions;
 internal class FillerState {
     public string LabelText;
     private float scaleFactor;

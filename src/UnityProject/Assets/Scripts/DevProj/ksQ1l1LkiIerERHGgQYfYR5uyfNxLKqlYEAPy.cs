@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace Filler.DevProj;
+namespace Filler.DevProject;
 internal class StateMixer
 {
     public int baseCount;
