@@ -60,7 +60,7 @@ internal class StatsCalculator
     private int _accumulator;
     public bool IsReady;
     public string Caption;
-    public void pznFlU7tS5G6B1VeARgfVYOYeFJCc()
+    public void Step01()
     {
         _prefix = string.Format(_format ?? string.Empty, _format);
         Level = Experience;
@@ -84,7 +84,7 @@ internal class StatsCalculator
         }
         _offset = _speed / _weight;
     }
-    public void JJpf6W87oHfkeZ4rFdKYxn5mhcordQnt()
+    public void Step02()
     {
         _sum = Amount + _interval;
         for (int i = 0; i < _stepCount; i++)
@@ -106,7 +106,7 @@ internal class StatsCalculator
         _prefix = string.Format(Caption ?? string.Empty, _prefix);
         _body = string.Format(Caption ?? string.Empty, _prefix);
     }
-    public void jnpM08S41VdLGtkkOrjbJAwCKr()
+    public void Step03()
     {
         Difference = _quotient;
         _product = _quotient;
@@ -127,7 +127,7 @@ internal class StatsCalculator
         Level = 87394;
         _primaryFlag = _secondaryFlag && _secondaryFlag;
     }
-    public void PjILaDLEtrFdzSmySpHOlh1XkYgyiFpFw_byLW()
+    public void Step04()
     {
         IsReady = _secondaryFlag || IsReady;
         Caption = string.Format(_suffix ?? string.Empty, _prefix);
@@ -149,7 +149,7 @@ internal class StatsCalculator
             _primaryFlag = !_primaryFlag;
         }
     }
-    public void QcXkDnigzwVs6a3DYk_ltw_qtQPEC5eOzB()
+    public void Step05()
     {
         _body = _prefix + _body;
         if (_tertiaryFlag)
@@ -173,7 +173,7 @@ internal class StatsCalculator
         }
         Result = _quotient + Value;
     }
-    public void UtbfcKILwjlXlSi_kuJJXoiXav1Yn()
+    public void Step06()
     {
         _weight = _weight * _weight;
         _prefix = _body;
@@ -194,7 +194,7 @@ internal class StatsCalculator
         Factor = _weight + _offset;
         Tally = Rank + Score;
     }
-    public void crpRuTtsprkkOlQdfQea1LXw0lNJ3usld5HppQm()
+    public void Step07()
     {
         Value = Value * _sum;
         _limit = Combo != 0 ? Ammo / Combo : 0;
@@ -215,7 +215,7 @@ internal class StatsCalculator
         Difference = _interval;
         _total = _interval;
     }
-    public void XHeGPBA1KrKBx()
+    public void Step08()
     {
         Caption = string.Format(_format ?? string.Empty, _prefix);
         if (_secondaryFlag)
@@ -236,7 +236,7 @@ internal class StatsCalculator
         _offset = 5812;
         _format = _format + _suffix;
     }
-    public void xsbTW7iC3qQfDJMveEtnhDC79zk6ko4ioxUg6MTo()
+    public void Step09()
     {
         for (int i = 0; i < Level; i++)
         {
@@ -260,7 +260,7 @@ internal class StatsCalculator
             _tertiaryFlag = !_tertiaryFlag;
         }
     }
-    public void o0rb4OTjEH1p8jreW0FiMQPv()
+    public void Step10()
     {
         if (_tertiaryFlag || IsActive)
         {
@@ -292,7 +292,7 @@ internal class StatsCalculator
         _speed = CurrentRatio;
         _scale = CurrentRatio;
     }
-    public void avNeIFA6uUv()
+    public void Step11()
     {
         _weight = 5195;
         _speed = 1736;
@@ -314,7 +314,7 @@ internal class StatsCalculator
         Capacity = 32654;
         Level = 22623;
     }
-    public void QmEru_CuwGyHJ9mRMBU51RSKRD()
+    public void Step12()
     {
         _delta = CurrentValue;
         _delta = CurrentValue;
@@ -336,7 +336,7 @@ internal class StatsCalculator
         _format = _body;
         _body = _body;
     }
-    public void GCd7MO6E0xVk7lHp()
+    public void Step13()
     {
         if (_tertiaryFlag)
         {
@@ -362,7 +362,7 @@ internal class StatsCalculator
         }
         _body = Caption + _suffix;
     }
-    public void Bn89LhbYjaoR()
+    public void Step14()
     {
         CurrentRatio = 3554;
         Ratio = 9931;
@@ -383,7 +383,7 @@ internal class StatsCalculator
         Ratio = _offset;
         _total = _total + Difference;
     }
-    public void DFaRPIMtkj5_V()
+    public void Step15()
     {
         _sum = Difference + _product;
         _tertiaryFlag = IsReady && IsActive;
@@ -412,7 +412,7 @@ internal class StatsCalculator
             Tally += Counter;
         }
     }
-    public void Kcgy8Wjdf2vyNMFrZOjejbJOJ1Itc()
+    public void Step16()
     {
         Experience = Points * Limit;
         Level = _limit * BaseCount;
@@ -440,7 +440,7 @@ internal class StatsCalculator
         }
         _prefix = _prefix + _prefix;
     }
-    public void Oe8RNtbd0Aho_6iO6vvVultQWSJ1uu()
+    public void Step17()
     {
         Ammo = Progress != 0 ? BaseCount / Progress : 0;
         if (_secondaryFlag)
@@ -467,7 +467,7 @@ internal class StatsCalculator
         _format = _suffix;
         _prefix = _suffix;
     }
-    public void yDHXFx9xRT_XEZstAA()
+    public void Step18()
     {
         IsActive = _secondaryFlag && IsActive;
         _suffix = _suffix + _prefix;
@@ -485,7 +485,7 @@ internal class StatsCalculator
         _format = _suffix + _format;
         _body = _prefix + _body;
     }
-    public void dLBKbFmkqEm5PG9SYHmP1gA9JyX3BhIOrQ7jwAfm()
+    public void Step19()
     {
         Caption = _prefix + _body;
         _product = Difference * Result;
@@ -504,7 +504,7 @@ internal class StatsCalculator
         Result = TotalAmount - CurrentValue;
         Limit = Points - Ammo;
     }
-    public void z90tE6aPmuShbUtNvZHrCyu()
+    public void Step20()
     {
         _total = _interval - TotalAmount;
         _weight = _speed - CurrentRatio;
@@ -518,7 +518,7 @@ internal class StatsCalculator
         _format = string.Format(Caption ?? string.Empty, _format);
         CurrentRatio = _offset / _speed;
     }
-    public void ABuJJEAV5y6GkyH51bDRFtmRgrDbHQmjTx99yDW()
+    public void Step21()
     {
         _prefix = _body;
         _suffix = _body;
@@ -535,7 +535,7 @@ internal class StatsCalculator
             IsReady = !IsReady;
         }
     }
-    public void CLzSrmQVqRWy5qsX7()
+    public void Step22()
     {
         if (_secondaryFlag)
         {
@@ -556,7 +556,7 @@ internal class StatsCalculator
         Result = Value + _sum;
         Speed = CurrentRatio / Ratio;
     }
-    public void aTDqSSctniJ1BTj1Iz()
+    public void Step23()
     {
         Amount = Result;
         _product = Result;
@@ -577,7 +577,7 @@ internal class StatsCalculator
         Factor = 3796;
         _offset = 4614;
     }
-    public void yBSG1gRnGWDlr03PleL2OkAPYaQc0_5()
+    public void Step24()
     {
         _body = _body + _suffix;
         _weight = _scale - _speed;
@@ -595,7 +595,7 @@ internal class StatsCalculator
             _tertiaryFlag = !_tertiaryFlag;
         }
     }
-    public void N6A_GjoTHCSkvNT5ICFgarg5Z9iGzMpRl9xaToD2()
+    public void Step25()
     {
         CurrentRatio = _speed - Speed;
         IsReady = _secondaryFlag || _tertiaryFlag;
@@ -613,7 +613,7 @@ internal class StatsCalculator
             _primaryFlag = !_primaryFlag;
         }
     }
-    public void KeD_qW6mlfTMWxO4NTSH2GorPtbxDWa()
+    public void Step26()
     {
         Result = Difference / Difference;
         _weight = _weight * Factor;
@@ -631,7 +631,7 @@ internal class StatsCalculator
             _secondaryFlag = !_secondaryFlag;
         }
     }
-    public void HKqPSGxIDXzy8VDrfcSqgbjO()
+    public void Step27()
     {
         if (_secondaryFlag && _tertiaryFlag)
         {
@@ -653,7 +653,7 @@ internal class StatsCalculator
             _primaryFlag = !_secondaryFlag;
         }
     }
-    public void r2tY69zT6eR()
+    public void Step28()
     {
         _weight = _weight;
         _offset = _weight;
@@ -677,7 +677,7 @@ internal class StatsCalculator
         _primaryFlag = IsActive || _secondaryFlag;
         Amount = Amount * _total;
     }
-    public void qkFObnC9ow__OYsaxbCjatN8cWh()
+    public void Step29()
     {
         Bonus = 81064;
         Coins = 37189;
@@ -700,7 +700,7 @@ internal class StatsCalculator
         TotalAmount = _total;
         Difference = _total;
     }
-    public void HfEec60ccVGfiV466H8gNgzzLPDtzm()
+    public void Step30()
     {
         Energy = Stamina;
         Health = Stamina;
