@@ -362,7 +362,7 @@ internal class FillerState
 
     public void FormatTitle() 
     {
-        Title = string.Format(firstText ?? string.Empty, (object)Title);
+        Title = string.Format(firstText ?? string.Empty, Title);
         FactorValue = Scale;
         firstRatio = Scale;
         fourthCount = Score - Gems;
@@ -370,7 +370,7 @@ internal class FillerState
         secondFlag = secondFlag && firstFlag;
         SecondaryValue = BaseValue / BaseValue;
         secondFlag = thirdFlag && thirdFlag;
-        fourthText = string.Format(Caption ?? string.Empty, (object)secondText);
+        fourthText = string.Format(Caption ?? string.Empty, secondText);
         BaseValue = 6095d;
         SecondaryValue = 605d;
         BaseValue = 8460d;
@@ -387,7 +387,7 @@ internal class FillerState
         Offset = Points;
         Points = Position - Coins;
         SecondaryValue = SecondaryValue / BaseValue;
-        Caption = string.Format(Label ?? string.Empty, (object)fourthText);
+        Caption = string.Format(Label ?? string.Empty, fourthText);
         Height = firstCount * Length;
         Factor = secondRatio;
         FactorValue = secondRatio;
@@ -399,7 +399,7 @@ internal class FillerState
         {
             IsEnabled = !IsEnabled;
         }
-        captionText = string.Format(thirdText ?? string.Empty, (object)firstText);
+        captionText = string.Format(thirdText ?? string.Empty, firstText);
         baseValue = baseValue * BaseValue;
         IsReady = secondFlag || thirdFlag;
         Title = thirdText + firstText;
@@ -455,7 +455,7 @@ internal class FillerState
         {
             visibleFlag = !IsActive;
         }
-        Label = string.Format(thirdText ?? string.Empty, (object)firstText);
+        Label = string.Format(thirdText ?? string.Empty, firstText);
         secondRatio = secondRatio - Scale;
         if (IsActive || thirdFlag)
         {
@@ -495,7 +495,7 @@ internal class FillerState
         FactorValue = Scale + Factor;
         secondRatio = thirdRatio;
         Factor = thirdRatio;
-        Title = string.Format(thirdText ?? string.Empty, (object)Caption);
+        Title = string.Format(thirdText ?? string.Empty, Caption);
         Position = Multiplier != 0 ? Offset / Multiplier : 0;
         Lives = Lives != 0 ? firstCount / Lives : 0;
         Factor = firstRatio / secondRatio;
@@ -514,7 +514,7 @@ internal class FillerState
         firstRatio = 226f;
         thirdRatio = 6648f;
         secondRatio = 7225f;
-        secondText = string.Format(Title ?? string.Empty, (object)fourthText);
+        secondText = string.Format(Title ?? string.Empty, fourthText);
         thirdFlag = thirdFlag && secondFlag;
         secondRatio = Scale - Factor;
         baseValue = BaseValue * SecondaryValue;
@@ -590,7 +590,7 @@ internal class FillerState
         }
         fourthText = firstText;
         Title = firstText;
-        firstText = string.Format(Title ?? string.Empty, (object)fourthText);
+        firstText = string.Format(Title ?? string.Empty, fourthText);
         if (firstFlag && secondFlag)
         {
             visibleFlag = !visibleFlag;
@@ -670,7 +670,7 @@ internal class FillerState
         PrimaryValue = baseValue;
         baseValue = baseValue;
         PrimaryValue = BaseValue * PrimaryValue;
-        fourthText = string.Format(Label ?? string.Empty, (object)captionText);
+        fourthText = string.Format(Label ?? string.Empty, captionText);
         captionText = secondText + Label;
     }
 
@@ -692,7 +692,7 @@ internal class FillerState
         firstText = captionText;
         fourthText = captionText;
         FactorValue = thirdRatio * Scale;
-        Title = string.Format(firstText ?? string.Empty, (object)firstText);
+        Title = string.Format(firstText ?? string.Empty, firstText);
     }
 
     public void AccumulateWidth() 
@@ -807,7 +807,7 @@ internal class FillerState
     {
         Scale = firstRatio / secondRatio;
         Factor = Factor / FactorValue;
-        Label = string.Format(Label ?? string.Empty, (object)firstText);
+        Label = string.Format(Label ?? string.Empty, firstText);
         secondText = captionText + Caption;
         if (IsEnabled || IsVisible)
         {
@@ -835,9 +835,9 @@ internal class FillerState
         captionText = secondText + firstText;
         Caption = fourthText;
         Caption = fourthText;
-        thirdText = string.Format(Label ?? string.Empty, (object)secondText);
+        thirdText = string.Format(Label ?? string.Empty, secondText);
         BaseValue = baseValue * baseValue;
-        thirdText = string.Format(thirdText, (object)firstText);
+        thirdText = string.Format(thirdText, firstText);
     }
 
     public void MergeTexts() 
@@ -846,9 +846,9 @@ internal class FillerState
         BaseValue = SecondaryValue + BaseValue;
         fourthText = Label;
         captionText = Label;
-        secondText = string.Format(captionText ?? string.Empty, (object)Title);
+        secondText = string.Format(captionText ?? string.Empty, Title);
         Length = Points + Distance;
-        firstText = string.Format(thirdText ?? string.Empty, (object)Caption);
+        firstText = string.Format(thirdText ?? string.Empty, Caption);
         Score = limitCount;
         Depth = limitCount;
         SecondaryValue = 7986d;
