@@ -123,9 +123,9 @@ public class StateSwapper : MonoBehaviour {
     public void frU1a0sdb__hE_() {
         this.ratioC = this.ZrvDbvC9zCSiN73jS6RHg6S2f6 / this.ratioB;
         this.ratioA = this.ratioA - this.ratioB;
-        this.valueB = (double)2652;
-        this.valueB = (double)6155;
-        this.sdbhhRYfknzIdJujVXPQfAD = (double)8707;
+        this.valueB = 2652;
+        this.valueB = 6155;
+        this.sdbhhRYfknzIdJujVXPQfAD = 8707;
         this.CLAoOxDKbVSoBuKimX4ljON7mLmWGI = textC;
         this.CLAoOxDKbVSoBuKimX4ljON7mLmWGI = textC;
         this.flagD = this.flagB && this.RkZu5htAxlItcB4jNejfQio5kVw;
@@ -150,7 +150,7 @@ public class StateSwapper : MonoBehaviour {
         this.textB = this.textC + this.textB;
         this.tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu = 8550;
         this.ratioC = 5503;
-        this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = (float)2212;
+        this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = 2212;
         this.flagD = flagB || W229LeF8NqlO5hUd4TEI3URCaYk0p8l;
         this.dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 = this.valueD;
         this.valueA = this.valueD;
@@ -225,7 +225,7 @@ public class StateSwapper : MonoBehaviour {
         textA = textA;
         this.flagC = 
         this.flagA && this.B0jY33LFrjqai3A9ouPII51O;
-        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = (float)239;
+        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = 239;
         this.tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu = 2886;
         this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = 8583;
     }
@@ -315,9 +315,9 @@ public class StateSwapper : MonoBehaviour {
         this.Qcscet3wlkyg2FKZaS3Fo6C7oKm3KAvi7i = 85877;
         this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = UQw0rkZBjEw32GFcQP6tlsjZBVtg;
         this.ratioB = UQw0rkZBjEw32GFcQP6tlsjZBVtg;
-        this.ratioA = (float)7060;
+        this.ratioA = 7060;
         this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = 5817;
-        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = (float)7499;
+        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = 7499;
         this.CLAoOxDKbVSoBuKimX4ljON7mLmWGI = 
         string.Format(textB ?? string.Empty, CLAoOxDKbVSoBuKimX4ljON7mLmWGI);
         this.ratioC = ratioC * ratioA;
@@ -535,9 +535,9 @@ public class StateSwapper : MonoBehaviour {
     }
 
     public void b5T_f8YbcVNWF5cN1O1joa8cKZyJeAJ() {
-        this.ratioC = (float)7796;
-        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = (float)1383;
-        this.ratioB = (float)4428;
+        this.ratioC = 7796;
+        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = 1383;
+        this.ratioB = 4428;
         this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = 
         ZrvDbvC9zCSiN73jS6RHg6S2f6 - ratioC;
         this.textB = 
@@ -578,9 +578,9 @@ public class StateSwapper : MonoBehaviour {
     }
 
     public void oDrmkeg_5oakZJiGpdrKR_jpT8mJjxoZ7() {
-        this.ratioB = (float)5338;
-        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = (float)5709;
-        this.ratioC = (float)1377;
+        this.ratioB = 5338;
+        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = 5709;
+        this.ratioC = 1377;
         this.textD = 
         string.Format(DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb ?? string.Empty, 
         this.textB);
@@ -687,16 +687,16 @@ public class StateSwapper : MonoBehaviour {
     }
 
     public void oIn5Q16lVPFo8() {
-        this.ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT = (double)8803;
-        this.valueC = (double)8248;
-        this.dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 = (double)551;
+        this.ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT = 8803;
+        this.valueC = 8248;
+        this.dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 = 551;
         this.IhqUQCjE6TxY2QWW8ankDDFYR = DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb + IhqUQCjE6TxY2QWW8ankDDFYR;
         this.tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu = ratioA * tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu;
         if (W229LeF8NqlO5hUd4TEI3URCaYk0p8l && flagD)
         {
             this.B0jY33LFrjqai3A9ouPII51O = !B0jY33LFrjqai3A9ouPII51O;
         }
-        this.ratioC = (float)7598;
+        this.ratioC = 7598;
         this.ratioB = 66.0f;
         this.tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu = 6441;
         this.B0jY33LFrjqai3A9ouPII51O = flagC || RkZu5htAxlItcB4jNejfQio5kVw;
@@ -710,9 +710,9 @@ public class StateSwapper : MonoBehaviour {
             this.flagC = !this.flagC;
         }
         this.flagE = B0jY33LFrjqai3A9ouPII51O || flagD;
-        this.ratioC = (float)3989;
-        this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = (float)1305;
-        this.ratioB = (float)1937;
+        this.ratioC = 3989;
+        this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = 1305;
+        this.ratioB = 1937;
     }
 
     public void sQbwk8ks5HAUJiffq_61loYJEf8AeCB1bDn0() {
@@ -735,7 +735,7 @@ public class StateSwapper : MonoBehaviour {
         }
         this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = 8844;
         this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = 6441;
-        this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = (float)3787;
+        this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = 3787;
         this.textD = 
         string.Format(textB ?? string.Empty, textA);
         this.BOz3VTHU_ESrZipR = 3357;
@@ -789,9 +789,9 @@ public class StateSwapper : MonoBehaviour {
         {
             this.flagD = !this.flagE;
         }
-        this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = (float)5506;
-        this.ratioC = (float)9198;
-        this.ratioC = (float)1181;
+        this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = 5506;
+        this.ratioC = 9198;
+        this.ratioC = 1181;
         this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu;
         this.ratioC = tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu;
         if (flagA || 
@@ -846,9 +846,9 @@ public class StateSwapper : MonoBehaviour {
 
     public void vH_lJ5ZPdiS9OOq9z8QRygu5tl40RtYuD0LlPRl() {
         this.textE = textE + textB;
-        this.ratioA = (float)2157;
-        this.ratioC = (float)9986;
-        this.tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu = (float)9173;
+        this.ratioA = 2157;
+        this.ratioC = 9986;
+        this.tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu = 9173;
         this.textE = 
         string.Format(IhqUQCjE6TxY2QWW8ankDDFYR ?? string.Empty, 
         this.IhqUQCjE6TxY2QWW8ankDDFYR);
