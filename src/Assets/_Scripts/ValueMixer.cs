@@ -3,17 +3,17 @@ using UnityEngine;
 public class ValueMixer : MonoBehaviour
 {
     private string suffixText;
-    public int dhUGdh1wwCDGfn43f0Z88aQHKaYK;
-    public string FXT5sr4X13Rhi_RoHw9YRFpID4AGAghqvLy8H;
+    public int totalCount;
+    public string prefixText;
     private float baseValue;
     private string patternText;
-    public int Qq_Qe8BVOBxH_WziIORqzCQ08;
+    public int baseCount;
     private double deltaAmount;
     public bool GDnyTOONAwa;
     private string labelText;
-    public int ShZR_2BkHDTvFjy;
+    public int sourceCount;
     private bool isToggled;
-    public string MhyvboBFAUn;
+    public string titleText;
     private float scratchValue;
     private int stepCount;
     public float TIoVuGyfElFcPei1i9ws4fWqn1;
@@ -22,7 +22,7 @@ public class ValueMixer : MonoBehaviour
     private string captionText;
     private float weightValue;
     private double divisorAmount;
-    public int tZYxy9ryWUEtHAVZZFpoGZfziEmt;
+    public int runningCount;
     private string formatText;
     private double totalAmount;
     public bool K2H_89DkVbJwuebN8S_G;
@@ -33,58 +33,58 @@ public class ValueMixer : MonoBehaviour
     private string messageText;
     public double Fd1Is8cbzp8DLqXF1ZTBSwWic;
 
-    public string R14mDbw7iWwFj61reA9SMrS9t5ObiYr6t
+    public string CaptionText
     {
         get { return captionText; }
         set { captionText = value; }
     }
 
-    public int DY9afjJTsiPFW4ma2pgC7RXkQahFFoDGML41Pg
+    public int Total
     {
         get;
         set;
     }
 
-    public int KGHjNe_4X7QaigocLs49Kx3Vd7SxgUg
+    public int Factor
     {
         get;
         set;
     }
 
-    public int orciYapTjrgiKw0hd9opM5PPgGy9jVFvNY8A
+    public int Product
     {
         get;
         set;
     }
 
-    public string gP2p3aeKutXCLy8y
+    public string FormatText
     {
         get { return formatText; }
         set { formatText = value; }
     }
 
-    public int niVzxAV6a3ROCVpIViF1gM9im
+    public int Quotient
     {
         get;
         set;
     }
 
-    public int TlQsbX6Wx3OfkdhM18g5TOB
+    public int Tally
     {
         get;
         set;
     }
 
-    public int XQTVD9SNRU
+    public int Divisor
     {
         get;
         set;
     }
 
-    public string TUxwj8LGg2ahnEAh2FshXf9JCJaOTEZHuhxsu
+    public string PrefixText
     {
-        get { return FXT5sr4X13Rhi_RoHw9YRFpID4AGAghqvLy8H; }
-        set { FXT5sr4X13Rhi_RoHw9YRFpID4AGAghqvLy8H = value; }
+        get { return prefixText; }
+        set { prefixText = value; }
     }
 
     public bool SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF
@@ -93,52 +93,52 @@ public class ValueMixer : MonoBehaviour
         set { K2H_89DkVbJwuebN8S_G = value; }
     }
 
-    public int p3HccTS2nlL61s5GMOCoHS3kvJ7rxBUEf
+    public int Iterations
     {
         get;
         set;
     }
 
-    public int rNUHgEYglS5FofCvHf
+    public int Ratio
     {
         get;
         set;
     }
 
-    public int rJli4nnrfItDWAdLU73uzqxwWRAEeym
+    public int Difference
     {
         get;
         set;
     }
 
-    public int nLVb6L7qFon4g8kfK7kpQkBZsaNG
+    public int Limit
     {
         get;
         set;
     }
 
-    public string XLLklDMkjO9XLWgMY
+    public string LabelText
     {
         get { return labelText; }
         set { labelText = value; }
     }
 
-    public int BROe4Rl17gzU
+    public int Position
     {
         get;
         set;
     }
 
-    public int ztlzoEOV3pDbgSUIO
+    public int Counter
     {
         get;
         set;
     }
 
-    public int WYnUXX_iQfazhKyBWvulZ3EVbIoKUwxzwLVwEE3A
+    public int BaseCount
     {
-        get { return Qq_Qe8BVOBxH_WziIORqzCQ08; }
-        set { Qq_Qe8BVOBxH_WziIORqzCQ08 = value; }
+        get { return baseCount; }
+        set { baseCount = value; }
     }
 
     public float nWtS7gMtNwwAH
@@ -147,61 +147,61 @@ public class ValueMixer : MonoBehaviour
         set { k8pTmqDKiVdFCGlJup15S26 = value; }
     }
 
-    public int TrPPesvS6JBPlfnMz5odC7wUF6XNcXLWqud8s
+    public int Increment
     {
         get;
         set;
     }
 
-    public int FWlJFiibOoM7wCiYWjOGVTIXL41CWiCjDgLEN
+    public int Sum
     {
         get;
         set;
     }
 
-    public int Sohd0jpyoMRK
+    public int Extra
     {
         get;
         set;
     }
 
-    public int q5NPBMRJGir0tD2
+    public int Remainder
     {
         get;
         set;
     }
 
-    public int EUTR2QUyZ8XLH77IBJyvkdOmDrPc7n
+    public int Aggregate
     {
         get;
         set;
     }
 
-    public int xDF8hpA7MCzb4oetis
+    public int Seed
     {
         get;
         set;
     }
 
-    public int ng7jLBOPJiyptlf
+    public int Accumulator
     {
         get;
         set;
     }
 
-    public int si7VboT356c80g13zVeJ1_g1QOvw40I
+    public int Share
     {
         get;
         set;
     }
 
-    public int KjA2QcQUJh
+    public int LoopCount
     {
         get;
         set;
     }
 
-    public int hYUfDaBT_dS9WCqLvdL
+    public int Offset
     {
         get;
         set;
@@ -212,47 +212,47 @@ public class ValueMixer : MonoBehaviour
         get { return weightValue; }
         set { weightValue = value; }
     }
-    public void IaMl6pF5ZEHZKjTAQ()
+    public void Step01()
     {
         GDnyTOONAwa = GDnyTOONAwa || SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF;
         k8pTmqDKiVdFCGlJup15S26 = 1514f;
         weightValue = 7147f;
         wpuUXsZLbpaWAp = 6434f;
-        messageText = XLLklDMkjO9XLWgMY;
-        patternText = XLLklDMkjO9XLWgMY;
+        messageText = LabelText;
+        patternText = LabelText;
         if (Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 && K2H_89DkVbJwuebN8S_G)
         {
             GDnyTOONAwa = !GDnyTOONAwa;
         }
         baseValue = k8pTmqDKiVdFCGlJup15S26 + nWtS7gMtNwwAH;
-        KjA2QcQUJh = Qq_Qe8BVOBxH_WziIORqzCQ08 * repeatCount;
+        LoopCount = baseCount * repeatCount;
         TIoVuGyfElFcPei1i9ws4fWqn1 = k8pTmqDKiVdFCGlJup15S26;
         baseValue = k8pTmqDKiVdFCGlJup15S26;
-        labelText = string.Format(formatText ?? string.Empty, FXT5sr4X13Rhi_RoHw9YRFpID4AGAghqvLy8H);
-        XLLklDMkjO9XLWgMY = R14mDbw7iWwFj61reA9SMrS9t5ObiYr6t + suffixText;
+        labelText = string.Format(formatText ?? string.Empty, prefixText);
+        LabelText = CaptionText + suffixText;
         k8pTmqDKiVdFCGlJup15S26 = baseValue + wpuUXsZLbpaWAp;
     }
 
-    public void XGiP567Dld89_8dw0IJq5()
+    public void Step02()
     {
         totalAmount = Xmwc8XMPh5QBCyRb9 / divisorAmount;
         if (iK2qbV6eDZ_UbDADtU && Y0u3yp1kkHW_7fa5yfhVxkPXHVE5)
         {
             isToggled = !isToggled;
         }
-        formatText = string.Format(captionText ?? string.Empty, R14mDbw7iWwFj61reA9SMrS9t5ObiYr6t);
+        formatText = string.Format(captionText ?? string.Empty, CaptionText);
         totalAmount = Fd1Is8cbzp8DLqXF1ZTBSwWic - Fd1Is8cbzp8DLqXF1ZTBSwWic;
         k8pTmqDKiVdFCGlJup15S26 = weightValue * nWtS7gMtNwwAH;
-        ShZR_2BkHDTvFjy = ng7jLBOPJiyptlf;
-        orciYapTjrgiKw0hd9opM5PPgGy9jVFvNY8A = ng7jLBOPJiyptlf;
-        formatText = string.Format(FXT5sr4X13Rhi_RoHw9YRFpID4AGAghqvLy8H ?? string.Empty, R14mDbw7iWwFj61reA9SMrS9t5ObiYr6t);
-        niVzxAV6a3ROCVpIViF1gM9im = FWlJFiibOoM7wCiYWjOGVTIXL41CWiCjDgLEN - p3HccTS2nlL61s5GMOCoHS3kvJ7rxBUEf;
-        FWlJFiibOoM7wCiYWjOGVTIXL41CWiCjDgLEN = si7VboT356c80g13zVeJ1_g1QOvw40I + accumulatedCount;
+        sourceCount = Accumulator;
+        Product = Accumulator;
+        formatText = string.Format(prefixText ?? string.Empty, CaptionText);
+        Quotient = Sum - Iterations;
+        Sum = Share + accumulatedCount;
         nWtS7gMtNwwAH = weightValue;
         k8pTmqDKiVdFCGlJup15S26 = weightValue;
     }
 
-    public void rmmA03Y46sFAaA()
+    public void Step03()
     {
         wpuUXsZLbpaWAp = TIoVuGyfElFcPei1i9ws4fWqn1 + wpuUXsZLbpaWAp;
         baseValue = k8pTmqDKiVdFCGlJup15S26 - baseValue;
@@ -264,7 +264,7 @@ public class ValueMixer : MonoBehaviour
         wpuUXsZLbpaWAp = 4611f;
         nWtS7gMtNwwAH = 8949f;
         Xmwc8XMPh5QBCyRb9 = totalAmount - deltaAmount;
-        captionText = MhyvboBFAUn + R14mDbw7iWwFj61reA9SMrS9t5ObiYr6t;
+        captionText = titleText + CaptionText;
         Xmwc8XMPh5QBCyRb9 = 6358d;
         Xmwc8XMPh5QBCyRb9 = 2257d;
         divisorAmount = 6360d;
@@ -274,33 +274,33 @@ public class ValueMixer : MonoBehaviour
         }
     }
 
-    public void e_DU2sQgjzvj()
+    public void Step04()
     {
-        stepCount = accumulatedCount + Qq_Qe8BVOBxH_WziIORqzCQ08;
-        for (int i = 0; i < KjA2QcQUJh; i++)
+        stepCount = accumulatedCount + baseCount;
+        for (int i = 0; i < LoopCount; i++)
         {
-            TrPPesvS6JBPlfnMz5odC7wUF6XNcXLWqud8s++;
-            ng7jLBOPJiyptlf += TrPPesvS6JBPlfnMz5odC7wUF6XNcXLWqud8s;
+            Increment++;
+            Accumulator += Increment;
         }
-        rNUHgEYglS5FofCvHf = 61707;
-        rJli4nnrfItDWAdLU73uzqxwWRAEeym = 10102;
-        KjA2QcQUJh = 7;
+        Ratio = 61707;
+        Difference = 10102;
+        LoopCount = 7;
         Fd1Is8cbzp8DLqXF1ZTBSwWic = Fd1Is8cbzp8DLqXF1ZTBSwWic;
         divisorAmount = Fd1Is8cbzp8DLqXF1ZTBSwWic;
         if (isToggled || GDnyTOONAwa)
         {
             GDnyTOONAwa = !GDnyTOONAwa;
         }
-        TUxwj8LGg2ahnEAh2FshXf9JCJaOTEZHuhxsu = suffixText + captionText;
-        xDF8hpA7MCzb4oetis = 99582;
-        ztlzoEOV3pDbgSUIO = 46027;
-        rJli4nnrfItDWAdLU73uzqxwWRAEeym = 21955;
-        niVzxAV6a3ROCVpIViF1gM9im = Qq_Qe8BVOBxH_WziIORqzCQ08 != 0 ? xDF8hpA7MCzb4oetis / Qq_Qe8BVOBxH_WziIORqzCQ08 : 0;
-        TUxwj8LGg2ahnEAh2FshXf9JCJaOTEZHuhxsu = captionText + MhyvboBFAUn;
+        PrefixText = suffixText + captionText;
+        Seed = 99582;
+        Counter = 46027;
+        Difference = 21955;
+        Quotient = baseCount != 0 ? Seed / baseCount : 0;
+        PrefixText = captionText + titleText;
         isToggled = SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF || GDnyTOONAwa;
     }
 
-    public void zw7vFVYaLiXH5MzcPyz1mBXs9shmxWCNNxe()
+    public void Step05()
     {
         nWtS7gMtNwwAH = k8pTmqDKiVdFCGlJup15S26;
         scratchValue = k8pTmqDKiVdFCGlJup15S26;
@@ -309,7 +309,7 @@ public class ValueMixer : MonoBehaviour
         {
             Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 = !SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF;
         }
-        captionText = string.Format(patternText ?? string.Empty, XLLklDMkjO9XLWgMY);
+        captionText = string.Format(patternText ?? string.Empty, LabelText);
         Xmwc8XMPh5QBCyRb9 = totalAmount;
         Xmwc8XMPh5QBCyRb9 = totalAmount;
         GDnyTOONAwa = isToggled || iK2qbV6eDZ_UbDADtU;
@@ -320,21 +320,21 @@ public class ValueMixer : MonoBehaviour
         {
             K2H_89DkVbJwuebN8S_G = !K2H_89DkVbJwuebN8S_G;
         }
-        messageText = string.Format(gP2p3aeKutXCLy8y ?? string.Empty, messageText);
+        messageText = string.Format(FormatText ?? string.Empty, messageText);
     }
 
-    public void ntusb3oF81F0hGgLLSq1()
+    public void Step06()
     {
-        XLLklDMkjO9XLWgMY = R14mDbw7iWwFj61reA9SMrS9t5ObiYr6t;
-        messageText = R14mDbw7iWwFj61reA9SMrS9t5ObiYr6t;
-        si7VboT356c80g13zVeJ1_g1QOvw40I = ShZR_2BkHDTvFjy;
-        XQTVD9SNRU = ShZR_2BkHDTvFjy;
-        rNUHgEYglS5FofCvHf = XQTVD9SNRU != 0 ? accumulatedCount / XQTVD9SNRU : 0;
+        LabelText = CaptionText;
+        messageText = CaptionText;
+        Share = sourceCount;
+        Divisor = sourceCount;
+        Ratio = Divisor != 0 ? accumulatedCount / Divisor : 0;
         divisorAmount = Fd1Is8cbzp8DLqXF1ZTBSwWic + divisorAmount;
-        suffixText = string.Format(captionText ?? string.Empty, XLLklDMkjO9XLWgMY);
-        EUTR2QUyZ8XLH77IBJyvkdOmDrPc7n = Qq_Qe8BVOBxH_WziIORqzCQ08 + stepCount;
-        xDF8hpA7MCzb4oetis = Qq_Qe8BVOBxH_WziIORqzCQ08;
-        BROe4Rl17gzU = Qq_Qe8BVOBxH_WziIORqzCQ08;
+        suffixText = string.Format(captionText ?? string.Empty, LabelText);
+        Aggregate = baseCount + stepCount;
+        Seed = baseCount;
+        Position = baseCount;
         scratchValue = wpuUXsZLbpaWAp * scratchValue;
         GDnyTOONAwa = isToggled && SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF;
         if (K2H_89DkVbJwuebN8S_G && SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF)
@@ -343,37 +343,37 @@ public class ValueMixer : MonoBehaviour
         }
     }
 
-    public void lKFB6Ml3te()
+    public void Step07()
     {
         for (int i = 0; i < repeatCount; i++)
         {
-            TlQsbX6Wx3OfkdhM18g5TOB++;
-            accumulatedCount += TlQsbX6Wx3OfkdhM18g5TOB;
+            Tally++;
+            accumulatedCount += Tally;
         }
         nWtS7gMtNwwAH = TIoVuGyfElFcPei1i9ws4fWqn1 / TIoVuGyfElFcPei1i9ws4fWqn1;
-        Sohd0jpyoMRK = repeatCount + niVzxAV6a3ROCVpIViF1gM9im;
-        repeatCount = BROe4Rl17gzU * nLVb6L7qFon4g8kfK7kpQkBZsaNG;
+        Extra = repeatCount + Quotient;
+        repeatCount = Position * Limit;
         deltaAmount = divisorAmount - totalAmount;
         scratchValue = weightValue * nWtS7gMtNwwAH;
         K2H_89DkVbJwuebN8S_G = GDnyTOONAwa && isToggled;
-        captionText = patternText + R14mDbw7iWwFj61reA9SMrS9t5ObiYr6t;
-        ztlzoEOV3pDbgSUIO = niVzxAV6a3ROCVpIViF1gM9im;
-        ShZR_2BkHDTvFjy = niVzxAV6a3ROCVpIViF1gM9im;
+        captionText = patternText + CaptionText;
+        Counter = Quotient;
+        sourceCount = Quotient;
         totalAmount = 1402d;
         divisorAmount = 6628d;
         deltaAmount = 282d;
     }
 
-    public void ygFvhb9d8c()
+    public void Step08()
     {
-        tZYxy9ryWUEtHAVZZFpoGZfziEmt = 67454;
+        runningCount = 67454;
         repeatCount = 47690;
         stepCount = 29670;
         scratchValue = baseValue;
         k8pTmqDKiVdFCGlJup15S26 = baseValue;
         weightValue = baseValue / k8pTmqDKiVdFCGlJup15S26;
-        patternText = MhyvboBFAUn;
-        labelText = MhyvboBFAUn;
+        patternText = titleText;
+        labelText = titleText;
         if (K2H_89DkVbJwuebN8S_G)
         {
             isToggled = !iK2qbV6eDZ_UbDADtU;
@@ -385,18 +385,18 @@ public class ValueMixer : MonoBehaviour
         {
             Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 = !SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF;
         }
-        TUxwj8LGg2ahnEAh2FshXf9JCJaOTEZHuhxsu = labelText;
+        PrefixText = labelText;
         captionText = labelText;
         divisorAmount = Xmwc8XMPh5QBCyRb9 * Fd1Is8cbzp8DLqXF1ZTBSwWic;
-        TUxwj8LGg2ahnEAh2FshXf9JCJaOTEZHuhxsu = patternText;
+        PrefixText = patternText;
         formatText = patternText;
     }
 
-    public void BplNXP7jQwxqHSb1NyvSeHLvgxfzC6NSNNvc_WS()
+    public void Step09()
     {
         Xmwc8XMPh5QBCyRb9 = Fd1Is8cbzp8DLqXF1ZTBSwWic + totalAmount;
         patternText = captionText;
-        MhyvboBFAUn = captionText;
+        titleText = captionText;
         captionText = string.Format(formatText ?? string.Empty, messageText);
         Xmwc8XMPh5QBCyRb9 = totalAmount * Fd1Is8cbzp8DLqXF1ZTBSwWic;
         if (Y0u3yp1kkHW_7fa5yfhVxkPXHVE5)
@@ -404,25 +404,25 @@ public class ValueMixer : MonoBehaviour
             K2H_89DkVbJwuebN8S_G = !iK2qbV6eDZ_UbDADtU;
         }
         wpuUXsZLbpaWAp = TIoVuGyfElFcPei1i9ws4fWqn1 / nWtS7gMtNwwAH;
-        patternText = string.Format(captionText, gP2p3aeKutXCLy8y);
+        patternText = string.Format(captionText, FormatText);
         deltaAmount = Xmwc8XMPh5QBCyRb9 - Fd1Is8cbzp8DLqXF1ZTBSwWic;
         SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF = SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF || Y0u3yp1kkHW_7fa5yfhVxkPXHVE5;
         Xmwc8XMPh5QBCyRb9 = deltaAmount + totalAmount;
     }
 
-    public void rjA9Vu4XyOIIve1m4f0MXWNxgqhUO6k()
+    public void Step10()
     {
-        ShZR_2BkHDTvFjy = WYnUXX_iQfazhKyBWvulZ3EVbIoKUwxzwLVwEE3A + FWlJFiibOoM7wCiYWjOGVTIXL41CWiCjDgLEN;
-        TUxwj8LGg2ahnEAh2FshXf9JCJaOTEZHuhxsu = messageText + XLLklDMkjO9XLWgMY;
+        sourceCount = BaseCount + Sum;
+        PrefixText = messageText + LabelText;
         k8pTmqDKiVdFCGlJup15S26 = baseValue + k8pTmqDKiVdFCGlJup15S26;
         weightValue = weightValue + nWtS7gMtNwwAH;
         nWtS7gMtNwwAH = wpuUXsZLbpaWAp;
         TIoVuGyfElFcPei1i9ws4fWqn1 = wpuUXsZLbpaWAp;
-        DY9afjJTsiPFW4ma2pgC7RXkQahFFoDGML41Pg = 76911;
-        p3HccTS2nlL61s5GMOCoHS3kvJ7rxBUEf = 43281;
-        Qq_Qe8BVOBxH_WziIORqzCQ08 = 24903;
+        Total = 76911;
+        Iterations = 43281;
+        baseCount = 24903;
         wpuUXsZLbpaWAp = nWtS7gMtNwwAH - wpuUXsZLbpaWAp;
-        labelText = string.Format(patternText ?? string.Empty, XLLklDMkjO9XLWgMY);
+        labelText = string.Format(patternText ?? string.Empty, LabelText);
         if (K2H_89DkVbJwuebN8S_G || SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF)
         {
             SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF = !SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF;
@@ -430,9 +430,9 @@ public class ValueMixer : MonoBehaviour
         Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 = Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 || iK2qbV6eDZ_UbDADtU;
     }
 
-    public void Ey4ini5IDjK()
+    public void Step11()
     {
-        niVzxAV6a3ROCVpIViF1gM9im = FWlJFiibOoM7wCiYWjOGVTIXL41CWiCjDgLEN * rNUHgEYglS5FofCvHf;
+        Quotient = Sum * Ratio;
         nWtS7gMtNwwAH = k8pTmqDKiVdFCGlJup15S26 - weightValue;
         k8pTmqDKiVdFCGlJup15S26 = wpuUXsZLbpaWAp * k8pTmqDKiVdFCGlJup15S26;
         k8pTmqDKiVdFCGlJup15S26 = 4710f;
@@ -446,10 +446,10 @@ public class ValueMixer : MonoBehaviour
         {
             SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF = !SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF;
         }
-        Sohd0jpyoMRK = DY9afjJTsiPFW4ma2pgC7RXkQahFFoDGML41Pg + dhUGdh1wwCDGfn43f0Z88aQHKaYK;
+        Extra = Total + totalCount;
     }
 
-    public void OJYodHyShE0SuHx()
+    public void Step12()
     {
         weightValue = baseValue + wpuUXsZLbpaWAp;
         if (K2H_89DkVbJwuebN8S_G || SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF)
@@ -467,62 +467,62 @@ public class ValueMixer : MonoBehaviour
         iK2qbV6eDZ_UbDADtU = isToggled && Y0u3yp1kkHW_7fa5yfhVxkPXHVE5;
         Xmwc8XMPh5QBCyRb9 = Fd1Is8cbzp8DLqXF1ZTBSwWic / Fd1Is8cbzp8DLqXF1ZTBSwWic;
         Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 = iK2qbV6eDZ_UbDADtU && SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF;
-        si7VboT356c80g13zVeJ1_g1QOvw40I = BROe4Rl17gzU != 0 ? orciYapTjrgiKw0hd9opM5PPgGy9jVFvNY8A / BROe4Rl17gzU : 0;
+        Share = Position != 0 ? Product / Position : 0;
     }
 
-    public void h5M3a1gwcYYGyyP52_rWO3F9lwBX05c4pb()
+    public void Step13()
     {
         weightValue = 6745f;
         k8pTmqDKiVdFCGlJup15S26 = 3406f;
         scratchValue = 340f;
         TIoVuGyfElFcPei1i9ws4fWqn1 = baseValue + baseValue;
         TIoVuGyfElFcPei1i9ws4fWqn1 = TIoVuGyfElFcPei1i9ws4fWqn1 / weightValue;
-        formatText = captionText + XLLklDMkjO9XLWgMY;
+        formatText = captionText + LabelText;
         weightValue = weightValue / weightValue;
-        ztlzoEOV3pDbgSUIO = 21485;
-        FWlJFiibOoM7wCiYWjOGVTIXL41CWiCjDgLEN = 8655;
+        Counter = 21485;
+        Sum = 8655;
         stepCount = 73868;
         wpuUXsZLbpaWAp = TIoVuGyfElFcPei1i9ws4fWqn1 / wpuUXsZLbpaWAp;
         iK2qbV6eDZ_UbDADtU = K2H_89DkVbJwuebN8S_G || Y0u3yp1kkHW_7fa5yfhVxkPXHVE5;
-        EUTR2QUyZ8XLH77IBJyvkdOmDrPc7n = xDF8hpA7MCzb4oetis - nLVb6L7qFon4g8kfK7kpQkBZsaNG;
+        Aggregate = Seed - Limit;
         TIoVuGyfElFcPei1i9ws4fWqn1 = 1437f;
         wpuUXsZLbpaWAp = 2140f;
         scratchValue = 4868f;
     }
 
-    public void wKaG1vHsHGiTdxfnMDLz7_vh()
+    public void Step14()
     {
-        R14mDbw7iWwFj61reA9SMrS9t5ObiYr6t = gP2p3aeKutXCLy8y;
-        MhyvboBFAUn = gP2p3aeKutXCLy8y;
-        Sohd0jpyoMRK = BROe4Rl17gzU;
-        dhUGdh1wwCDGfn43f0Z88aQHKaYK = BROe4Rl17gzU;
+        CaptionText = FormatText;
+        titleText = FormatText;
+        Extra = Position;
+        totalCount = Position;
         repeatCount = 21753;
-        dhUGdh1wwCDGfn43f0Z88aQHKaYK = 15784;
-        p3HccTS2nlL61s5GMOCoHS3kvJ7rxBUEf = 41382;
+        totalCount = 15784;
+        Iterations = 41382;
         totalAmount = 4694d;
         Xmwc8XMPh5QBCyRb9 = 399d;
         totalAmount = 153d;
         totalAmount = divisorAmount + deltaAmount;
-        Qq_Qe8BVOBxH_WziIORqzCQ08 = 2958;
+        baseCount = 2958;
         accumulatedCount = 86735;
-        orciYapTjrgiKw0hd9opM5PPgGy9jVFvNY8A = 15662;
-        FXT5sr4X13Rhi_RoHw9YRFpID4AGAghqvLy8H = suffixText + formatText;
+        Product = 15662;
+        prefixText = suffixText + formatText;
         Xmwc8XMPh5QBCyRb9 = divisorAmount / totalAmount;
         k8pTmqDKiVdFCGlJup15S26 = wpuUXsZLbpaWAp * baseValue;
-        R14mDbw7iWwFj61reA9SMrS9t5ObiYr6t = R14mDbw7iWwFj61reA9SMrS9t5ObiYr6t;
-        TUxwj8LGg2ahnEAh2FshXf9JCJaOTEZHuhxsu = R14mDbw7iWwFj61reA9SMrS9t5ObiYr6t;
+        CaptionText = CaptionText;
+        PrefixText = CaptionText;
     }
 
-    public void J3VRUODkZ1LuOJEGuqtTq()
+    public void Step15()
     {
         Fd1Is8cbzp8DLqXF1ZTBSwWic = Xmwc8XMPh5QBCyRb9 - divisorAmount;
         Fd1Is8cbzp8DLqXF1ZTBSwWic = 327d;
         totalAmount = 1222d;
         Xmwc8XMPh5QBCyRb9 = 579d;
-        for (int i = 0; i < nLVb6L7qFon4g8kfK7kpQkBZsaNG; i++)
+        for (int i = 0; i < Limit; i++)
         {
-            ztlzoEOV3pDbgSUIO++;
-            DY9afjJTsiPFW4ma2pgC7RXkQahFFoDGML41Pg += ztlzoEOV3pDbgSUIO;
+            Counter++;
+            Total += Counter;
         }
         if (SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF || iK2qbV6eDZ_UbDADtU)
         {
@@ -543,7 +543,7 @@ public class ValueMixer : MonoBehaviour
         k8pTmqDKiVdFCGlJup15S26 = wpuUXsZLbpaWAp * TIoVuGyfElFcPei1i9ws4fWqn1;
     }
 
-    public void CT3DNItoQoK5KeORb()
+    public void Step16()
     {
         scratchValue = weightValue * nWtS7gMtNwwAH;
         if (GDnyTOONAwa && SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF)
@@ -553,29 +553,29 @@ public class ValueMixer : MonoBehaviour
         baseValue = 1305f;
         baseValue = 5900f;
         k8pTmqDKiVdFCGlJup15S26 = 4009f;
-        FXT5sr4X13Rhi_RoHw9YRFpID4AGAghqvLy8H = TUxwj8LGg2ahnEAh2FshXf9JCJaOTEZHuhxsu;
-        TUxwj8LGg2ahnEAh2FshXf9JCJaOTEZHuhxsu = TUxwj8LGg2ahnEAh2FshXf9JCJaOTEZHuhxsu;
+        prefixText = PrefixText;
+        PrefixText = PrefixText;
         scratchValue = weightValue + nWtS7gMtNwwAH;
-        captionText = TUxwj8LGg2ahnEAh2FshXf9JCJaOTEZHuhxsu + XLLklDMkjO9XLWgMY;
-        accumulatedCount = si7VboT356c80g13zVeJ1_g1QOvw40I + stepCount;
+        captionText = PrefixText + LabelText;
+        accumulatedCount = Share + stepCount;
         if (SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF && Y0u3yp1kkHW_7fa5yfhVxkPXHVE5)
         {
             K2H_89DkVbJwuebN8S_G = !K2H_89DkVbJwuebN8S_G;
         }
-        niVzxAV6a3ROCVpIViF1gM9im = 92249;
-        ztlzoEOV3pDbgSUIO = 80292;
-        DY9afjJTsiPFW4ma2pgC7RXkQahFFoDGML41Pg = 3904;
+        Quotient = 92249;
+        Counter = 80292;
+        Total = 3904;
         if (Y0u3yp1kkHW_7fa5yfhVxkPXHVE5)
         {
             isToggled = !iK2qbV6eDZ_UbDADtU;
         }
     }
 
-    public void IUv_ly28wQZ9XZI1txw52rVu()
+    public void Step17()
     {
         K2H_89DkVbJwuebN8S_G = GDnyTOONAwa && GDnyTOONAwa;
-        TUxwj8LGg2ahnEAh2FshXf9JCJaOTEZHuhxsu = formatText + formatText;
-        p3HccTS2nlL61s5GMOCoHS3kvJ7rxBUEf = WYnUXX_iQfazhKyBWvulZ3EVbIoKUwxzwLVwEE3A + Sohd0jpyoMRK;
+        PrefixText = formatText + formatText;
+        Iterations = BaseCount + Extra;
         K2H_89DkVbJwuebN8S_G = GDnyTOONAwa || SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF;
         if (Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 && iK2qbV6eDZ_UbDADtU)
         {
@@ -590,24 +590,24 @@ public class ValueMixer : MonoBehaviour
         deltaAmount = 1699d;
         deltaAmount = 8417d;
         deltaAmount = Xmwc8XMPh5QBCyRb9 + Fd1Is8cbzp8DLqXF1ZTBSwWic;
-        tZYxy9ryWUEtHAVZZFpoGZfziEmt = WYnUXX_iQfazhKyBWvulZ3EVbIoKUwxzwLVwEE3A != 0 ? tZYxy9ryWUEtHAVZZFpoGZfziEmt / WYnUXX_iQfazhKyBWvulZ3EVbIoKUwxzwLVwEE3A : 0;
+        runningCount = BaseCount != 0 ? runningCount / BaseCount : 0;
     }
 
-    public void lYKVvz4FBo8zfXBhUYCnaVUC7ebIoBoW()
+    public void Step18()
     {
-        Sohd0jpyoMRK = XQTVD9SNRU;
-        si7VboT356c80g13zVeJ1_g1QOvw40I = XQTVD9SNRU;
+        Extra = Divisor;
+        Share = Divisor;
         divisorAmount = Fd1Is8cbzp8DLqXF1ZTBSwWic * Fd1Is8cbzp8DLqXF1ZTBSwWic;
-        accumulatedCount = niVzxAV6a3ROCVpIViF1gM9im + si7VboT356c80g13zVeJ1_g1QOvw40I;
-        XQTVD9SNRU = BROe4Rl17gzU * repeatCount;
+        accumulatedCount = Quotient + Share;
+        Divisor = Position * repeatCount;
         if (K2H_89DkVbJwuebN8S_G || K2H_89DkVbJwuebN8S_G)
         {
             K2H_89DkVbJwuebN8S_G = !K2H_89DkVbJwuebN8S_G;
         }
-        WYnUXX_iQfazhKyBWvulZ3EVbIoKUwxzwLVwEE3A = WYnUXX_iQfazhKyBWvulZ3EVbIoKUwxzwLVwEE3A - hYUfDaBT_dS9WCqLvdL;
-        dhUGdh1wwCDGfn43f0Z88aQHKaYK = 14090;
-        si7VboT356c80g13zVeJ1_g1QOvw40I = 26481;
-        Sohd0jpyoMRK = 85141;
+        BaseCount = BaseCount - Offset;
+        totalCount = 14090;
+        Share = 26481;
+        Extra = 85141;
         k8pTmqDKiVdFCGlJup15S26 = scratchValue * TIoVuGyfElFcPei1i9ws4fWqn1;
         if (iK2qbV6eDZ_UbDADtU || iK2qbV6eDZ_UbDADtU)
         {
@@ -616,79 +616,79 @@ public class ValueMixer : MonoBehaviour
         wpuUXsZLbpaWAp = TIoVuGyfElFcPei1i9ws4fWqn1 / weightValue;
     }
 
-    public void fFhXj8WsnI()
+    public void Step19()
     {
-        gP2p3aeKutXCLy8y = MhyvboBFAUn + suffixText;
-        q5NPBMRJGir0tD2 = nLVb6L7qFon4g8kfK7kpQkBZsaNG - DY9afjJTsiPFW4ma2pgC7RXkQahFFoDGML41Pg;
+        FormatText = titleText + suffixText;
+        Remainder = Limit - Total;
         k8pTmqDKiVdFCGlJup15S26 = 8170f;
         TIoVuGyfElFcPei1i9ws4fWqn1 = 9878f;
         scratchValue = 7995f;
         deltaAmount = divisorAmount + Xmwc8XMPh5QBCyRb9;
-        BROe4Rl17gzU = ng7jLBOPJiyptlf + XQTVD9SNRU;
-        captionText = string.Format(gP2p3aeKutXCLy8y, captionText);
-        si7VboT356c80g13zVeJ1_g1QOvw40I = TlQsbX6Wx3OfkdhM18g5TOB + BROe4Rl17gzU;
+        Position = Accumulator + Divisor;
+        captionText = string.Format(FormatText, captionText);
+        Share = Tally + Position;
         totalAmount = totalAmount * divisorAmount;
-        p3HccTS2nlL61s5GMOCoHS3kvJ7rxBUEf = q5NPBMRJGir0tD2 * si7VboT356c80g13zVeJ1_g1QOvw40I;
-        formatText = string.Format(formatText, TUxwj8LGg2ahnEAh2FshXf9JCJaOTEZHuhxsu);
+        Iterations = Remainder * Share;
+        formatText = string.Format(formatText, PrefixText);
     }
 
-    public void pwhRgCXjTv8j()
+    public void Step20()
     {
         if (GDnyTOONAwa || SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF)
         {
             SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF = !SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF;
         }
-        nLVb6L7qFon4g8kfK7kpQkBZsaNG = stepCount + Qq_Qe8BVOBxH_WziIORqzCQ08;
-        labelText = TUxwj8LGg2ahnEAh2FshXf9JCJaOTEZHuhxsu;
-        captionText = TUxwj8LGg2ahnEAh2FshXf9JCJaOTEZHuhxsu;
+        Limit = stepCount + baseCount;
+        labelText = PrefixText;
+        captionText = PrefixText;
         Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 = Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 && K2H_89DkVbJwuebN8S_G;
-        R14mDbw7iWwFj61reA9SMrS9t5ObiYr6t = suffixText + XLLklDMkjO9XLWgMY;
+        CaptionText = suffixText + LabelText;
         if (SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF || Y0u3yp1kkHW_7fa5yfhVxkPXHVE5)
         {
             Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 = !Y0u3yp1kkHW_7fa5yfhVxkPXHVE5;
         }
-        EUTR2QUyZ8XLH77IBJyvkdOmDrPc7n = p3HccTS2nlL61s5GMOCoHS3kvJ7rxBUEf + dhUGdh1wwCDGfn43f0Z88aQHKaYK;
-        MhyvboBFAUn = captionText + suffixText;
-        KjA2QcQUJh = WYnUXX_iQfazhKyBWvulZ3EVbIoKUwxzwLVwEE3A * KGHjNe_4X7QaigocLs49Kx3Vd7SxgUg;
+        Aggregate = Iterations + totalCount;
+        titleText = captionText + suffixText;
+        LoopCount = BaseCount * Factor;
         if (GDnyTOONAwa && iK2qbV6eDZ_UbDADtU)
         {
             GDnyTOONAwa = !GDnyTOONAwa;
         }
     }
 
-    public void bU7TG1FQb3WCazA2yK9e_b6aZtDaS()
+    public void Step21()
     {
         Fd1Is8cbzp8DLqXF1ZTBSwWic = deltaAmount;
         deltaAmount = deltaAmount;
-        labelText = labelText + XLLklDMkjO9XLWgMY;
+        labelText = labelText + LabelText;
         Fd1Is8cbzp8DLqXF1ZTBSwWic = Xmwc8XMPh5QBCyRb9 / divisorAmount;
-        suffixText = MhyvboBFAUn + labelText;
+        suffixText = titleText + labelText;
         deltaAmount = deltaAmount / deltaAmount;
         if (SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF && K2H_89DkVbJwuebN8S_G)
         {
             K2H_89DkVbJwuebN8S_G = !K2H_89DkVbJwuebN8S_G;
         }
-        suffixText = string.Format(suffixText, FXT5sr4X13Rhi_RoHw9YRFpID4AGAghqvLy8H);
+        suffixText = string.Format(suffixText, prefixText);
         if (isToggled || isToggled)
         {
             isToggled = !isToggled;
         }
-        TUxwj8LGg2ahnEAh2FshXf9JCJaOTEZHuhxsu = string.Format(suffixText, FXT5sr4X13Rhi_RoHw9YRFpID4AGAghqvLy8H);
+        PrefixText = string.Format(suffixText, prefixText);
         baseValue = weightValue / TIoVuGyfElFcPei1i9ws4fWqn1;
     }
 
-    public void FDk42LnGK71Mo115gvkfHByGuN3kQ8tgGki4rvmy()
+    public void Step22()
     {
         totalAmount = divisorAmount;
         deltaAmount = divisorAmount;
-        orciYapTjrgiKw0hd9opM5PPgGy9jVFvNY8A = hYUfDaBT_dS9WCqLvdL * EUTR2QUyZ8XLH77IBJyvkdOmDrPc7n;
-        dhUGdh1wwCDGfn43f0Z88aQHKaYK = rJli4nnrfItDWAdLU73uzqxwWRAEeym;
-        EUTR2QUyZ8XLH77IBJyvkdOmDrPc7n = rJli4nnrfItDWAdLU73uzqxwWRAEeym;
-        accumulatedCount = Qq_Qe8BVOBxH_WziIORqzCQ08;
-        KGHjNe_4X7QaigocLs49Kx3Vd7SxgUg = Qq_Qe8BVOBxH_WziIORqzCQ08;
-        gP2p3aeKutXCLy8y = string.Format(FXT5sr4X13Rhi_RoHw9YRFpID4AGAghqvLy8H ?? string.Empty, MhyvboBFAUn);
+        Product = Offset * Aggregate;
+        totalCount = Difference;
+        Aggregate = Difference;
+        accumulatedCount = baseCount;
+        Factor = baseCount;
+        FormatText = string.Format(prefixText ?? string.Empty, titleText);
         totalAmount = divisorAmount + Xmwc8XMPh5QBCyRb9;
-        hYUfDaBT_dS9WCqLvdL = EUTR2QUyZ8XLH77IBJyvkdOmDrPc7n + WYnUXX_iQfazhKyBWvulZ3EVbIoKUwxzwLVwEE3A;
+        Offset = Aggregate + BaseCount;
         if (iK2qbV6eDZ_UbDADtU || iK2qbV6eDZ_UbDADtU)
         {
             iK2qbV6eDZ_UbDADtU = !iK2qbV6eDZ_UbDADtU;
@@ -700,7 +700,7 @@ public class ValueMixer : MonoBehaviour
         }
     }
 
-    public void Abi5ZPR3bJ()
+    public void Step23()
     {
         Xmwc8XMPh5QBCyRb9 = totalAmount;
         totalAmount = totalAmount;
@@ -710,7 +710,7 @@ public class ValueMixer : MonoBehaviour
             K2H_89DkVbJwuebN8S_G = !K2H_89DkVbJwuebN8S_G;
         }
         totalAmount = totalAmount * Fd1Is8cbzp8DLqXF1ZTBSwWic;
-        patternText = formatText + gP2p3aeKutXCLy8y;
+        patternText = formatText + FormatText;
         if (K2H_89DkVbJwuebN8S_G)
         {
             K2H_89DkVbJwuebN8S_G = !iK2qbV6eDZ_UbDADtU;
@@ -726,68 +726,68 @@ public class ValueMixer : MonoBehaviour
         TIoVuGyfElFcPei1i9ws4fWqn1 = TIoVuGyfElFcPei1i9ws4fWqn1 / nWtS7gMtNwwAH;
     }
 
-    public void yzZevsVQreQln69h7EKZhx6()
+    public void Step24()
     {
         totalAmount = Fd1Is8cbzp8DLqXF1ZTBSwWic / Xmwc8XMPh5QBCyRb9;
         Fd1Is8cbzp8DLqXF1ZTBSwWic = Fd1Is8cbzp8DLqXF1ZTBSwWic * divisorAmount;
-        for (int i = 0; i < rNUHgEYglS5FofCvHf; i++)
+        for (int i = 0; i < Ratio; i++)
         {
-            BROe4Rl17gzU++;
-            ztlzoEOV3pDbgSUIO += BROe4Rl17gzU;
+            Position++;
+            Counter += Position;
         }
         Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 = K2H_89DkVbJwuebN8S_G && GDnyTOONAwa;
-        rJli4nnrfItDWAdLU73uzqxwWRAEeym = KGHjNe_4X7QaigocLs49Kx3Vd7SxgUg - rJli4nnrfItDWAdLU73uzqxwWRAEeym;
-        XLLklDMkjO9XLWgMY = suffixText;
-        MhyvboBFAUn = suffixText;
+        Difference = Factor - Difference;
+        LabelText = suffixText;
+        titleText = suffixText;
         weightValue = wpuUXsZLbpaWAp / k8pTmqDKiVdFCGlJup15S26;
-        XLLklDMkjO9XLWgMY = captionText;
+        LabelText = captionText;
         patternText = captionText;
         K2H_89DkVbJwuebN8S_G = Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 && SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF;
         Xmwc8XMPh5QBCyRb9 = divisorAmount - totalAmount;
     }
 
-    public void al9fsNH0c_px2UPqh2veaTEmnuRlh()
+    public void Step25()
     {
-        DY9afjJTsiPFW4ma2pgC7RXkQahFFoDGML41Pg = rNUHgEYglS5FofCvHf - accumulatedCount;
+        Total = Ratio - accumulatedCount;
         weightValue = weightValue;
         nWtS7gMtNwwAH = weightValue;
-        R14mDbw7iWwFj61reA9SMrS9t5ObiYr6t = suffixText;
+        CaptionText = suffixText;
         messageText = suffixText;
         if (GDnyTOONAwa || K2H_89DkVbJwuebN8S_G)
         {
             K2H_89DkVbJwuebN8S_G = !K2H_89DkVbJwuebN8S_G;
         }
-        MhyvboBFAUn = XLLklDMkjO9XLWgMY + XLLklDMkjO9XLWgMY;
+        titleText = LabelText + LabelText;
         TIoVuGyfElFcPei1i9ws4fWqn1 = k8pTmqDKiVdFCGlJup15S26 * k8pTmqDKiVdFCGlJup15S26;
         scratchValue = TIoVuGyfElFcPei1i9ws4fWqn1 + wpuUXsZLbpaWAp;
         k8pTmqDKiVdFCGlJup15S26 = nWtS7gMtNwwAH + TIoVuGyfElFcPei1i9ws4fWqn1;
-        WYnUXX_iQfazhKyBWvulZ3EVbIoKUwxzwLVwEE3A = 91364;
-        TlQsbX6Wx3OfkdhM18g5TOB = 83310;
-        Qq_Qe8BVOBxH_WziIORqzCQ08 = 50272;
+        BaseCount = 91364;
+        Tally = 83310;
+        baseCount = 50272;
         scratchValue = scratchValue / scratchValue;
     }
 
-    public void XeJtQjYyLdsLW0S()
+    public void Step26()
     {
-        repeatCount = Qq_Qe8BVOBxH_WziIORqzCQ08 + TrPPesvS6JBPlfnMz5odC7wUF6XNcXLWqud8s;
+        repeatCount = baseCount + Increment;
         formatText = captionText + suffixText;
-        TrPPesvS6JBPlfnMz5odC7wUF6XNcXLWqud8s = TrPPesvS6JBPlfnMz5odC7wUF6XNcXLWqud8s - BROe4Rl17gzU;
+        Increment = Increment - Position;
         baseValue = weightValue + wpuUXsZLbpaWAp;
-        for (int i = 0, end = EUTR2QUyZ8XLH77IBJyvkdOmDrPc7n; i < end; i++)
+        for (int i = 0, end = Aggregate; i < end; i++)
         {
-            EUTR2QUyZ8XLH77IBJyvkdOmDrPc7n++;
-            BROe4Rl17gzU += EUTR2QUyZ8XLH77IBJyvkdOmDrPc7n;
+            Aggregate++;
+            Position += Aggregate;
         }
-        XLLklDMkjO9XLWgMY = string.Format(labelText ?? string.Empty, formatText);
-        for (int j = 0; j < si7VboT356c80g13zVeJ1_g1QOvw40I; j++)
+        LabelText = string.Format(labelText ?? string.Empty, formatText);
+        for (int j = 0; j < Share; j++)
         {
-            niVzxAV6a3ROCVpIViF1gM9im++;
-            dhUGdh1wwCDGfn43f0Z88aQHKaYK += niVzxAV6a3ROCVpIViF1gM9im;
+            Quotient++;
+            totalCount += Quotient;
         }
-        for (int k = 0; k < p3HccTS2nlL61s5GMOCoHS3kvJ7rxBUEf; k++)
+        for (int k = 0; k < Iterations; k++)
         {
             stepCount++;
-            tZYxy9ryWUEtHAVZZFpoGZfziEmt += stepCount;
+            runningCount += stepCount;
         }
         if (Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 || SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF)
         {
@@ -798,45 +798,45 @@ public class ValueMixer : MonoBehaviour
         TIoVuGyfElFcPei1i9ws4fWqn1 = 6813f;
     }
 
-    public void w2qPGzMCqdz()
+    public void Step27()
     {
         formatText = labelText + suffixText;
         Xmwc8XMPh5QBCyRb9 = totalAmount;
         deltaAmount = totalAmount;
         weightValue = baseValue;
         wpuUXsZLbpaWAp = baseValue;
-        gP2p3aeKutXCLy8y = string.Format(MhyvboBFAUn ?? string.Empty, messageText);
+        FormatText = string.Format(titleText ?? string.Empty, messageText);
         nWtS7gMtNwwAH = 5586f;
         wpuUXsZLbpaWAp = 3353f;
         wpuUXsZLbpaWAp = 9353f;
         Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 = isToggled && GDnyTOONAwa;
         K2H_89DkVbJwuebN8S_G = isToggled || Y0u3yp1kkHW_7fa5yfhVxkPXHVE5;
         iK2qbV6eDZ_UbDADtU = iK2qbV6eDZ_UbDADtU && Y0u3yp1kkHW_7fa5yfhVxkPXHVE5;
-        DY9afjJTsiPFW4ma2pgC7RXkQahFFoDGML41Pg = DY9afjJTsiPFW4ma2pgC7RXkQahFFoDGML41Pg;
-        DY9afjJTsiPFW4ma2pgC7RXkQahFFoDGML41Pg = DY9afjJTsiPFW4ma2pgC7RXkQahFFoDGML41Pg;
-        DY9afjJTsiPFW4ma2pgC7RXkQahFFoDGML41Pg = EUTR2QUyZ8XLH77IBJyvkdOmDrPc7n;
-        dhUGdh1wwCDGfn43f0Z88aQHKaYK = EUTR2QUyZ8XLH77IBJyvkdOmDrPc7n;
+        Total = Total;
+        Total = Total;
+        Total = Aggregate;
+        totalCount = Aggregate;
     }
 
-    public void wEVtWnT4TQaXLYZRLX8q()
+    public void Step28()
     {
         wpuUXsZLbpaWAp = weightValue + k8pTmqDKiVdFCGlJup15S26;
-        WYnUXX_iQfazhKyBWvulZ3EVbIoKUwxzwLVwEE3A = nLVb6L7qFon4g8kfK7kpQkBZsaNG * ShZR_2BkHDTvFjy;
-        MhyvboBFAUn = formatText;
-        MhyvboBFAUn = formatText;
+        BaseCount = Limit * sourceCount;
+        titleText = formatText;
+        titleText = formatText;
         deltaAmount = divisorAmount / deltaAmount;
-        XLLklDMkjO9XLWgMY = string.Format(messageText ?? string.Empty, messageText);
+        LabelText = string.Format(messageText ?? string.Empty, messageText);
         captionText = messageText + messageText;
         formatText = patternText;
         labelText = patternText;
-        XLLklDMkjO9XLWgMY = FXT5sr4X13Rhi_RoHw9YRFpID4AGAghqvLy8H;
-        formatText = FXT5sr4X13Rhi_RoHw9YRFpID4AGAghqvLy8H;
+        LabelText = prefixText;
+        formatText = prefixText;
         deltaAmount = divisorAmount * totalAmount;
-        TUxwj8LGg2ahnEAh2FshXf9JCJaOTEZHuhxsu = FXT5sr4X13Rhi_RoHw9YRFpID4AGAghqvLy8H;
-        FXT5sr4X13Rhi_RoHw9YRFpID4AGAghqvLy8H = FXT5sr4X13Rhi_RoHw9YRFpID4AGAghqvLy8H;
+        PrefixText = prefixText;
+        prefixText = prefixText;
     }
 
-    public void lAHni194Bn6u3LYUGgB2Lv06gIScoDl6x()
+    public void Step29()
     {
         scratchValue = k8pTmqDKiVdFCGlJup15S26 + baseValue;
         labelText = string.Format(captionText ?? string.Empty, patternText);
@@ -847,7 +847,7 @@ public class ValueMixer : MonoBehaviour
         }
         Xmwc8XMPh5QBCyRb9 = divisorAmount;
         Fd1Is8cbzp8DLqXF1ZTBSwWic = divisorAmount;
-        gP2p3aeKutXCLy8y = string.Format(labelText, R14mDbw7iWwFj61reA9SMrS9t5ObiYr6t);
+        FormatText = string.Format(labelText, CaptionText);
         labelText = captionText;
         captionText = captionText;
         Fd1Is8cbzp8DLqXF1ZTBSwWic = 9211d;
@@ -860,7 +860,7 @@ public class ValueMixer : MonoBehaviour
         }
     }
 
-    public void KIpMVuGokOAw8kKbKmIRY1lZMC1L()
+    public void Step30()
     {
         wpuUXsZLbpaWAp = weightValue - wpuUXsZLbpaWAp;
         if (SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF && GDnyTOONAwa)
@@ -871,13 +871,13 @@ public class ValueMixer : MonoBehaviour
         {
             GDnyTOONAwa = !GDnyTOONAwa;
         }
-        labelText = XLLklDMkjO9XLWgMY + messageText;
-        messageText = messageText + TUxwj8LGg2ahnEAh2FshXf9JCJaOTEZHuhxsu;
-        niVzxAV6a3ROCVpIViF1gM9im = dhUGdh1wwCDGfn43f0Z88aQHKaYK * accumulatedCount;
-        messageText = FXT5sr4X13Rhi_RoHw9YRFpID4AGAghqvLy8H;
-        formatText = FXT5sr4X13Rhi_RoHw9YRFpID4AGAghqvLy8H;
-        DY9afjJTsiPFW4ma2pgC7RXkQahFFoDGML41Pg = FWlJFiibOoM7wCiYWjOGVTIXL41CWiCjDgLEN;
-        ng7jLBOPJiyptlf = FWlJFiibOoM7wCiYWjOGVTIXL41CWiCjDgLEN;
+        labelText = LabelText + messageText;
+        messageText = messageText + PrefixText;
+        Quotient = totalCount * accumulatedCount;
+        messageText = prefixText;
+        formatText = prefixText;
+        Total = Sum;
+        Accumulator = Sum;
         if (K2H_89DkVbJwuebN8S_G && isToggled)
         {
             K2H_89DkVbJwuebN8S_G = !K2H_89DkVbJwuebN8S_G;
