@@ -136,7 +136,7 @@ namespace Game.UI
             BallInfo[] balls = Singleton<DataInfoManager>.Instance.GetLevelData(levelId).balls;
             for (int i = 0; i < balls.Length; i++)
             {
-                if (balls[i].ballType == BallType.INDEX || balls[i].ballType == BallType.NORMAL_WALL) //白球和黑球(關卡默認有白球, 黑球能不能打入是另一個邏輯) 不在目標中進行計算
+                if (balls[i].ballType == BallType.WHITE_BALL || balls[i].ballType == BallType.NORMAL_BALL) //白球和黑球(關卡默認有白球, 黑球能不能打入是另一個邏輯) 不在目標中進行計算
                 {
                     continue;
                 }
