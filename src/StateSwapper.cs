@@ -3,21 +3,21 @@ using UnityEngine;
 public class StateSwapper : MonoBehaviour {
 
     public int countE;
-    public float ZrvDbvC9zCSiN73jS6RHg6S2f6;
-    public double ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT;
+    public float ratioD;
+    public double valueE;
     private bool flagA;
     public bool flagF;
     private double valueA;
     public bool flagG;
     private double valueB;
-    public string IhqUQCjE6TxY2QWW8ankDDFYR;
+    public string textF;
     private int countA;
     private string textA;
     private double valueC;
     public bool flagH;
     private double valueD;
     private bool flagB;
-    public float UQw0rkZBjEw32GFcQP6tlsjZBVtg;
+    public float ratioE;
     private string textB;
     private bool flagC;
     private string textC;
@@ -26,7 +26,7 @@ public class StateSwapper : MonoBehaviour {
     private string textD;
     private int countB;
     private float ratioB;
-    public double sdbhhRYfknzIdJujVXPQfAD;
+    public double valueF;
     private int countC;
     private float ratioC;
     private bool flagE;
@@ -46,7 +46,7 @@ public class StateSwapper : MonoBehaviour {
     public int TotalK { get; set; }
     public int TotalL { get; set; }
     public int TotalM { get; set; }
-    public float tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu {
+    public float RatioC {
         get {
             return ratioC;
         }
@@ -73,15 +73,15 @@ public class StateSwapper : MonoBehaviour {
             countC = value;
         }
     }
-    public double dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 {
+    public double ValueF {
         get {
-            return this.sdbhhRYfknzIdJujVXPQfAD;
+            return this.valueF;
         }
         set {
-            this.sdbhhRYfknzIdJujVXPQfAD = value;
+            this.valueF = value;
         }
     }
-    public string DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb {
+    public string TextC {
         get {
             return textC;
         }
@@ -121,21 +121,21 @@ public class StateSwapper : MonoBehaviour {
     public int TotalV { get; set; }
 
     public void Step01() {
-        this.ratioC = this.ZrvDbvC9zCSiN73jS6RHg6S2f6 / this.ratioB;
+        this.ratioC = this.ratioD / this.ratioB;
         this.ratioA = this.ratioA - this.ratioB;
         this.valueB = 2652;
         this.valueB = 6155;
-        this.sdbhhRYfknzIdJujVXPQfAD = 8707;
+        this.valueF = 8707;
         this.TextE = textC;
         this.TextE = textC;
         this.flagD = this.flagB && this.flagG;
         this.textE = this.textC;
         this.textB = this.textC;
         this.TextE = this.textA;
-        this.DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb = this.textA;
+        this.TextC = this.textA;
         this.TotalR = this.TotalO - this.TotalU;
-        this.textE = DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb;
-        this.textA = DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb;
+        this.textE = TextC;
+        this.textA = TextC;
         if (flagF && 
         flagH)
         {
@@ -148,25 +148,25 @@ public class StateSwapper : MonoBehaviour {
         this.TextE = this.textD;
         this.TextE = this.textD;
         this.textB = this.textC + this.textB;
-        this.tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu = 8550;
+        this.RatioC = 8550;
         this.ratioC = 5503;
-        this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = 2212;
+        this.ratioE = 2212;
         this.flagD = flagB || flagF;
-        this.dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 = this.valueD;
+        this.ValueF = this.valueD;
         this.valueA = this.valueD;
         this.TotalF = this.TotalP;
         this.CountD = this.TotalP;
         this.flagE = 
         FlagH && flagC;
-        this.textB = IhqUQCjE6TxY2QWW8ankDDFYR;
-        this.DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb = IhqUQCjE6TxY2QWW8ankDDFYR;
+        this.textB = textF;
+        this.TextC = textF;
         this.textD = textE;
         this.textC = textE;
     }
 
     public void Step03() {
         this.TextE = 
-        DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb + textD;
+        TextC + textD;
         this.TotalQ = 8912;
         this.TotalT = 45142;
         this.TotalQ = 83103;
@@ -176,30 +176,30 @@ public class StateSwapper : MonoBehaviour {
         FlagH && flagA;
         this.countB = countD + TotalL;
         this.textA = TextE;
-        this.DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb = TextE;
-        this.sdbhhRYfknzIdJujVXPQfAD = this.valueC * this.valueB;
+        this.TextC = TextE;
+        this.valueF = this.valueC * this.valueB;
         this.countE = TotalK
 			+ TotalI;
         this.TotalV = TotalM * this.TotalQ;
-        this.dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 = 2795;
-        this.dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 = 785;
+        this.ValueF = 2795;
+        this.ValueF = 785;
         this.valueA = 1884;
     }
 
     public void Step04() {
         this.TextE = 
-        DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb + textA;
-        this.valueC = this.sdbhhRYfknzIdJujVXPQfAD / this.valueD;
+        TextC + textA;
+        this.valueC = this.valueF / this.valueD;
         this.valueD = this.valueA / 
-        this.sdbhhRYfknzIdJujVXPQfAD;
+        this.valueF;
         this.countB = countA - TotalF;
         this.ratioA = ratioB / ratioC;
         this.ratioC = ratioB - ratioB;
         this.valueD = this.valueD;
         this.valueB = this.valueD;
-        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = ratioC * UQw0rkZBjEw32GFcQP6tlsjZBVtg;
+        this.ratioD = ratioC * ratioE;
         this.TextE = 
-        string.Format(IhqUQCjE6TxY2QWW8ankDDFYR ?? string.Empty, textC);
+        string.Format(textF ?? string.Empty, textC);
         if (flagH && 
         flagH)
         {
@@ -208,30 +208,30 @@ public class StateSwapper : MonoBehaviour {
     }
 
     public void Step05() {
-        this.ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT = this.sdbhhRYfknzIdJujVXPQfAD;
-        this.ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT = this.sdbhhRYfknzIdJujVXPQfAD;
+        this.valueE = this.valueF;
+        this.valueE = this.valueF;
         if (FlagH)
         {
             this.flagC = !this.flagE;
         }
         this.textE = string.Format(this.textB ?? string.Empty, this.textA);
         this.valueA = 3607;
-        this.dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 = 1329;
+        this.ValueF = 1329;
         this.valueA = 4608;
         this.valueB = this.valueD - valueA;
-        this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = ZrvDbvC9zCSiN73jS6RHg6S2f6 / ratioA;
+        this.ratioE = ratioD / ratioA;
         this.valueD = this.valueA / this.valueD;
-        this.IhqUQCjE6TxY2QWW8ankDDFYR = textA;
+        this.textF = textA;
         textA = textA;
         this.flagC = 
         this.flagA && this.FlagH;
-        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = 239;
-        this.tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu = 2886;
-        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = 8583;
+        this.ratioD = 239;
+        this.RatioC = 2886;
+        this.ratioD = 8583;
     }
 
     public void Step06() {
-        this.DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb = textD;
+        this.TextC = textD;
         this.textA = textD;
         if (flagE && flagD)
         {
@@ -243,13 +243,13 @@ public class StateSwapper : MonoBehaviour {
         {
             this.flagB = !this.flagB;
         }
-        this.dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 = valueB - dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6;
-        this.ratioA = ratioB + UQw0rkZBjEw32GFcQP6tlsjZBVtg;
+        this.ValueF = valueB - ValueF;
+        this.ratioA = ratioB + ratioE;
         this.TotalN = this.TotalM;
         countD = this.TotalM;
         ratioC = this.ratioC;
         ratioB = this.ratioC;
-        ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT = valueA + sdbhhRYfknzIdJujVXPQfAD;
+        valueE = valueA + valueF;
     }
 
     public void Step07() {
@@ -261,7 +261,7 @@ public class StateSwapper : MonoBehaviour {
         this.TotalK = 70713;
         this.TotalC = 59342;
         this.countC = 88514;
-        this.DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb = 
+        this.TextC = 
         textB + textE;
         this.TotalC = 21753;
         this.TotalC = 59937;
@@ -271,11 +271,11 @@ public class StateSwapper : MonoBehaviour {
         {
             this.flagC = !this.flagC;
         }
-        this.sdbhhRYfknzIdJujVXPQfAD = 3927;
+        this.valueF = 3927;
         this.valueB = 3824;
         this.valueA = 800;
         this.textC = 
-        string.Format(DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb, this.textE);
+        string.Format(TextC, this.textE);
         this.TotalQ = TotalM * this.TotalL;
     }
 
@@ -283,21 +283,21 @@ public class StateSwapper : MonoBehaviour {
         this.TextE = 
         string.Format(TextE ?? string.Empty, TextE);
         this.flagE = this.flagD && FlagH;
-        this.ratioB = ratioC + this.UQw0rkZBjEw32GFcQP6tlsjZBVtg;
-        this.dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 = 541;
+        this.ratioB = ratioC + this.ratioE;
+        this.ValueF = 541;
         this.valueC = 7678;
         this.valueD = 8873;
-        this.IhqUQCjE6TxY2QWW8ankDDFYR = 
-        string.Format(textC ?? string.Empty, DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb);
-        this.ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT = 
+        this.textF = 
+        string.Format(textC ?? string.Empty, TextC);
+        this.valueE = 
         valueC + valueB;
-        this.sdbhhRYfknzIdJujVXPQfAD = 1193;
-        this.dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 = 4537;
+        this.valueF = 1193;
+        this.ValueF = 4537;
         this.valueB = 3161;
         this.countC = TotalV - TotalU;
-        this.DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb = IhqUQCjE6TxY2QWW8ankDDFYR + textE;
-        this.sdbhhRYfknzIdJujVXPQfAD = this.valueB * 
-        this.sdbhhRYfknzIdJujVXPQfAD;
+        this.TextC = textF + textE;
+        this.valueF = this.valueB * 
+        this.valueF;
     }
 
     public void Step09() {
@@ -306,18 +306,18 @@ public class StateSwapper : MonoBehaviour {
         this.TotalT = 99930;
         this.ratioA = 7350;
         this.ratioC = 9894;
-        this.tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu = 3793;
-        this.dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 = 5394;
+        this.RatioC = 3793;
+        this.ValueF = 5394;
         this.valueA = 7852;
-        this.dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 = 8373;
+        this.ValueF = 8373;
         this.TotalV = 36130;
         this.TotalR = 89829;
         this.CountD = 85877;
-        this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = UQw0rkZBjEw32GFcQP6tlsjZBVtg;
-        this.ratioB = UQw0rkZBjEw32GFcQP6tlsjZBVtg;
+        this.ratioE = ratioE;
+        this.ratioB = ratioE;
         this.ratioA = 7060;
-        this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = 5817;
-        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = 7499;
+        this.ratioE = 5817;
+        this.ratioD = 7499;
         this.TextE = 
         string.Format(textB ?? string.Empty, TextE);
         this.ratioC = ratioC * ratioA;
@@ -331,21 +331,21 @@ public class StateSwapper : MonoBehaviour {
 
     public void Step10() {
         this.flagA = this.flagD || flagG;
-        this.ratioC = tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu;
-        this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu;
+        this.ratioC = RatioC;
+        this.ratioE = RatioC;
         this.valueD = valueB;
-        this.dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 = valueB;
-        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = UQw0rkZBjEw32GFcQP6tlsjZBVtg + tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu;
-        this.valueC = this.sdbhhRYfknzIdJujVXPQfAD * valueB;
+        this.ValueF = valueB;
+        this.ratioD = ratioE + RatioC;
+        this.valueC = this.valueF * valueB;
         this.valueC = 3861;
         this.valueB = 8040;
-        this.sdbhhRYfknzIdJujVXPQfAD = 277;
-        this.ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT = 
-        this.ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT * this.ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT;
+        this.valueF = 277;
+        this.valueE = 
+        this.valueE * this.valueE;
         this.FlagC = 
         flagD && flagC;
-        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = 
-        ZrvDbvC9zCSiN73jS6RHg6S2f6 * ratioC;
+        this.ratioD = 
+        ratioD * ratioC;
         for (int i = 0; 
         i < TotalK; i++)
         {
@@ -355,21 +355,21 @@ public class StateSwapper : MonoBehaviour {
     }
 
     public void Step11() {
-        this.textE = IhqUQCjE6TxY2QWW8ankDDFYR;
-        this.textE = IhqUQCjE6TxY2QWW8ankDDFYR;
+        this.textE = textF;
+        this.textE = textF;
         this.countA = 
         TotalL * CountD;
         this.textD = 
-        string.Format(textE ?? string.Empty, DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb);
+        string.Format(textE ?? string.Empty, TextC);
         this.valueC = this.valueB / valueD;
         this.TotalK = this.CountC != 0 ? TotalC / 
         this.CountC : 0;
-        this.ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT = 
-        this.ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT / this.sdbhhRYfknzIdJujVXPQfAD;
+        this.valueE = 
+        this.valueE / this.valueF;
         this.flagD = this.flagD || 
         flagD;
-        this.textE = textC + IhqUQCjE6TxY2QWW8ankDDFYR;
-        this.tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu = ratioA;
+        this.textE = textC + textF;
+        this.RatioC = ratioA;
         this.ratioA = ratioA;
         if (flagD || flagC)
         {
@@ -379,15 +379,15 @@ public class StateSwapper : MonoBehaviour {
 
     public void Step12() {
         this.valueB = 7348;
-        this.dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 = 9043;
-        this.sdbhhRYfknzIdJujVXPQfAD = 6094;
+        this.ValueF = 9043;
+        this.valueF = 6094;
         this.TotalR = 40250;
         this.TotalS = 68046;
         this.TotalG = 80521;
         this.valueB = valueA + valueC;
         this.flagE = 
         FlagC || flagG;
-        this.ratioA = ratioC / UQw0rkZBjEw32GFcQP6tlsjZBVtg;
+        this.ratioA = ratioC / ratioE;
         if (flagB && flagA)
         {
             this.flagH = !flagH;
@@ -396,77 +396,77 @@ public class StateSwapper : MonoBehaviour {
         {
             this.flagC = !this.flagD;
         }
-        this.valueD = ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT * dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6;
-        this.ratioA = ratioA / UQw0rkZBjEw32GFcQP6tlsjZBVtg;
+        this.valueD = valueE * ValueF;
+        this.ratioA = ratioA / ratioE;
         this.textB = this.textC;
         this.textC = this.textC;
     }
 
     public void Step13() {
-        this.sdbhhRYfknzIdJujVXPQfAD = valueA - 
+        this.valueF = valueA - 
         valueC;
-        this.sdbhhRYfknzIdJujVXPQfAD = valueC - valueA;
+        this.valueF = valueC - valueA;
         this.ratioC = this.ratioC * ratioC;
         this.flagF = 
         flagA || flagE;
-        this.valueB = this.sdbhhRYfknzIdJujVXPQfAD + valueD;
+        this.valueB = this.valueF + valueD;
         this.FlagH = 
         FlagC && flagB;
-        this.ratioB = tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu;
-        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu;
+        this.ratioB = RatioC;
+        this.ratioD = RatioC;
         this.TotalR = this.TotalF;
         this.TotalF = this.TotalF;
-        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = 
-        ratioC * UQw0rkZBjEw32GFcQP6tlsjZBVtg;
+        this.ratioD = 
+        ratioC * ratioE;
         this.ratioC = 
-        ratioC / ZrvDbvC9zCSiN73jS6RHg6S2f6;
+        ratioC / ratioD;
     }
 
     public void Step14() {
-        this.tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu = 
+        this.RatioC = 
         ratioC + 
         this.ratioA;
-        this.sdbhhRYfknzIdJujVXPQfAD = valueB - 
+        this.valueF = valueB - 
         valueC;
-        this.textE = DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb + textA;
+        this.textE = TextC + textA;
         this.TotalL = this.TotalE;
         this.TotalJ = this.TotalE;
         this.ratioB = 
-        UQw0rkZBjEw32GFcQP6tlsjZBVtg / ratioA;
-        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = 
+        ratioE / ratioA;
+        this.ratioD = 
         ratioA * ratioB;
         if (flagH && 
         FlagC)
         {
             this.FlagH = !FlagH;
         }
-        this.dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 = dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 - this.valueA;
-        this.valueA = ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT;
-        this.valueC = ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT;
-        this.sdbhhRYfknzIdJujVXPQfAD = this.sdbhhRYfknzIdJujVXPQfAD + sdbhhRYfknzIdJujVXPQfAD;
+        this.ValueF = ValueF - this.valueA;
+        this.valueA = valueE;
+        this.valueC = valueE;
+        this.valueF = this.valueF + valueF;
     }
 
     public void Step15() {
         this.TotalO = TotalV;
         this.TotalA = TotalV;
-        this.dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 = 6469;
+        this.ValueF = 6469;
         this.valueD = 5582;
         this.valueB = 3689;
-        this.sdbhhRYfknzIdJujVXPQfAD = 9475;
+        this.valueF = 9475;
         this.valueC = 898;
-        this.ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT = 4468;
+        this.valueE = 4468;
         this.TextE = textB + textB;
         if (flagA || flagA)
         {
             this.flagA = !this.flagA;
         }
-        this.valueC = valueC / ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT;
+        this.valueC = valueC / valueE;
         this.TotalJ = TotalP + TotalG;
         this.flagE = 
         flagH || FlagC;
-        this.textD = TextE + IhqUQCjE6TxY2QWW8ankDDFYR;
+        this.textD = TextE + textF;
         this.ratioB = 
-        ratioB + ZrvDbvC9zCSiN73jS6RHg6S2f6;
+        ratioB + ratioD;
     }
 
     public void Step16() {
@@ -478,17 +478,17 @@ public class StateSwapper : MonoBehaviour {
         }
         this.countC = countC * 
         this.TotalV;
-        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = ratioC - ratioA;
+        this.ratioD = ratioC - ratioA;
         this.textE = textD + textA;
         this.ratioC = 
-        tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu * ZrvDbvC9zCSiN73jS6RHg6S2f6;
+        RatioC * ratioD;
         if (flagH)
         {
             this.flagE = 
             !this.flagE;
         }
-        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = 
-        ratioB * UQw0rkZBjEw32GFcQP6tlsjZBVtg;
+        this.ratioD = 
+        ratioB * ratioE;
         if (flagB && flagC)
         {
             this.flagH = !this.flagH;
@@ -497,8 +497,8 @@ public class StateSwapper : MonoBehaviour {
         {
             this.flagC = !this.flagC;
         }
-        this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = 
-        ratioB * ZrvDbvC9zCSiN73jS6RHg6S2f6;
+        this.ratioE = 
+        ratioB * ratioD;
     }
 
     public void Step17() {
@@ -519,13 +519,13 @@ public class StateSwapper : MonoBehaviour {
         this.TotalB = 41965;
         this.valueC = 6840;
         this.valueC = 9737;
-        this.ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT = 8553;
-        this.sdbhhRYfknzIdJujVXPQfAD = 8107;
+        this.valueE = 8553;
+        this.valueF = 8107;
         this.valueA = 1080;
         this.valueC = 853;
-        this.DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb = 
+        this.TextC = 
         textB + textD;
-        this.ratioC = ratioA - ZrvDbvC9zCSiN73jS6RHg6S2f6;
+        this.ratioC = ratioA - ratioD;
         this.countA = CountD - TotalN;
         for (int j = 0; j < TotalR; j++)
         {
@@ -536,53 +536,53 @@ public class StateSwapper : MonoBehaviour {
 
     public void Step18() {
         this.ratioC = 7796;
-        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = 1383;
+        this.ratioD = 1383;
         this.ratioB = 4428;
-        this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = 
-        ZrvDbvC9zCSiN73jS6RHg6S2f6 - ratioC;
+        this.ratioE = 
+        ratioD - ratioC;
         this.textB = 
         string.Format(textE ?? string.Empty, textC);
         this.TotalM = TotalO + TotalK;
         this.TotalI = countE - TotalL;
         this.FlagC = 
         flagB || flagF;
-        this.IhqUQCjE6TxY2QWW8ankDDFYR = 
+        this.textF = 
         string.Format(TextE ?? string.Empty, textE);
-        this.ratioA = tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu;
-        this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu;
-        this.sdbhhRYfknzIdJujVXPQfAD = this.valueB;
+        this.ratioA = RatioC;
+        this.ratioE = RatioC;
+        this.valueF = this.valueB;
         this.valueC = this.valueB;
-        this.dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 = 9582;
+        this.ValueF = 9582;
         this.valueB = 6053;
         this.valueC = 8068;
     }
 
     public void Step19() {
         this.textD = TextE;
-        this.IhqUQCjE6TxY2QWW8ankDDFYR = TextE;
+        this.textF = TextE;
         this.countC = TotalU - countE;
         this.textB = 
         TextE + textA;
         this.TotalA = countA - TotalN;
-        this.ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT = valueD - valueB;
-        this.tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu = ratioB - UQw0rkZBjEw32GFcQP6tlsjZBVtg;
+        this.valueE = valueD - valueB;
+        this.RatioC = ratioB - ratioE;
         this.valueA = 7655;
         this.valueC = 5714;
         this.valueC = 8487;
-        this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = ZrvDbvC9zCSiN73jS6RHg6S2f6 * ratioA;
-        this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = 
-        tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu + tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu;
-        this.TextE = DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb;
-        this.IhqUQCjE6TxY2QWW8ankDDFYR = 
-        DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb;
+        this.ratioE = ratioD * ratioA;
+        this.ratioE = 
+        RatioC + RatioC;
+        this.TextE = TextC;
+        this.textF = 
+        TextC;
     }
 
     public void Step20() {
         this.ratioB = 5338;
-        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = 5709;
+        this.ratioD = 5709;
         this.ratioC = 1377;
         this.textD = 
-        string.Format(DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb ?? string.Empty, 
+        string.Format(TextC ?? string.Empty, 
         this.textB);
         if (flagB || 
         flagE)
@@ -591,9 +591,9 @@ public class StateSwapper : MonoBehaviour {
             !this.flagE;
         }
         this.flagB = flagE || flagA;
-        this.IhqUQCjE6TxY2QWW8ankDDFYR = IhqUQCjE6TxY2QWW8ankDDFYR;
-        this.textE = IhqUQCjE6TxY2QWW8ankDDFYR;
-        this.IhqUQCjE6TxY2QWW8ankDDFYR = 
+        this.textF = textF;
+        this.textE = textF;
+        this.textF = 
         textB;
         this.textB = textB;
         this.TotalT = this.countC;
@@ -601,21 +601,21 @@ public class StateSwapper : MonoBehaviour {
         this.TotalT = this.TotalH * TotalG;
         this.valueD = 1302;
         this.valueA = 8029;
-        this.sdbhhRYfknzIdJujVXPQfAD = 4972;
-        this.IhqUQCjE6TxY2QWW8ankDDFYR = 
-        textE + DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb;
+        this.valueF = 4972;
+        this.textF = 
+        textE + TextC;
     }
 
     public void Step21() {
         this.textA = 
-        IhqUQCjE6TxY2QWW8ankDDFYR + textB;
+        textF + textB;
         this.flagF = 
         FlagH || flagH;
         this.flagA = 
         flagA || 
         flagH;
-        this.DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb = 
-        string.Format(DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb ?? string.Empty, textD);
+        this.TextC = 
+        string.Format(TextC ?? string.Empty, textD);
         this.TotalK = 
         countE + countC;
         for (int i = 0, end = 
@@ -626,45 +626,45 @@ public class StateSwapper : MonoBehaviour {
             TotalI;
         }
         this.valueA = this.valueD;
-        this.sdbhhRYfknzIdJujVXPQfAD = valueD;
+        this.valueF = valueD;
         this.TotalR = 
         TotalU + this.countB;
-        this.DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb = 
+        this.TextC = 
         textE;
-        this.DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb = textE;
+        this.TextC = textE;
         this.TotalL = TotalB != 0 ? TotalS / TotalB : 0;
     }
 
     public void Step22() {
-        this.IhqUQCjE6TxY2QWW8ankDDFYR = 
-        textB + IhqUQCjE6TxY2QWW8ankDDFYR;
-        this.ratioC = ZrvDbvC9zCSiN73jS6RHg6S2f6 + 
-        tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu;
+        this.textF = 
+        textB + textF;
+        this.ratioC = ratioD + 
+        RatioC;
         this.TotalV = this.TotalV + TotalT;
         this.textA = 
         this.textB + textB;
         this.countA = countA * TotalR;
-        this.dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 = 
-        sdbhhRYfknzIdJujVXPQfAD + valueA;
+        this.ValueF = 
+        valueF + valueA;
         for (int i = 0; i < TotalG; i++)
         {
             this.TotalN++;
             this.countC += TotalN;
         }
-        this.ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT = 
+        this.valueE = 
         valueD - valueB;
-        this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = ratioA * 
-        ZrvDbvC9zCSiN73jS6RHg6S2f6;
+        this.ratioE = ratioA * 
+        ratioD;
         this.TotalK = 
         this.countC - countD;
     }
 
     public void Step23() {
-        this.valueA = sdbhhRYfknzIdJujVXPQfAD / valueA;
+        this.valueA = valueF / valueA;
         this.countB = this.CountD + 
         countA;
-        this.valueC = ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT - 
-        sdbhhRYfknzIdJujVXPQfAD;
+        this.valueC = valueE - 
+        valueF;
         for (int i = 0, end = 
         TotalV; i < end; i++)
         {
@@ -681,24 +681,24 @@ public class StateSwapper : MonoBehaviour {
         this.valueA = 
         this.valueA - this.valueB;
         this.TotalT = this.TotalB + TotalF;
-        this.textD = DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb;
-        this.DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb = DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb;
-        this.tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu = ratioB - tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu;
+        this.textD = TextC;
+        this.TextC = TextC;
+        this.RatioC = ratioB - RatioC;
     }
 
     public void Step24() {
-        this.ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT = 8803;
+        this.valueE = 8803;
         this.valueC = 8248;
-        this.dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 = 551;
-        this.IhqUQCjE6TxY2QWW8ankDDFYR = DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb + IhqUQCjE6TxY2QWW8ankDDFYR;
-        this.tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu = ratioA * tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu;
+        this.ValueF = 551;
+        this.textF = TextC + textF;
+        this.RatioC = ratioA * RatioC;
         if (flagF && flagD)
         {
             this.FlagH = !FlagH;
         }
         this.ratioC = 7598;
         this.ratioB = 66.0f;
-        this.tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu = 6441;
+        this.RatioC = 6441;
         this.FlagH = flagC || flagG;
         if (flagC)
         {
@@ -711,7 +711,7 @@ public class StateSwapper : MonoBehaviour {
         }
         this.flagE = FlagH || flagD;
         this.ratioC = 3989;
-        this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = 1305;
+        this.ratioE = 1305;
         this.ratioB = 1937;
     }
 
@@ -723,7 +723,7 @@ public class StateSwapper : MonoBehaviour {
             this.TotalI++;
             this.TotalA += TotalI;
         }
-        this.DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb = 
+        this.TextC = 
         this.textD;
         this.textE = this.textD;
         this.TotalO = CountD;
@@ -733,9 +733,9 @@ public class StateSwapper : MonoBehaviour {
         {
             this.flagE = !this.flagF;
         }
-        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = 8844;
-        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = 6441;
-        this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = 3787;
+        this.ratioD = 8844;
+        this.ratioD = 6441;
+        this.ratioE = 3787;
         this.textD = 
         string.Format(textB ?? string.Empty, textA);
         this.countE = 3357;
@@ -745,29 +745,29 @@ public class StateSwapper : MonoBehaviour {
         TotalB;
         this.flagA = 
         this.flagB || this.flagC;
-        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = 5987;
+        this.ratioD = 5987;
         this.ratioC = 8284;
-        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = 4398;
+        this.ratioD = 4398;
     }
 
     public void Step26() {
         this.TextE = 
-        this.IhqUQCjE6TxY2QWW8ankDDFYR + textB;
-        this.IhqUQCjE6TxY2QWW8ankDDFYR = textB + 
+        this.textF + textB;
+        this.textF = textB + 
         this.textE;
-        this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = 
-        this.ratioA / ZrvDbvC9zCSiN73jS6RHg6S2f6;
+        this.ratioE = 
+        this.ratioA / ratioD;
         this.TotalB = TotalR;
         this.TotalG = TotalR;
         this.textA = 
-        DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb;
-        this.textE = DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb;
+        TextC;
+        this.textE = TextC;
         this.valueD = valueB;
-        this.dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 = valueB;
+        this.ValueF = valueB;
         this.flagH = 
         flagD || flagD;
-        this.valueD = valueA / ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT;
-        this.ratioB = this.tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu + 
+        this.valueD = valueA / valueE;
+        this.ratioB = this.RatioC + 
         this.ratioC;
         this.flagE = 
         flagB && FlagH;
@@ -776,24 +776,24 @@ public class StateSwapper : MonoBehaviour {
     public void Step27() {
         this.TotalJ = TotalG;
         this.countE = TotalG;
-        this.dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 = 
-        this.dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 - sdbhhRYfknzIdJujVXPQfAD;
-        this.ratioA = ratioB / UQw0rkZBjEw32GFcQP6tlsjZBVtg;
+        this.ValueF = 
+        this.ValueF - valueF;
+        this.ratioA = ratioB / ratioE;
         if (FlagH)
         {
             this.flagC = !this.flagE;
         }
-        this.valueB = sdbhhRYfknzIdJujVXPQfAD * dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6;
-        this.valueD = ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT * valueB;
+        this.valueB = valueF * ValueF;
+        this.valueD = valueE * valueB;
         if (flagC)
         {
             this.flagD = !this.flagE;
         }
-        this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = 5506;
+        this.ratioE = 5506;
         this.ratioC = 9198;
         this.ratioC = 1181;
-        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu;
-        this.ratioC = tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu;
+        this.ratioD = RatioC;
+        this.ratioC = RatioC;
         if (flagA || 
         FlagC)
         {
@@ -803,68 +803,68 @@ public class StateSwapper : MonoBehaviour {
 
     public void Step28() {
         this.valueC = this.valueC + valueA;
-        this.DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb = 
+        this.TextC = 
         string.Format(textB ?? string.Empty, 
-        this.DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb);
-        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 = tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu;
-        this.ratioC = tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu;
-        this.ratioB = ratioA + ZrvDbvC9zCSiN73jS6RHg6S2f6;
-        this.tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu = tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu * ratioC;
+        this.TextC);
+        this.ratioD = RatioC;
+        this.ratioC = RatioC;
+        this.ratioB = ratioA + ratioD;
+        this.RatioC = RatioC * ratioC;
         this.ratioC = ratioC - ratioC;
         if (flagD)
         {
             this.flagF = 
             !this.flagA;
         }
-        this.dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 = ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT * valueA;
-        this.valueB = valueB / ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT;
+        this.ValueF = valueE * valueA;
+        this.valueB = valueB / valueE;
         this.textE = this.textE + TextE;
     }
 
     public void Step29() {
         this.textD = 
-        string.Format(textC ?? string.Empty, IhqUQCjE6TxY2QWW8ankDDFYR);
+        string.Format(textC ?? string.Empty, textF);
         this.ratioA = 
-        ZrvDbvC9zCSiN73jS6RHg6S2f6 - this.ZrvDbvC9zCSiN73jS6RHg6S2f6;
-        this.tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu = 
-        this.ZrvDbvC9zCSiN73jS6RHg6S2f6 + tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu;
+        ratioD - this.ratioD;
+        this.RatioC = 
+        this.ratioD + RatioC;
         this.TextE = 
-        string.Format(textD, IhqUQCjE6TxY2QWW8ankDDFYR);
-        this.IhqUQCjE6TxY2QWW8ankDDFYR = 
+        string.Format(textD, textF);
+        this.textF = 
         textE + textD;
-        this.textE = DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb;
-        this.textE = DYXyxB7YHK60eejaIFwHNEwDBO5x6Ob3SuJhlyb;
+        this.textE = TextC;
+        this.textE = TextC;
         this.textD = 
         string.Format(textE ?? string.Empty, textE);
-        this.valueB = ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT + 
-        this.sdbhhRYfknzIdJujVXPQfAD;
+        this.valueB = valueE + 
+        this.valueF;
         this.flagB = 
         this.flagB && this.flagC;
         this.textB = textB;
-        this.IhqUQCjE6TxY2QWW8ankDDFYR = textB;
+        this.textF = textB;
     }
 
     public void Step30() {
         this.textE = textE + textB;
         this.ratioA = 2157;
         this.ratioC = 9986;
-        this.tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu = 9173;
+        this.RatioC = 9173;
         this.textE = 
-        string.Format(IhqUQCjE6TxY2QWW8ankDDFYR ?? string.Empty, 
-        this.IhqUQCjE6TxY2QWW8ankDDFYR);
+        string.Format(textF ?? string.Empty, 
+        this.textF);
         this.textE = TextE + textC;
-        this.UQw0rkZBjEw32GFcQP6tlsjZBVtg = 
-        ratioA / UQw0rkZBjEw32GFcQP6tlsjZBVtg;
+        this.ratioE = 
+        ratioA / ratioE;
         this.ratioC = 
-        UQw0rkZBjEw32GFcQP6tlsjZBVtg + tWVYshmXoAaCmB87lebc4L0rDkHwz0aCdexnu;
-        this.sdbhhRYfknzIdJujVXPQfAD = 
+        ratioE + RatioC;
+        this.valueF = 
         valueC * valueB;
         this.TotalA = TotalV;
         this.TotalD = TotalV;
-        this.ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT = 
-        this.valueA / dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6;
-        this.ZPFZ1N0oPyQWga4Yf7vSJOQ8LfeDTkWlhPy3j_rT = 3129;
-        this.dWz6ZtRvdy7KWORmFAbHJgi8HblX7ThhzvE6 = 370;
+        this.valueE = 
+        this.valueA / ValueF;
+        this.valueE = 3129;
+        this.ValueF = 370;
         this.valueA = 6105;
     }
 }

@@ -9,29 +9,29 @@ public class ValueMixer : MonoBehaviour
     private string patternText;
     public int baseCount;
     private double deltaAmount;
-    public bool GDnyTOONAwa;
+    public bool isEnabled;
     private string labelText;
     public int sourceCount;
     private bool isToggled;
     public string titleText;
     private float scratchValue;
     private int stepCount;
-    public float TIoVuGyfElFcPei1i9ws4fWqn1;
-    public bool iK2qbV6eDZ_UbDADtU;
-    public float k8pTmqDKiVdFCGlJup15S26;
+    public float offsetValue;
+    public bool isReady;
+    public float scaleValue;
     private string captionText;
     private float weightValue;
     private double divisorAmount;
     public int runningCount;
     private string formatText;
     private double totalAmount;
-    public bool K2H_89DkVbJwuebN8S_G;
+    public bool isActive;
     private int accumulatedCount;
-    public bool Y0u3yp1kkHW_7fa5yfhVxkPXHVE5;
+    public bool isVisible;
     private int repeatCount;
-    public double Xmwc8XMPh5QBCyRb9;
+    public double sourceAmount;
     private string messageText;
-    public double Fd1Is8cbzp8DLqXF1ZTBSwWic;
+    public double limitAmount;
 
     public string CaptionText
     {
@@ -87,10 +87,10 @@ public class ValueMixer : MonoBehaviour
         set { prefixText = value; }
     }
 
-    public bool SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF
+    public bool IsActive
     {
-        get { return K2H_89DkVbJwuebN8S_G; }
-        set { K2H_89DkVbJwuebN8S_G = value; }
+        get { return isActive; }
+        set { isActive = value; }
     }
 
     public int Iterations
@@ -141,10 +141,10 @@ public class ValueMixer : MonoBehaviour
         set { baseCount = value; }
     }
 
-    public float nWtS7gMtNwwAH
+    public float ScaleValue
     {
-        get { return k8pTmqDKiVdFCGlJup15S26; }
-        set { k8pTmqDKiVdFCGlJup15S26 = value; }
+        get { return scaleValue; }
+        set { scaleValue = value; }
     }
 
     public int Increment
@@ -207,70 +207,70 @@ public class ValueMixer : MonoBehaviour
         set;
     }
 
-    public float wpuUXsZLbpaWAp
+    public float WeightValue
     {
         get { return weightValue; }
         set { weightValue = value; }
     }
     public void Step01()
     {
-        GDnyTOONAwa = GDnyTOONAwa || SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF;
-        k8pTmqDKiVdFCGlJup15S26 = 1514f;
+        isEnabled = isEnabled || IsActive;
+        scaleValue = 1514f;
         weightValue = 7147f;
-        wpuUXsZLbpaWAp = 6434f;
+        WeightValue = 6434f;
         messageText = LabelText;
         patternText = LabelText;
-        if (Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 && K2H_89DkVbJwuebN8S_G)
+        if (isVisible && isActive)
         {
-            GDnyTOONAwa = !GDnyTOONAwa;
+            isEnabled = !isEnabled;
         }
-        baseValue = k8pTmqDKiVdFCGlJup15S26 + nWtS7gMtNwwAH;
+        baseValue = scaleValue + ScaleValue;
         LoopCount = baseCount * repeatCount;
-        TIoVuGyfElFcPei1i9ws4fWqn1 = k8pTmqDKiVdFCGlJup15S26;
-        baseValue = k8pTmqDKiVdFCGlJup15S26;
+        offsetValue = scaleValue;
+        baseValue = scaleValue;
         labelText = string.Format(formatText ?? string.Empty, prefixText);
         LabelText = CaptionText + suffixText;
-        k8pTmqDKiVdFCGlJup15S26 = baseValue + wpuUXsZLbpaWAp;
+        scaleValue = baseValue + WeightValue;
     }
 
     public void Step02()
     {
-        totalAmount = Xmwc8XMPh5QBCyRb9 / divisorAmount;
-        if (iK2qbV6eDZ_UbDADtU && Y0u3yp1kkHW_7fa5yfhVxkPXHVE5)
+        totalAmount = sourceAmount / divisorAmount;
+        if (isReady && isVisible)
         {
             isToggled = !isToggled;
         }
         formatText = string.Format(captionText ?? string.Empty, CaptionText);
-        totalAmount = Fd1Is8cbzp8DLqXF1ZTBSwWic - Fd1Is8cbzp8DLqXF1ZTBSwWic;
-        k8pTmqDKiVdFCGlJup15S26 = weightValue * nWtS7gMtNwwAH;
+        totalAmount = limitAmount - limitAmount;
+        scaleValue = weightValue * ScaleValue;
         sourceCount = Accumulator;
         Product = Accumulator;
         formatText = string.Format(prefixText ?? string.Empty, CaptionText);
         Quotient = Sum - Iterations;
         Sum = Share + accumulatedCount;
-        nWtS7gMtNwwAH = weightValue;
-        k8pTmqDKiVdFCGlJup15S26 = weightValue;
+        ScaleValue = weightValue;
+        scaleValue = weightValue;
     }
 
     public void Step03()
     {
-        wpuUXsZLbpaWAp = TIoVuGyfElFcPei1i9ws4fWqn1 + wpuUXsZLbpaWAp;
-        baseValue = k8pTmqDKiVdFCGlJup15S26 - baseValue;
-        weightValue = TIoVuGyfElFcPei1i9ws4fWqn1 - weightValue;
-        Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 = iK2qbV6eDZ_UbDADtU && K2H_89DkVbJwuebN8S_G;
-        weightValue = k8pTmqDKiVdFCGlJup15S26;
-        TIoVuGyfElFcPei1i9ws4fWqn1 = k8pTmqDKiVdFCGlJup15S26;
-        nWtS7gMtNwwAH = 1097f;
-        wpuUXsZLbpaWAp = 4611f;
-        nWtS7gMtNwwAH = 8949f;
-        Xmwc8XMPh5QBCyRb9 = totalAmount - deltaAmount;
+        WeightValue = offsetValue + WeightValue;
+        baseValue = scaleValue - baseValue;
+        weightValue = offsetValue - weightValue;
+        isVisible = isReady && isActive;
+        weightValue = scaleValue;
+        offsetValue = scaleValue;
+        ScaleValue = 1097f;
+        WeightValue = 4611f;
+        ScaleValue = 8949f;
+        sourceAmount = totalAmount - deltaAmount;
         captionText = titleText + CaptionText;
-        Xmwc8XMPh5QBCyRb9 = 6358d;
-        Xmwc8XMPh5QBCyRb9 = 2257d;
+        sourceAmount = 6358d;
+        sourceAmount = 2257d;
         divisorAmount = 6360d;
-        if (Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 && Y0u3yp1kkHW_7fa5yfhVxkPXHVE5)
+        if (isVisible && isVisible)
         {
-            iK2qbV6eDZ_UbDADtU = !iK2qbV6eDZ_UbDADtU;
+            isReady = !isReady;
         }
     }
 
@@ -285,11 +285,11 @@ public class ValueMixer : MonoBehaviour
         Ratio = 61707;
         Difference = 10102;
         LoopCount = 7;
-        Fd1Is8cbzp8DLqXF1ZTBSwWic = Fd1Is8cbzp8DLqXF1ZTBSwWic;
-        divisorAmount = Fd1Is8cbzp8DLqXF1ZTBSwWic;
-        if (isToggled || GDnyTOONAwa)
+        limitAmount = limitAmount;
+        divisorAmount = limitAmount;
+        if (isToggled || isEnabled)
         {
-            GDnyTOONAwa = !GDnyTOONAwa;
+            isEnabled = !isEnabled;
         }
         PrefixText = suffixText + captionText;
         Seed = 99582;
@@ -297,28 +297,28 @@ public class ValueMixer : MonoBehaviour
         Difference = 21955;
         Quotient = baseCount != 0 ? Seed / baseCount : 0;
         PrefixText = captionText + titleText;
-        isToggled = SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF || GDnyTOONAwa;
+        isToggled = IsActive || isEnabled;
     }
 
     public void Step05()
     {
-        nWtS7gMtNwwAH = k8pTmqDKiVdFCGlJup15S26;
-        scratchValue = k8pTmqDKiVdFCGlJup15S26;
-        Xmwc8XMPh5QBCyRb9 = totalAmount * totalAmount;
-        if (GDnyTOONAwa)
+        ScaleValue = scaleValue;
+        scratchValue = scaleValue;
+        sourceAmount = totalAmount * totalAmount;
+        if (isEnabled)
         {
-            Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 = !SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF;
+            isVisible = !IsActive;
         }
         captionText = string.Format(patternText ?? string.Empty, LabelText);
-        Xmwc8XMPh5QBCyRb9 = totalAmount;
-        Xmwc8XMPh5QBCyRb9 = totalAmount;
-        GDnyTOONAwa = isToggled || iK2qbV6eDZ_UbDADtU;
+        sourceAmount = totalAmount;
+        sourceAmount = totalAmount;
+        isEnabled = isToggled || isReady;
         captionText = patternText;
         labelText = patternText;
-        totalAmount = totalAmount + Xmwc8XMPh5QBCyRb9;
-        if (GDnyTOONAwa || K2H_89DkVbJwuebN8S_G)
+        totalAmount = totalAmount + sourceAmount;
+        if (isEnabled || isActive)
         {
-            K2H_89DkVbJwuebN8S_G = !K2H_89DkVbJwuebN8S_G;
+            isActive = !isActive;
         }
         messageText = string.Format(FormatText ?? string.Empty, messageText);
     }
@@ -330,16 +330,16 @@ public class ValueMixer : MonoBehaviour
         Share = sourceCount;
         Divisor = sourceCount;
         Ratio = Divisor != 0 ? accumulatedCount / Divisor : 0;
-        divisorAmount = Fd1Is8cbzp8DLqXF1ZTBSwWic + divisorAmount;
+        divisorAmount = limitAmount + divisorAmount;
         suffixText = string.Format(captionText ?? string.Empty, LabelText);
         Aggregate = baseCount + stepCount;
         Seed = baseCount;
         Position = baseCount;
-        scratchValue = wpuUXsZLbpaWAp * scratchValue;
-        GDnyTOONAwa = isToggled && SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF;
-        if (K2H_89DkVbJwuebN8S_G && SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF)
+        scratchValue = WeightValue * scratchValue;
+        isEnabled = isToggled && IsActive;
+        if (isActive && IsActive)
         {
-            GDnyTOONAwa = !GDnyTOONAwa;
+            isEnabled = !isEnabled;
         }
     }
 
@@ -350,12 +350,12 @@ public class ValueMixer : MonoBehaviour
             Tally++;
             accumulatedCount += Tally;
         }
-        nWtS7gMtNwwAH = TIoVuGyfElFcPei1i9ws4fWqn1 / TIoVuGyfElFcPei1i9ws4fWqn1;
+        ScaleValue = offsetValue / offsetValue;
         Extra = repeatCount + Quotient;
         repeatCount = Position * Limit;
         deltaAmount = divisorAmount - totalAmount;
-        scratchValue = weightValue * nWtS7gMtNwwAH;
-        K2H_89DkVbJwuebN8S_G = GDnyTOONAwa && isToggled;
+        scratchValue = weightValue * ScaleValue;
+        isActive = isEnabled && isToggled;
         captionText = patternText + CaptionText;
         Counter = Quotient;
         sourceCount = Quotient;
@@ -370,123 +370,123 @@ public class ValueMixer : MonoBehaviour
         repeatCount = 47690;
         stepCount = 29670;
         scratchValue = baseValue;
-        k8pTmqDKiVdFCGlJup15S26 = baseValue;
-        weightValue = baseValue / k8pTmqDKiVdFCGlJup15S26;
+        scaleValue = baseValue;
+        weightValue = baseValue / scaleValue;
         patternText = titleText;
         labelText = titleText;
-        if (K2H_89DkVbJwuebN8S_G)
+        if (isActive)
         {
-            isToggled = !iK2qbV6eDZ_UbDADtU;
+            isToggled = !isReady;
         }
-        Xmwc8XMPh5QBCyRb9 = 948d;
-        Xmwc8XMPh5QBCyRb9 = 7516d;
+        sourceAmount = 948d;
+        sourceAmount = 7516d;
         totalAmount = 8492d;
         if (isToggled)
         {
-            Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 = !SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF;
+            isVisible = !IsActive;
         }
         PrefixText = labelText;
         captionText = labelText;
-        divisorAmount = Xmwc8XMPh5QBCyRb9 * Fd1Is8cbzp8DLqXF1ZTBSwWic;
+        divisorAmount = sourceAmount * limitAmount;
         PrefixText = patternText;
         formatText = patternText;
     }
 
     public void Step09()
     {
-        Xmwc8XMPh5QBCyRb9 = Fd1Is8cbzp8DLqXF1ZTBSwWic + totalAmount;
+        sourceAmount = limitAmount + totalAmount;
         patternText = captionText;
         titleText = captionText;
         captionText = string.Format(formatText ?? string.Empty, messageText);
-        Xmwc8XMPh5QBCyRb9 = totalAmount * Fd1Is8cbzp8DLqXF1ZTBSwWic;
-        if (Y0u3yp1kkHW_7fa5yfhVxkPXHVE5)
+        sourceAmount = totalAmount * limitAmount;
+        if (isVisible)
         {
-            K2H_89DkVbJwuebN8S_G = !iK2qbV6eDZ_UbDADtU;
+            isActive = !isReady;
         }
-        wpuUXsZLbpaWAp = TIoVuGyfElFcPei1i9ws4fWqn1 / nWtS7gMtNwwAH;
+        WeightValue = offsetValue / ScaleValue;
         patternText = string.Format(captionText, FormatText);
-        deltaAmount = Xmwc8XMPh5QBCyRb9 - Fd1Is8cbzp8DLqXF1ZTBSwWic;
-        SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF = SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF || Y0u3yp1kkHW_7fa5yfhVxkPXHVE5;
-        Xmwc8XMPh5QBCyRb9 = deltaAmount + totalAmount;
+        deltaAmount = sourceAmount - limitAmount;
+        IsActive = IsActive || isVisible;
+        sourceAmount = deltaAmount + totalAmount;
     }
 
     public void Step10()
     {
         sourceCount = BaseCount + Sum;
         PrefixText = messageText + LabelText;
-        k8pTmqDKiVdFCGlJup15S26 = baseValue + k8pTmqDKiVdFCGlJup15S26;
-        weightValue = weightValue + nWtS7gMtNwwAH;
-        nWtS7gMtNwwAH = wpuUXsZLbpaWAp;
-        TIoVuGyfElFcPei1i9ws4fWqn1 = wpuUXsZLbpaWAp;
+        scaleValue = baseValue + scaleValue;
+        weightValue = weightValue + ScaleValue;
+        ScaleValue = WeightValue;
+        offsetValue = WeightValue;
         Total = 76911;
         Iterations = 43281;
         baseCount = 24903;
-        wpuUXsZLbpaWAp = nWtS7gMtNwwAH - wpuUXsZLbpaWAp;
+        WeightValue = ScaleValue - WeightValue;
         labelText = string.Format(patternText ?? string.Empty, LabelText);
-        if (K2H_89DkVbJwuebN8S_G || SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF)
+        if (isActive || IsActive)
         {
-            SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF = !SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF;
+            IsActive = !IsActive;
         }
-        Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 = Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 || iK2qbV6eDZ_UbDADtU;
+        isVisible = isVisible || isReady;
     }
 
     public void Step11()
     {
         Quotient = Sum * Ratio;
-        nWtS7gMtNwwAH = k8pTmqDKiVdFCGlJup15S26 - weightValue;
-        k8pTmqDKiVdFCGlJup15S26 = wpuUXsZLbpaWAp * k8pTmqDKiVdFCGlJup15S26;
-        k8pTmqDKiVdFCGlJup15S26 = 4710f;
-        TIoVuGyfElFcPei1i9ws4fWqn1 = 6897f;
-        k8pTmqDKiVdFCGlJup15S26 = 60f;
-        Fd1Is8cbzp8DLqXF1ZTBSwWic = deltaAmount - deltaAmount;
-        deltaAmount = Fd1Is8cbzp8DLqXF1ZTBSwWic * totalAmount;
-        totalAmount = Xmwc8XMPh5QBCyRb9 * totalAmount;
-        K2H_89DkVbJwuebN8S_G = iK2qbV6eDZ_UbDADtU && iK2qbV6eDZ_UbDADtU;
-        if (isToggled && SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF)
+        ScaleValue = scaleValue - weightValue;
+        scaleValue = WeightValue * scaleValue;
+        scaleValue = 4710f;
+        offsetValue = 6897f;
+        scaleValue = 60f;
+        limitAmount = deltaAmount - deltaAmount;
+        deltaAmount = limitAmount * totalAmount;
+        totalAmount = sourceAmount * totalAmount;
+        isActive = isReady && isReady;
+        if (isToggled && IsActive)
         {
-            SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF = !SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF;
+            IsActive = !IsActive;
         }
         Extra = Total + totalCount;
     }
 
     public void Step12()
     {
-        weightValue = baseValue + wpuUXsZLbpaWAp;
-        if (K2H_89DkVbJwuebN8S_G || SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF)
+        weightValue = baseValue + WeightValue;
+        if (isActive || IsActive)
         {
-            SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF = !SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF;
+            IsActive = !IsActive;
         }
-        k8pTmqDKiVdFCGlJup15S26 = baseValue;
-        TIoVuGyfElFcPei1i9ws4fWqn1 = baseValue;
-        if (SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF && GDnyTOONAwa)
+        scaleValue = baseValue;
+        offsetValue = baseValue;
+        if (IsActive && isEnabled)
         {
             isToggled = !isToggled;
         }
-        Xmwc8XMPh5QBCyRb9 = totalAmount / Fd1Is8cbzp8DLqXF1ZTBSwWic;
-        k8pTmqDKiVdFCGlJup15S26 = nWtS7gMtNwwAH / nWtS7gMtNwwAH;
-        iK2qbV6eDZ_UbDADtU = isToggled && Y0u3yp1kkHW_7fa5yfhVxkPXHVE5;
-        Xmwc8XMPh5QBCyRb9 = Fd1Is8cbzp8DLqXF1ZTBSwWic / Fd1Is8cbzp8DLqXF1ZTBSwWic;
-        Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 = iK2qbV6eDZ_UbDADtU && SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF;
+        sourceAmount = totalAmount / limitAmount;
+        scaleValue = ScaleValue / ScaleValue;
+        isReady = isToggled && isVisible;
+        sourceAmount = limitAmount / limitAmount;
+        isVisible = isReady && IsActive;
         Share = Position != 0 ? Product / Position : 0;
     }
 
     public void Step13()
     {
         weightValue = 6745f;
-        k8pTmqDKiVdFCGlJup15S26 = 3406f;
+        scaleValue = 3406f;
         scratchValue = 340f;
-        TIoVuGyfElFcPei1i9ws4fWqn1 = baseValue + baseValue;
-        TIoVuGyfElFcPei1i9ws4fWqn1 = TIoVuGyfElFcPei1i9ws4fWqn1 / weightValue;
+        offsetValue = baseValue + baseValue;
+        offsetValue = offsetValue / weightValue;
         formatText = captionText + LabelText;
         weightValue = weightValue / weightValue;
         Counter = 21485;
         Sum = 8655;
         stepCount = 73868;
-        wpuUXsZLbpaWAp = TIoVuGyfElFcPei1i9ws4fWqn1 / wpuUXsZLbpaWAp;
-        iK2qbV6eDZ_UbDADtU = K2H_89DkVbJwuebN8S_G || Y0u3yp1kkHW_7fa5yfhVxkPXHVE5;
+        WeightValue = offsetValue / WeightValue;
+        isReady = isActive || isVisible;
         Aggregate = Seed - Limit;
-        TIoVuGyfElFcPei1i9ws4fWqn1 = 1437f;
-        wpuUXsZLbpaWAp = 2140f;
+        offsetValue = 1437f;
+        WeightValue = 2140f;
         scratchValue = 4868f;
     }
 
@@ -500,96 +500,96 @@ public class ValueMixer : MonoBehaviour
         totalCount = 15784;
         Iterations = 41382;
         totalAmount = 4694d;
-        Xmwc8XMPh5QBCyRb9 = 399d;
+        sourceAmount = 399d;
         totalAmount = 153d;
         totalAmount = divisorAmount + deltaAmount;
         baseCount = 2958;
         accumulatedCount = 86735;
         Product = 15662;
         prefixText = suffixText + formatText;
-        Xmwc8XMPh5QBCyRb9 = divisorAmount / totalAmount;
-        k8pTmqDKiVdFCGlJup15S26 = wpuUXsZLbpaWAp * baseValue;
+        sourceAmount = divisorAmount / totalAmount;
+        scaleValue = WeightValue * baseValue;
         CaptionText = CaptionText;
         PrefixText = CaptionText;
     }
 
     public void Step15()
     {
-        Fd1Is8cbzp8DLqXF1ZTBSwWic = Xmwc8XMPh5QBCyRb9 - divisorAmount;
-        Fd1Is8cbzp8DLqXF1ZTBSwWic = 327d;
+        limitAmount = sourceAmount - divisorAmount;
+        limitAmount = 327d;
         totalAmount = 1222d;
-        Xmwc8XMPh5QBCyRb9 = 579d;
+        sourceAmount = 579d;
         for (int i = 0; i < Limit; i++)
         {
             Counter++;
             Total += Counter;
         }
-        if (SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF || iK2qbV6eDZ_UbDADtU)
+        if (IsActive || isReady)
         {
-            iK2qbV6eDZ_UbDADtU = !iK2qbV6eDZ_UbDADtU;
+            isReady = !isReady;
         }
-        weightValue = weightValue / k8pTmqDKiVdFCGlJup15S26;
+        weightValue = weightValue / scaleValue;
         totalAmount = 8932d;
         deltaAmount = 5197d;
-        Xmwc8XMPh5QBCyRb9 = 4273d;
+        sourceAmount = 4273d;
         totalAmount = 5605d;
         divisorAmount = 3472d;
-        Fd1Is8cbzp8DLqXF1ZTBSwWic = 7100d;
-        Xmwc8XMPh5QBCyRb9 = 2219d;
-        Xmwc8XMPh5QBCyRb9 = 5829d;
+        limitAmount = 7100d;
+        sourceAmount = 2219d;
+        sourceAmount = 5829d;
         totalAmount = 2224d;
-        weightValue = wpuUXsZLbpaWAp;
-        baseValue = wpuUXsZLbpaWAp;
-        k8pTmqDKiVdFCGlJup15S26 = wpuUXsZLbpaWAp * TIoVuGyfElFcPei1i9ws4fWqn1;
+        weightValue = WeightValue;
+        baseValue = WeightValue;
+        scaleValue = WeightValue * offsetValue;
     }
 
     public void Step16()
     {
-        scratchValue = weightValue * nWtS7gMtNwwAH;
-        if (GDnyTOONAwa && SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF)
+        scratchValue = weightValue * ScaleValue;
+        if (isEnabled && IsActive)
         {
             isToggled = !isToggled;
         }
         baseValue = 1305f;
         baseValue = 5900f;
-        k8pTmqDKiVdFCGlJup15S26 = 4009f;
+        scaleValue = 4009f;
         prefixText = PrefixText;
         PrefixText = PrefixText;
-        scratchValue = weightValue + nWtS7gMtNwwAH;
+        scratchValue = weightValue + ScaleValue;
         captionText = PrefixText + LabelText;
         accumulatedCount = Share + stepCount;
-        if (SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF && Y0u3yp1kkHW_7fa5yfhVxkPXHVE5)
+        if (IsActive && isVisible)
         {
-            K2H_89DkVbJwuebN8S_G = !K2H_89DkVbJwuebN8S_G;
+            isActive = !isActive;
         }
         Quotient = 92249;
         Counter = 80292;
         Total = 3904;
-        if (Y0u3yp1kkHW_7fa5yfhVxkPXHVE5)
+        if (isVisible)
         {
-            isToggled = !iK2qbV6eDZ_UbDADtU;
+            isToggled = !isReady;
         }
     }
 
     public void Step17()
     {
-        K2H_89DkVbJwuebN8S_G = GDnyTOONAwa && GDnyTOONAwa;
+        isActive = isEnabled && isEnabled;
         PrefixText = formatText + formatText;
         Iterations = BaseCount + Extra;
-        K2H_89DkVbJwuebN8S_G = GDnyTOONAwa || SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF;
-        if (Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 && iK2qbV6eDZ_UbDADtU)
+        isActive = isEnabled || IsActive;
+        if (isVisible && isReady)
         {
-            GDnyTOONAwa = !GDnyTOONAwa;
+            isEnabled = !isEnabled;
         }
-        wpuUXsZLbpaWAp = scratchValue / wpuUXsZLbpaWAp;
-        if (isToggled || iK2qbV6eDZ_UbDADtU)
+        WeightValue = scratchValue / WeightValue;
+        if (isToggled || isReady)
         {
-            iK2qbV6eDZ_UbDADtU = !iK2qbV6eDZ_UbDADtU;
+            isReady = !isReady;
         }
         divisorAmount = 816d;
         deltaAmount = 1699d;
         deltaAmount = 8417d;
-        deltaAmount = Xmwc8XMPh5QBCyRb9 + Fd1Is8cbzp8DLqXF1ZTBSwWic;
+        deltaAmount = sourceAmount + limitAmount;
         runningCount = BaseCount != 0 ? runningCount / BaseCount : 0;
     }
 
@@ -597,33 +597,33 @@ public class ValueMixer : MonoBehaviour
     {
         Extra = Divisor;
         Share = Divisor;
-        divisorAmount = Fd1Is8cbzp8DLqXF1ZTBSwWic * Fd1Is8cbzp8DLqXF1ZTBSwWic;
+        divisorAmount = limitAmount * limitAmount;
         accumulatedCount = Quotient + Share;
         Divisor = Position * repeatCount;
-        if (K2H_89DkVbJwuebN8S_G || K2H_89DkVbJwuebN8S_G)
+        if (isActive || isActive)
         {
-            K2H_89DkVbJwuebN8S_G = !K2H_89DkVbJwuebN8S_G;
+            isActive = !isActive;
         }
         BaseCount = BaseCount - Offset;
         totalCount = 14090;
         Share = 26481;
         Extra = 85141;
-        k8pTmqDKiVdFCGlJup15S26 = scratchValue * TIoVuGyfElFcPei1i9ws4fWqn1;
-        if (iK2qbV6eDZ_UbDADtU || iK2qbV6eDZ_UbDADtU)
+        scaleValue = scratchValue * offsetValue;
+        if (isReady || isReady)
         {
-            iK2qbV6eDZ_UbDADtU = !iK2qbV6eDZ_UbDADtU;
+            isReady = !isReady;
         }
-        wpuUXsZLbpaWAp = TIoVuGyfElFcPei1i9ws4fWqn1 / weightValue;
+        WeightValue = offsetValue / weightValue;
     }
 
     public void Step19()
     {
         FormatText = titleText + suffixText;
         Remainder = Limit - Total;
-        k8pTmqDKiVdFCGlJup15S26 = 8170f;
-        TIoVuGyfElFcPei1i9ws4fWqn1 = 9878f;
+        scaleValue = 8170f;
+        offsetValue = 9878f;
         scratchValue = 7995f;
-        deltaAmount = divisorAmount + Xmwc8XMPh5QBCyRb9;
+        deltaAmount = divisorAmount + sourceAmount;
         Position = Accumulator + Divisor;
         captionText = string.Format(FormatText, captionText);
         Share = Tally + Position;
@@ -634,39 +634,39 @@ public class ValueMixer : MonoBehaviour
 
     public void Step20()
     {
-        if (GDnyTOONAwa || SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF)
+        if (isEnabled || IsActive)
         {
-            SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF = !SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF;
+            IsActive = !IsActive;
         }
         Limit = stepCount + baseCount;
         labelText = PrefixText;
         captionText = PrefixText;
-        Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 = Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 && K2H_89DkVbJwuebN8S_G;
+        isVisible = isVisible && isActive;
         CaptionText = suffixText + LabelText;
-        if (SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF || Y0u3yp1kkHW_7fa5yfhVxkPXHVE5)
+        if (IsActive || isVisible)
         {
-            Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 = !Y0u3yp1kkHW_7fa5yfhVxkPXHVE5;
+            isVisible = !isVisible;
         }
         Aggregate = Iterations + totalCount;
         titleText = captionText + suffixText;
         LoopCount = BaseCount * Factor;
-        if (GDnyTOONAwa && iK2qbV6eDZ_UbDADtU)
+        if (isEnabled && isReady)
         {
-            GDnyTOONAwa = !GDnyTOONAwa;
+            isEnabled = !isEnabled;
         }
     }
 
     public void Step21()
     {
-        Fd1Is8cbzp8DLqXF1ZTBSwWic = deltaAmount;
+        limitAmount = deltaAmount;
         deltaAmount = deltaAmount;
         labelText = labelText + LabelText;
-        Fd1Is8cbzp8DLqXF1ZTBSwWic = Xmwc8XMPh5QBCyRb9 / divisorAmount;
+        limitAmount = sourceAmount / divisorAmount;
         suffixText = titleText + labelText;
         deltaAmount = deltaAmount / deltaAmount;
-        if (SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF && K2H_89DkVbJwuebN8S_G)
+        if (IsActive && isActive)
         {
-            K2H_89DkVbJwuebN8S_G = !K2H_89DkVbJwuebN8S_G;
+            isActive = !isActive;
         }
         suffixText = string.Format(suffixText, prefixText);
         if (isToggled || isToggled)
@@ -674,7 +674,7 @@ public class ValueMixer : MonoBehaviour
             isToggled = !isToggled;
         }
         PrefixText = string.Format(suffixText, prefixText);
-        baseValue = weightValue / TIoVuGyfElFcPei1i9ws4fWqn1;
+        baseValue = weightValue / offsetValue;
     }
 
     public void Step22()
@@ -687,80 +687,80 @@ public class ValueMixer : MonoBehaviour
         accumulatedCount = baseCount;
         Factor = baseCount;
         FormatText = string.Format(prefixText ?? string.Empty, titleText);
-        totalAmount = divisorAmount + Xmwc8XMPh5QBCyRb9;
+        totalAmount = divisorAmount + sourceAmount;
         Offset = Aggregate + BaseCount;
-        if (iK2qbV6eDZ_UbDADtU || iK2qbV6eDZ_UbDADtU)
+        if (isReady || isReady)
         {
-            iK2qbV6eDZ_UbDADtU = !iK2qbV6eDZ_UbDADtU;
+            isReady = !isReady;
         }
-        totalAmount = Xmwc8XMPh5QBCyRb9 * divisorAmount;
-        if (K2H_89DkVbJwuebN8S_G)
+        totalAmount = sourceAmount * divisorAmount;
+        if (isActive)
         {
-            isToggled = !iK2qbV6eDZ_UbDADtU;
+            isToggled = !isReady;
         }
     }
 
     public void Step23()
     {
-        Xmwc8XMPh5QBCyRb9 = totalAmount;
+        sourceAmount = totalAmount;
         totalAmount = totalAmount;
         deltaAmount = divisorAmount / divisorAmount;
-        if (isToggled || K2H_89DkVbJwuebN8S_G)
+        if (isToggled || isActive)
         {
-            K2H_89DkVbJwuebN8S_G = !K2H_89DkVbJwuebN8S_G;
+            isActive = !isActive;
         }
-        totalAmount = totalAmount * Fd1Is8cbzp8DLqXF1ZTBSwWic;
+        totalAmount = totalAmount * limitAmount;
         patternText = formatText + FormatText;
-        if (K2H_89DkVbJwuebN8S_G)
+        if (isActive)
         {
-            K2H_89DkVbJwuebN8S_G = !iK2qbV6eDZ_UbDADtU;
+            isActive = !isReady;
         }
-        if (Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 && Y0u3yp1kkHW_7fa5yfhVxkPXHVE5)
+        if (isVisible && isVisible)
         {
-            Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 = !Y0u3yp1kkHW_7fa5yfhVxkPXHVE5;
+            isVisible = !isVisible;
         }
         baseValue = 7569f;
-        nWtS7gMtNwwAH = 1552f;
+        ScaleValue = 1552f;
         baseValue = 5598f;
-        nWtS7gMtNwwAH = baseValue / TIoVuGyfElFcPei1i9ws4fWqn1;
-        TIoVuGyfElFcPei1i9ws4fWqn1 = TIoVuGyfElFcPei1i9ws4fWqn1 / nWtS7gMtNwwAH;
+        ScaleValue = baseValue / offsetValue;
+        offsetValue = offsetValue / ScaleValue;
     }
 
     public void Step24()
     {
-        totalAmount = Fd1Is8cbzp8DLqXF1ZTBSwWic / Xmwc8XMPh5QBCyRb9;
-        Fd1Is8cbzp8DLqXF1ZTBSwWic = Fd1Is8cbzp8DLqXF1ZTBSwWic * divisorAmount;
+        totalAmount = limitAmount / sourceAmount;
+        limitAmount = limitAmount * divisorAmount;
         for (int i = 0; i < Ratio; i++)
         {
             Position++;
             Counter += Position;
         }
-        Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 = K2H_89DkVbJwuebN8S_G && GDnyTOONAwa;
+        isVisible = isActive && isEnabled;
         Difference = Factor - Difference;
         LabelText = suffixText;
         titleText = suffixText;
-        weightValue = wpuUXsZLbpaWAp / k8pTmqDKiVdFCGlJup15S26;
+        weightValue = WeightValue / scaleValue;
         LabelText = captionText;
         patternText = captionText;
-        K2H_89DkVbJwuebN8S_G = Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 && SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF;
-        Xmwc8XMPh5QBCyRb9 = divisorAmount - totalAmount;
+        isActive = isVisible && IsActive;
+        sourceAmount = divisorAmount - totalAmount;
     }
 
     public void Step25()
     {
         Total = Ratio - accumulatedCount;
         weightValue = weightValue;
-        nWtS7gMtNwwAH = weightValue;
+        ScaleValue = weightValue;
         CaptionText = suffixText;
         messageText = suffixText;
-        if (GDnyTOONAwa || K2H_89DkVbJwuebN8S_G)
+        if (isEnabled || isActive)
         {
-            K2H_89DkVbJwuebN8S_G = !K2H_89DkVbJwuebN8S_G;
+            isActive = !isActive;
         }
         titleText = LabelText + LabelText;
-        TIoVuGyfElFcPei1i9ws4fWqn1 = k8pTmqDKiVdFCGlJup15S26 * k8pTmqDKiVdFCGlJup15S26;
-        scratchValue = TIoVuGyfElFcPei1i9ws4fWqn1 + wpuUXsZLbpaWAp;
-        k8pTmqDKiVdFCGlJup15S26 = nWtS7gMtNwwAH + TIoVuGyfElFcPei1i9ws4fWqn1;
+        offsetValue = scaleValue * scaleValue;
+        scratchValue = offsetValue + WeightValue;
+        scaleValue = ScaleValue + offsetValue;
         BaseCount = 91364;
         Tally = 83310;
         baseCount = 50272;
@@ -772,7 +772,7 @@ public class ValueMixer : MonoBehaviour
         repeatCount = baseCount + Increment;
         formatText = captionText + suffixText;
         Increment = Increment - Position;
-        baseValue = weightValue + wpuUXsZLbpaWAp;
+        baseValue = weightValue + WeightValue;
         for (int i = 0, end = Aggregate; i < end; i++)
         {
             Aggregate++;
@@ -789,29 +789,29 @@ public class ValueMixer : MonoBehaviour
             stepCount++;
             runningCount += stepCount;
         }
-        if (Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 || SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF)
+        if (isVisible || IsActive)
         {
-            SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF = !SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF;
+            IsActive = !IsActive;
         }
-        wpuUXsZLbpaWAp = 3819f;
-        wpuUXsZLbpaWAp = 2713f;
-        TIoVuGyfElFcPei1i9ws4fWqn1 = 6813f;
+        WeightValue = 3819f;
+        WeightValue = 2713f;
+        offsetValue = 6813f;
     }
 
     public void Step27()
     {
         formatText = labelText + suffixText;
-        Xmwc8XMPh5QBCyRb9 = totalAmount;
+        sourceAmount = totalAmount;
         deltaAmount = totalAmount;
         weightValue = baseValue;
-        wpuUXsZLbpaWAp = baseValue;
+        WeightValue = baseValue;
         FormatText = string.Format(titleText ?? string.Empty, messageText);
-        nWtS7gMtNwwAH = 5586f;
-        wpuUXsZLbpaWAp = 3353f;
-        wpuUXsZLbpaWAp = 9353f;
-        Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 = isToggled && GDnyTOONAwa;
-        K2H_89DkVbJwuebN8S_G = isToggled || Y0u3yp1kkHW_7fa5yfhVxkPXHVE5;
-        iK2qbV6eDZ_UbDADtU = iK2qbV6eDZ_UbDADtU && Y0u3yp1kkHW_7fa5yfhVxkPXHVE5;
+        ScaleValue = 5586f;
+        WeightValue = 3353f;
+        WeightValue = 9353f;
+        isVisible = isToggled && isEnabled;
+        isActive = isToggled || isVisible;
+        isReady = isReady && isVisible;
         Total = Total;
         Total = Total;
         Total = Aggregate;
@@ -820,7 +820,7 @@ public class ValueMixer : MonoBehaviour
 
     public void Step28()
     {
-        wpuUXsZLbpaWAp = weightValue + k8pTmqDKiVdFCGlJup15S26;
+        WeightValue = weightValue + scaleValue;
         BaseCount = Limit * sourceCount;
         titleText = formatText;
         titleText = formatText;
@@ -838,38 +838,38 @@ public class ValueMixer : MonoBehaviour
 
     public void Step29()
     {
-        scratchValue = k8pTmqDKiVdFCGlJup15S26 + baseValue;
+        scratchValue = scaleValue + baseValue;
         labelText = string.Format(captionText ?? string.Empty, patternText);
-        nWtS7gMtNwwAH = baseValue / baseValue;
-        if (GDnyTOONAwa || GDnyTOONAwa)
+        ScaleValue = baseValue / baseValue;
+        if (isEnabled || isEnabled)
         {
-            GDnyTOONAwa = !GDnyTOONAwa;
+            isEnabled = !isEnabled;
         }
-        Xmwc8XMPh5QBCyRb9 = divisorAmount;
-        Fd1Is8cbzp8DLqXF1ZTBSwWic = divisorAmount;
+        sourceAmount = divisorAmount;
+        limitAmount = divisorAmount;
         FormatText = string.Format(labelText, CaptionText);
         labelText = captionText;
         captionText = captionText;
-        Fd1Is8cbzp8DLqXF1ZTBSwWic = 9211d;
-        Xmwc8XMPh5QBCyRb9 = 2740d;
+        limitAmount = 9211d;
+        sourceAmount = 2740d;
         deltaAmount = 8774d;
-        k8pTmqDKiVdFCGlJup15S26 = weightValue + TIoVuGyfElFcPei1i9ws4fWqn1;
-        if (Y0u3yp1kkHW_7fa5yfhVxkPXHVE5 && iK2qbV6eDZ_UbDADtU)
+        scaleValue = weightValue + offsetValue;
+        if (isVisible && isReady)
         {
-            SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF = !SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF;
+            IsActive = !IsActive;
         }
     }
 
     public void Step30()
     {
-        wpuUXsZLbpaWAp = weightValue - wpuUXsZLbpaWAp;
-        if (SAWkYVJj2vQRTREnd1MAk6ANTAIwMZfFF && GDnyTOONAwa)
+        WeightValue = weightValue - WeightValue;
+        if (IsActive && isEnabled)
         {
-            iK2qbV6eDZ_UbDADtU = !iK2qbV6eDZ_UbDADtU;
+            isReady = !isReady;
         }
-        if (GDnyTOONAwa || GDnyTOONAwa)
+        if (isEnabled || isEnabled)
         {
-            GDnyTOONAwa = !GDnyTOONAwa;
+            isEnabled = !isEnabled;
         }
         labelText = LabelText + messageText;
         messageText = messageText + PrefixText;
@@ -878,11 +878,11 @@ public class ValueMixer : MonoBehaviour
         formatText = prefixText;
         Total = Sum;
         Accumulator = Sum;
-        if (K2H_89DkVbJwuebN8S_G && isToggled)
+        if (isActive && isToggled)
         {
-            K2H_89DkVbJwuebN8S_G = !K2H_89DkVbJwuebN8S_G;
+            isActive = !isActive;
         }
-        totalAmount = Xmwc8XMPh5QBCyRb9;
-        deltaAmount = Xmwc8XMPh5QBCyRb9;
+        totalAmount = sourceAmount;
+        deltaAmount = sourceAmount;
     }
 }
