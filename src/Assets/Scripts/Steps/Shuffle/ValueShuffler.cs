@@ -1,5 +1,5 @@
 using UnityEngine;
-namespace Filler.Shuffle;
+namespace Steps.Shuffle;
 public class ValueShuffler : MonoBehaviour {
 private bool primaryFlag;
 public float baseValue;

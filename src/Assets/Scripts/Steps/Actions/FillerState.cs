@@ -1,4 +1,4 @@
-namespace Filler.Actions;
+namespace Steps.Actions;
 internal class FillerState {
     public string LabelText;
     private float scaleFactor;

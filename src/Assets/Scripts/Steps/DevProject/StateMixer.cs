@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace Filler.DevProject;
+namespace Steps.DevProject;
 internal class StateMixer
 {
     public int baseCount;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 
-namespace Filler.Tasks;
+namespace Steps.Tasks;
 internal class FillerState 
 {
     private string firstText;
